@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-namespace ZALVETIA.Base.RobotDesign
+namespace CS.Base.RobotDesign
 {
 	/// <summary>
 	/// One robot part, edited in a property grid. Init sets it up for a part type and GetCategory

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-namespace ZALVETIA.Base.RobotDesign
+namespace CS.Base.RobotDesign
 {
     /// <summary>
     /// One robot's interface: the counts of its sensors and parts, its flags, and its part list.

@@ -2,7 +2,7 @@ using System;
 using System.IO.Ports;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-namespace ZALVETIA.Device
+namespace CS.Device
 {
     /// <summary>
     /// Settings for one serial port, grouped by category for a property editor. Being a struct, it

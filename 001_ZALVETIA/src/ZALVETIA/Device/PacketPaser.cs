@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.IO.Ports;
 
-namespace ZALVETIA.Device
+namespace CS.Device
 {
     /// <summary>
     /// 数据解析器.

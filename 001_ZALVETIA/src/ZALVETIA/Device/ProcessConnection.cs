@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Management;
-namespace ZALVETIA.Device
+namespace CS.Device
 {
     class ProcessConnection
     {
