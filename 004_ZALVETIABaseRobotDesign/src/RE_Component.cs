@@ -1,4 +1,3 @@
-using ZALVETIA.Base;
 using System;
 using System.Xml.Serialization;
 using System.ComponentModel;

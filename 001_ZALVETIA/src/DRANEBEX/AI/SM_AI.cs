@@ -287,11 +287,11 @@ namespace DRANEBEX.AI
             }
             if (this.funcGameStart != null && this.funcGameStart.Length > 0)
             {
-                return false;
+                return true;
             }
             if (this.funcLoopStart != null && this.funcLoopStart.Length > 0)
             {
-                return false;
+                return true;
             }
             return false;
         }
