@@ -32,7 +32,48 @@ namespace CS.Base.Doc
             RS2 = 2,
             RSP = 3,
             RSS = 4,
-            RSU = 5
+            RSU = 5,
+
+            // Names the editors and the control program also use. The platforms array is indexed
+            // by the values above, so these alias them (UserInterfaceEditor is 1 and RSC_Editor 5;
+            // the Python strip of the editor counts FSII, DW and FSI from 2), and the platforms of
+            // other challenges, which this program does not hold, lie outside the array.
+            PY_FI = RWB,
+            UserInterfaceEditor = RWB,
+            FSII = RS2,
+            Rescue = RS2,
+            DW = RSP,
+            Space_TSR = RSP,
+            FSI = RSS,
+            TRC = RSS,
+            U19 = RSS,
+            UNV = RSU,
+            RSC_Editor = RSU,
+            LineFollowerEliteMaze = 100,
+            SuperSimRed,
+            TriBot,
+            Sprocket,
+            DeepSpace,
+            League_2020,
+            Home_Service,
+            GolfCar,
+            AGV,
+            HRG_Logistics,
+            Disaster_Default,
+            XR00,
+            XR01,
+            XR02,
+            XR03,
+            XR04,
+            XR05,
+            FireRescue2,
+            EvacuationSimulator2,
+            World_2,
+            World_3,
+            World_4,
+            World_5,
+            DRANEBEX,
+            gf3,
         }
 
         public enum BotType

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Base.Tests
 {
+    [Collection("CurrentDirectory")]
     public class DeviceTests
     {
         // A pseudo-terminal pair stands in for the robot: CsDevManager opens the slave path, the

@@ -22,7 +22,7 @@ namespace CS.Base.Doc
         /// </summary>
         internal static string LogFolder
         {
-            get { return Path.Combine(Environment.CurrentDirectory, "Log") + Path.DirectorySeparatorChar; }
+            get { return CSF.Get(CSFolder.CSRS_User) + "Log" + Path.DirectorySeparatorChar; }
         }
 
         public static void Add(string info)
