@@ -34,5 +34,20 @@ namespace CS.Rescue.Map
     Teleport_Blue3 = 95, // 0x0000005F
     Wall = 100, // 0x00000064
     None = 1001, // 0x000003E9
+    // Names the Rescue library and program use for the values above.
+    ObjectBoxBad = 11, // not inside an object box
+    EnvObject = Env_Entity,
+    EO = Env_Entity,
+    GemRed = Object_Red,
+    GemGreen = Object_Green,
+    GemBlack = Object_Black,
+    RobotStartBlue = Robot_BlueA,
+    RobotStartRed = Robot_RedA,
+    GateRed1 = Teleport_Red1,
+    GateRed2 = Teleport_Red2,
+    GateRed3 = Teleport_Red3,
+    GateBlue1 = Teleport_Blue1,
+    GateBlue2 = Teleport_Blue2,
+    GateBlue3 = Teleport_Blue3,
   }
 }

@@ -7,6 +7,9 @@ namespace CS.Rescue.Map
   {
     World1,
     World2,
+    // Names the Rescue library uses: World1 is the 2.4 x 1.8 field, World2 the 3.6 x 2.7 one.
+    SmallField = World1,
+    BigField = World2,
   }
   
   /// <summary>

@@ -1,7 +1,6 @@
-using BRASAREL.Core.Mathmatics;
 using System;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     [Serializable]
     public class EnvObjDesp

@@ -1,9 +1,8 @@
-using BRASAREL.Core.Mathmatics;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     [Serializable]
     public class FieldLayout

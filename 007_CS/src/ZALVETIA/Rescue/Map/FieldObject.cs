@@ -1,8 +1,6 @@
-using BRASAREL.Core.Mathmatics;
-using ZALVETIA.Rescue.Robot.Backup;
 using System;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     [Serializable]
     public class FieldObject

@@ -1,10 +1,8 @@
-using BRASAREL.Core.DataStruc;
-using BRASAREL.Core.Mathmatics;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     public class FileImage
     {

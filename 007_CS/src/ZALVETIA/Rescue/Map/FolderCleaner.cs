@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     public class FolderCleaner
     {

@@ -1,14 +1,8 @@
-using BRASAREL.Base;
-using BRASAREL.Base.Data;
-using BRASAREL.Core;
-using BRASAREL.Core.Mathmatics;
-using ZALVETIA.Rescue.Robot.Backup;
-using ZALVETIA.Rescue.Server;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace ZALVETIA.Rescue.Map
+namespace CS.Rescue.Map
 {
     [Serializable]
     public class VirtualEnv
