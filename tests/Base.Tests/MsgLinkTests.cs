@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Base.Tests
 {
+    [Collection("CurrentDirectory")]
     public class MsgLinkTests
     {
         const int Half = 512 * 1024;
