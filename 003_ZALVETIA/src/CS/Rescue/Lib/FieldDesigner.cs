@@ -547,7 +547,7 @@ namespace CS.Rescue.Lib
         /// Reads every layout object into field_info and the area lists, then rebuilds the grid.
         /// Any exception is only shown to the user, which leaves field_info partly filled.
         /// </summary>
-        public void LoadField2016(ref FieldLayout fl, bool bBlindArea)
+        public void LoadField2016(ref FieldLayout fl, bool bBlindArea = false)
         {
             try
             {

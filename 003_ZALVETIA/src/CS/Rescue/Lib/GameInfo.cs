@@ -1,4 +1,3 @@
-using Brivinia.AI;
 using BRASAREL;
 using CS.Base.Doc;
 using CS.Math3D;

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CS.Base.Doc;
 using CS.Math3D;
-using CS.RobotSimSys;
-using CS.RTC_Lib;
 
 namespace CS.Rescue.Lib
 {
@@ -175,7 +173,7 @@ namespace CS.Rescue.Lib
             ai_pos.Z = ai_pos.Z < 0 ? 0.0f : ai_pos.Z > 999 ? 999.0f : ai_pos.Z;
         }
 
-        private Vector3 GonvertTo_PositionOnField(Vector3 pos)
+        public Vector3 GonvertTo_PositionOnField(Vector3 pos)
         {
             // Two fields are told apart by world Z. Near the origin, e.g. X=0.2, Z=0.1 -> (100,
             // 100). The far field is offset by 8.65, e.g. Z=9.0 -> 35.
@@ -555,7 +553,7 @@ namespace CS.Rescue.Lib
 
         public int level;
 
-        public enum FieldType { Wall = 0, YellowBoundary, NoBoundary, }
+        public enum FieldType { Wall = 0, YellowBoundary, NoBoundary, Old_Entry = Wall, New_Entry = YellowBoundary, }
 
         public TreasureHuntField()
         {

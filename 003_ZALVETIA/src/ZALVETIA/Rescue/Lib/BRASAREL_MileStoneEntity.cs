@@ -1,11 +1,8 @@
-using ZALVETIA.Base;
-using ZALVETIA.Math3D;
-using ZALVETIA.Base.Physics;
-using ZALVETIA.Base.Math;
-using ZALVETIA.Base.UI;
-using ZALVETIA.Base.Doc;
+using CS.Base;
+using CS.Math3D;
+using CS.Base.Doc;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     /// <summary>
     /// 救援任务用的路标(立的)
@@ -40,8 +37,8 @@ namespace ZALVETIA.Rescue.Lib
             }
         }
         
-        ZALVETIA.Math3D.Vector4 normal_color = new Vector4(0.2f, 0.2f, 0.2f, 0.2f);
-        ZALVETIA.Math3D.Vector4 stopped_color = new Vector4(0.2f, 0.2f, 0.2f, 0.2f);
+        CS.Math3D.Vector4 normal_color = new Vector4(0.2f, 0.2f, 0.2f, 0.2f);
+        CS.Math3D.Vector4 stopped_color = new Vector4(0.2f, 0.2f, 0.2f, 0.2f);
 
         public BRASAREL_MileStoneEntity()
         {
@@ -54,7 +51,7 @@ namespace ZALVETIA.Rescue.Lib
             this._nickname = Nickname;
             EntityID_Start = 5000;
         }
-        public void SetColor(ZALVETIA.Math3D.Vector4 normal, ZALVETIA.Math3D.Vector4 stopped)
+        public void SetColor(CS.Math3D.Vector4 normal, CS.Math3D.Vector4 stopped)
         {
             normal_color = normal;
             stopped_color = stopped;
@@ -65,7 +62,7 @@ namespace ZALVETIA.Rescue.Lib
             if (mbFound) MSG_Manager.AddToBuffer(ref pos, _SendBuf, 1);
             else MSG_Manager.AddToBuffer(ref pos, _SendBuf, 0);
             MSG_Manager.AddToBuffer(ref pos, _SendBuf, true);
-            ZALVETIA.Math3D.Vector3 C1, C2;
+            CS.Math3D.Vector3 C1, C2;
             C2 = new Vector3(stopped.X, stopped.Y, stopped.Z); // 停止时的颜色
             C1 = new Vector3(normal.X, normal.Y, normal.Z); ; // 行驶时的颜色
             MSG_Manager.AddToBuffer(ref pos, _SendBuf, C2);

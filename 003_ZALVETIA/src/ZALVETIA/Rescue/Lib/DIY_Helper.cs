@@ -1,8 +1,8 @@
 using System.Windows.Forms;
-using ZALVETIA.Device;
-using ZALVETIA.Base.RobotDesign;
+using CS.Device;
+using CS.Base.RobotDesign;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     public static class DIY_Helper
     {

@@ -1,8 +1,8 @@
 using System;
-using ZALVETIA.Math3D;
-using ZALVETIA.Base;
+using CS.Math3D;
+using CS.Base;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     [Serializable]
     public class ICh_OneStep

@@ -2,14 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing.Design;
 
-using ZALVETIA.Base;
-using ZALVETIA.Base.Math;
-using ZALVETIA.Base.Doc;
-using ZALVETIA.Math3D;
-using ZALVETIA.Base.UI;
-using ZALVETIA.Base.Render;
+using CS.Base;
+using CS.Base.Doc;
+using CS.Math3D;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     /// <summary>
     /// 挑战赛实体

@@ -1,15 +1,13 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using ZALVETIA.RobotArena.Shapes;
-using ZALVETIA.Device;
-using ZALVETIA.Base.UI;
-using ZALVETIA.Base.RobotDesign;
+using CS.Device;
+using CS.Base.RobotDesign;
 using System.Runtime.InteropServices;
-using ZALVETIA.Base;
+using CS.Base;
 using System.ComponentModel;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     public class RE_MusicPlayer
     {

@@ -1,14 +1,13 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ZALVETIA.Base;
-using ZALVETIA.Base.Doc;
-using ZALVETIA.Device;
-using ZALVETIA.Math3D;
-using ZALVETIA.Base.RobotDesign;
-using ZALVETIA.Base.UI;
+using CS.Base;
+using CS.Base.Doc;
+using CS.Device;
+using CS.Math3D;
+using CS.Base.RobotDesign;
 
-namespace ZALVETIA.Rescue.Lib
+namespace CS.Rescue.Lib
 {
     /// <summary>
     /// 真实的机器人实体
