@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using CS.Rescue.Lib;
-using CS.Rescue.Lib.ImageProcess;
+using static CS.Rescue.Lib.ImageProcess;
 using CBase;
 using CS.Rescue;
 
