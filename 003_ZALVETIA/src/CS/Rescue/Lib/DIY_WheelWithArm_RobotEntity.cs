@@ -191,7 +191,7 @@ namespace CS.Rescue.Lib
         /// </summary>
         int[] GetSensorData()
         {
-            int[] d = new int[26];
+            int[] d = new int[27];
             int i = 0;
             for (int k = 0; k < 7; k++)
                 d[i++] = mMySensors.IR[k];
