@@ -25,6 +25,13 @@ namespace RescueLib.Tests
             return ms.ToArray();
         }
 
+        static string Str(byte[] p, ref int i)
+        {
+            int n = MSG_Manager.ReadInt(p, ref i);
+            i += n;
+            return System.Text.Encoding.UTF8.GetString(p, i - n, n);
+        }
+
         static void V3(BinaryWriter w, float x, float y, float z)
         {
             w.Write(x); w.Write(y); w.Write(z);
@@ -90,6 +97,16 @@ namespace RescueLib.Tests
                 Assert.Equal(0, bot.curRulePoses.posIdx);
                 Assert.Equal(new Vector3(0.5f, 0.03f, -0.4f), bot.curRulePoses.poses[0].Pos);
                 Assert.Equal(new Vector3(-0.1f, 0, 0.2f), bot.curRulePoses.poses[0].Right_CS_Pos);
+
+                // A world-B field (Z beyond 6) goes out as entity 6030: floor and four boundary
+                // strips for the new entry layout.
+                FieldInfo fi = new FieldInfo();
+                TreasureHuntField field = new TreasureHuntField(TreasureHuntField.FieldType.New_Entry, fi, new Vector3(0, 0, 10));
+                byte[] fp = peer.WaitFrame(6030, 2);
+                i = 1 + 12 + 16;
+                Assert.Equal("Background2", Str(fp, ref i));
+                Str(fp, ref i);
+                Assert.Equal(5, MSG_Manager.ReadInt(fp, ref i));
 
                 // Scene command: main camera choice goes out from source 168.
                 CSRS_Help.Set_MainCamera_FID(6001);
