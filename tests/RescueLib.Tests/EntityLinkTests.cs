@@ -98,6 +98,14 @@ namespace RescueLib.Tests
                 Assert.Equal(new Vector3(0.5f, 0.03f, -0.4f), bot.curRulePoses.poses[0].Pos);
                 Assert.Equal(new Vector3(-0.1f, 0, 0.2f), bot.curRulePoses.poses[0].Right_CS_Pos);
 
+                // A camera frame becomes the robot's front-camera picture.
+                MemoryStream jpg = new MemoryStream();
+                using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(320, 240))
+                    b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+                peer.Send(6000, (int)MSGCommand.BRASAREL6000_SENSOR_CAM, jpg.ToArray());
+                Wait.For(() => bot.FrontCamBMP != null);
+                Assert.Equal(240, bot.FrontCamBMP.Height);
+
                 // A world-B field (Z beyond 6) goes out as entity 6030: floor and four boundary
                 // strips for the new entry layout.
                 FieldInfo fi = new FieldInfo();

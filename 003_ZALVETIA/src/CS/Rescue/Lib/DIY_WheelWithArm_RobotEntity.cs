@@ -80,7 +80,7 @@ namespace CS.Rescue.Lib
         public Sensors MySensors { get { return mMySensors; } }
 
         readonly RE_Interface _RE_Interface;
-        readonly int _ID;
+        readonly bool _bHasVision;
         AILoader _AILoader = null;
         BotPara _MyBotPara;
         string LastAI_TeamName = "";
@@ -97,16 +97,15 @@ namespace CS.Rescue.Lib
 
         public DIY_WheelWithArm_RobotEntity(int id, Vector3 pos, RE_Interface rdi, bool bHasVision)
         {
-            _ID = id;
             _RE_Interface = rdi;
             mMySensors.IR = new int[7];
             Name = "DIY_WheelWithArm_RobotEntity";
             SetPose(pos, new Vector3(0, 0, 0));
-            if (bHasVision)
-            {
-                ImageProc = new ImageProcess();
-                ImageProc.LoadColorRanges();
-            }
+            _bHasVision = bHasVision;
+            // Every virtual robot has colour ranges to edit; only a robot with vision codes its
+            // camera frames.
+            ImageProc = new ImageProcess();
+            ImageProc.LoadColorRanges();
         }
 
         public RE_Interface Get_RE_Interface()
@@ -404,7 +403,7 @@ namespace CS.Rescue.Lib
             using (Image img = Image.FromStream(ms))
                 bmp = new Bitmap(img);
             FrontCamBMP = bmp;
-            if (ImageProc != null && bmp.Width == 320 && bmp.Height == 240)
+            if (_bHasVision && bmp.Width == 320 && bmp.Height == 240)
             {
                 int[] pixels = new int[320 * 240];
                 System.Drawing.Imaging.BitmapData data = bmp.LockBits(new Rectangle(0, 0, 320, 240),
