@@ -10,43 +10,89 @@ using CSC = CS.Core.System;
 
 namespace CS.Base.Doc
 {
-    public static class ADL_SYS
+    public static class GP_SYS
     {
         public static string U3D_AssetBundle_Name = "exp";
  
         public static bool bBrasarelExp = false;
 
-        public static string ADL_Version = "6.6.8";
+        public static string GPVersion = "6.6.8";
 
-        static string ADL_MapLib;
+        static string GP_MapLib;
 
-        public static ADL_Platform curPltfm = null;
+        public static GP_Platform curPltfm = null;
       
-        public enum ADL_AppID
+        public enum GP_AppID
         { 
-            None = -1,
-            DS2 = 0,            
-            DSP = 1,
-            DSS = 2,
-            DSU = 3
+            GP_NONE = -1,
+            GP_FS = 0,            
+            GP_U12 = 1,
+            GP_U19 = 2,
+            DSU = 3,
+            // The L1_ apps keep their own default map (DefaultSysInfo.MapIDs[4..6]) and have no
+            // platform slot.
+            L1_FS = 4,
+            L1_U12 = 5,
+            L1_U19 = 6,
+            // The score board names the six apps with a default map in this order.
+            Type_0 = GP_FS,
+            Type_1 = GP_U12,
+            Type_2 = GP_U19,
+            Type_3 = L1_FS,
+            Type_4 = L1_U12,
+            Type_5 = L1_U19
         }
 
-        public enum ADL_Status
+        public enum GP_Status
         {
             NotAdded = 0,
+            NA = NotAdded,
             Added = 1,
             UnRegistered = 2,
             Registered = 3,
-            OutOfDate = 4
+            Regged = Registered,
+            OutOfDate = 4,
+            GoodToRegister = 5
         }
-        public class ADL_Map
+
+        /// <summary>
+        /// Category of the running program. GP1 to GP3 are the three age groups (FS, U12, U19);
+        /// the forms know each of them under several names.
+        /// </summary>
+        public enum GP_Cat
+        {
+            GP1 = 1,
+            GP2 = 2,
+            GP3 = 3,
+            FS = GP1,
+            FS_Learn = GP1,
+            Robot_Soccer_Adult = GP1,
+            CoSpace4 = GP1,
+            F1_P = GP2,
+            U12_Learn = GP2,
+            PlayroomCoding1 = GP2,
+            CosmosMobileRobotChallengeCN = GP2,
+            F1_S = GP3,
+            U19_Learn = GP3,
+            FS_Compete = 4,
+            OBS = 5,
+            C2015 = 6,
+            C2016 = 7,
+            C2017 = 8
+        }
+
+        /// <summary>
+        /// Set from the default app each time the defaults are loaded or saved.
+        /// </summary>
+        public static GP_Cat GP_Category = GP_Cat.GP1;
+        public class GP_Map
         {
             public string MapVer;
-            public ADL_AppID AppID;
+            public GP_AppID AppID;
             public string PartnerID;
 
 
-            public ADL_Status Status;
+            public GP_Status Status;
             public string CFL_Name;
             public string MapID;
             public string Name;
@@ -84,15 +130,15 @@ namespace CS.Base.Doc
                     tmp = LanHelp.Get(Name, NameCN);
                 }
                 // At most one status suffix is added, because Status holds a single value.
-                if (Status == ADL_Status.NotAdded)
+                if (Status == GP_Status.NotAdded)
                 {
                     tmp += LanHelp.Get("(No Platfrom)", "(没平台)");
                 }
-                if (Status == ADL_Status.UnRegistered)
+                if (Status == GP_Status.UnRegistered)
                 {
                     tmp += LanHelp.Get("(Unregistered)", "(未注册)");
                 }
-                if (Status == ADL_Status.OutOfDate)
+                if (Status == GP_Status.OutOfDate)
                 {
                     tmp += LanHelp.Get("(Out of Date)", "(已过期)");
                 }
@@ -100,34 +146,34 @@ namespace CS.Base.Doc
             }
         };
 
-        public class ADL_Platform
+        public class GP_Platform
         {
-            public ADL_AppID AppID;
+            public GP_AppID AppID;
             public string PartnerID;
 
-            public ADL_Status Status;
+            public GP_Status Status;
             public int Days;
-            public List<ADL_Map> Maps = new List<ADL_Map>();
+            public List<GP_Map> Maps = new List<GP_Map>();
             public string Name = "";
             public string NameCN = "";
 
             public override string ToString()
             {
-                // The version shown is the one stored in SysInfo, which defaults to ADL_Version.
+                // The version shown is the one stored in SysInfo, which defaults to GPVersion.
                 string tmp = Name + "     V" + _SysInfo.GP_Version;
                 if (NameCN != null && NameCN.Length > 2)
                 {
                     tmp = LanHelp.Get(Name, NameCN) + "     V" + _SysInfo.GP_Version;
                 }
-                if (Status == ADL_Status.NotAdded)
+                if (Status == GP_Status.NotAdded)
                 {
                     tmp += LanHelp.Get("(No Platfrom)", "(没平台)");
                 }
-                if (Status == ADL_Status.UnRegistered)
+                if (Status == GP_Status.UnRegistered)
                 {
                     tmp += LanHelp.Get("(Unregistered)", "(未注册)");
                 }
-                if (Status == ADL_Status.OutOfDate)
+                if (Status == GP_Status.OutOfDate)
                 {
                     tmp += LanHelp.Get("(Out of Date)", "(已过期)");
                 }
@@ -137,11 +183,11 @@ namespace CS.Base.Doc
 
         public class SysInfo
         {
-            public string GP_Version = ADL_Version;
+            public string GP_Version = GPVersion;
             /// <summary>
-            /// There is one slot for each level, indexed by ADL_AppID from DS2 (0) to DSU (3).
+            /// There is one slot for each level, indexed by GP_AppID from GP_FS (0) to DSU (3).
             /// </summary>
-            public ADL_Platform[] platforms = new ADL_Platform[4];
+            public GP_Platform[] platforms = new GP_Platform[4];
         };
 
         public class DefaultSysInfo
@@ -149,9 +195,9 @@ namespace CS.Base.Doc
          
             public LanguageID LastMap_LanID;
             public LanguageID CoreLanID;
-            public ADL_AppID AppID;
+            public GP_AppID AppID;
             /// <summary>
-            /// Only indexes 0 to 3 are written in this class, one last chosen map per level.
+            /// Indexed by GP_AppID: one last chosen map per level (0 to 3) and per L1_ app (4 to 6).
             /// </summary>
             public String[] MapIDs = new String[8];
         }
@@ -162,32 +208,41 @@ namespace CS.Base.Doc
         private static string UserType = "U1";
         private static bool bInited = false;
         private static SysInfo _SysInfo = null;
-        public static bool bIsADLInstanced = false;
-         public static string Get_Cat_String(ADL_SYS.ADL_AppID ID)
+        public static bool bIsGPInstanced = false;
+         public static string Get_Cat_String(GP_SYS.GP_AppID ID)
         {
-            if (ID == ADL_SYS.ADL_AppID.DS2)
+            if (ID == GP_SYS.GP_AppID.GP_FS)
             {
                 return "FS";
             }
-            else if (ID == ADL_SYS.ADL_AppID.DSP)
+            else if (ID == GP_SYS.GP_AppID.GP_U12)
             {
                 return "U12";
             }
-            else if (ID == ADL_SYS.ADL_AppID.DSS)
+            else if (ID == GP_SYS.GP_AppID.GP_U19)
             {
                 return "U19";
             }
-            else if (ID == ADL_SYS.ADL_AppID.DSU)
+            else if (ID == GP_SYS.GP_AppID.DSU)
             {
                 return "Uni";
             }
             else 
                 return "FS";
         }
+        // The age group of an app: GP_U12 and L1_U12 give GP2, GP_U19 and L1_U19 GP3, others GP1.
+        static GP_Cat Get_Cat(GP_AppID ID)
+        {
+            if (ID == GP_AppID.GP_U12 || ID == GP_AppID.L1_U12)
+                return GP_Cat.GP2;
+            if (ID == GP_AppID.GP_U19 || ID == GP_AppID.L1_U19)
+                return GP_Cat.GP3;
+            return GP_Cat.GP1;
+        }
         public static string GetAIString()
         {
             // The result depends on the selected platform, so curPltfm must be set before this
-            // call. For example, DSP gives "AI_ADL_U12_V2023".
+            // call. For example, GP_U12 gives "AI_ADL_U12_V2023".
             return "AI_ADL_"+Get_Cat_String(curPltfm.AppID)+"_V2023";
         }
         public static bool IsSameAIInterface(string AIString)
@@ -226,7 +281,7 @@ namespace CS.Base.Doc
                 // The map library folder must be set before LoadDeafaultInfo, InitSysInfo and
                 // UpdateRegStatus run, because all three build file paths from it. bInited is set
                 // first so that a second Init call returns early.
-                ADL_MapLib = CSF.Get(CSFolder.CSRS_APP_MapLib);
+                GP_MapLib = CSF.Get(CSFolder.CSRS_APP_MapLib);
                 bInited = true;
                 // Loading the saved defaults comes before the platforms are built. It sets the
                 // interface language that the display names later use.
@@ -236,26 +291,67 @@ namespace CS.Base.Doc
                 UpdateRegStatus();
             }
         }
-        public static string GetGuiMapLibFolder()
+        /// <summary>
+        /// 010 passes the folder key of its AI resources where 011 passes the number 6; both end
+        /// in the registration ID.
+        /// </summary>
+        public static void Init(string User, CSFolder ID)
         {
-            return ADL_MapLib;
+            Init(User, (int)ID);
         }
-        private static void InitSysInfo_OnePlatform(ADL_AppID AppID, string NameCN, string Name, string[] MapIDs)
+        public static string Get(string en, string cn)
         {
-            ADL_Platform platform = new ADL_Platform();
+            return LanHelp.Get(en, cn);
+        }
+        public static void Show(string en, string cn)
+        {
+            LanHelp.Show(en, cn);
+        }
+        public static DialogResult Show(string en, string cn, string caption, MessageBoxButtons buttons)
+        {
+            return LanHelp.Show(en, cn, caption, buttons);
+        }
+        /// <summary>
+        /// Opens the help the program's help menu opens: Help\CSRS_Help.pdf, else the .chm, in the
+        /// Doc folder (_CN files in Chinese).
+        /// </summary>
+        public static void ADC_Help()
+        {
+            foreach (string ext in new string[] { ".pdf", ".chm" })
+            {
+                string sPath = CSF.Get(CSFolder.Doc) + Get("Help\\CSRS_Help" + ext, "Help\\CSRS_Help_CN" + ext);
+                if (!File.Exists(sPath))
+                    continue;
+                if (!FileAssociation.IsAssociated(ext))
+                {
+                    Show("Please set a default application for opening \"" + ext + "\" file.", "请在视窗（Windows）系统中设置打开\"" + ext + "\" 文件的默认应用程序.");
+                    return;
+                }
+                System.Diagnostics.Process.Start(sPath);
+                return;
+            }
+            Show("Help file is not exist!", "帮助文件不存在!");
+        }
+        public static string GetMapLibFolder()
+        {
+            return GP_MapLib;
+        }
+        private static void InitSysInfo_OnePlatform(GP_AppID AppID, string NameCN, string Name, string[] MapIDs)
+        {
+            GP_Platform platform = new GP_Platform();
             platform.AppID = AppID;
             platform.NameCN = NameCN;
             platform.Name = Name;
             platform.Days = 0;
-            platform.Status = ADL_Status.NotAdded;
+            platform.Status = GP_Status.NotAdded;
 
             for (int i = 0; i < MapIDs.Length; i++)
             {
                 // A map counts as installed only when its DEF.CFL exists under the map library
-                // folder. ADL_MapLib must therefore end with a backslash before this runs.
-                if (File.Exists(ADL_MapLib + MapIDs[i] + "\\DEF.CFL"))
+                // folder. GP_MapLib must therefore end with a backslash before this runs.
+                if (File.Exists(GP_MapLib + MapIDs[i] + "\\DEF.CFL"))
                 {
-                    ADL_Map map = new ADL_Map();
+                    GP_Map map = new GP_Map();
                     map.AppID = AppID;
                     map.CFL_Name = MapIDs[i] + "\\DEF.CFL";
                     map.Days = 0;
@@ -265,12 +361,12 @@ namespace CS.Base.Doc
                     map.NameCN = MapIDs[i];
                     // Every installed map starts unregistered with 0 days. UpdateRegStatus sets
                     // the real status afterwards.
-                    map.Status = ADL_Status.UnRegistered;
+                    map.Status = GP_Status.UnRegistered;
 
                     platform.Maps.Add(map);
                 }
             }
-            // The enum value is used as the array index, so ADL_AppID values 0 to 3 must stay in
+            // The enum value is used as the array index, so GP_AppID values 0 to 3 must stay in
             // step with the four slots of SysInfo.platforms.
             _SysInfo.platforms[(int)AppID] = platform;
         }
@@ -279,19 +375,19 @@ namespace CS.Base.Doc
             _SysInfo = new SysInfo();
             string NameCN = "I - 初级";
             string Name = "Auto-Delivering - I";
-            InitSysInfo_OnePlatform(ADL_AppID.DS2,  NameCN, Name, MapIDs_FS);
+            InitSysInfo_OnePlatform(GP_AppID.GP_FS,  NameCN, Name, MapIDs_FS);
 
             NameCN = "II - 中级";
             Name = "Auto-Delivering- II";
-            InitSysInfo_OnePlatform(ADL_AppID.DSP, NameCN, Name, MapIDs_U12);
+            InitSysInfo_OnePlatform(GP_AppID.GP_U12, NameCN, Name, MapIDs_U12);
 
             NameCN = "III - 高级";
             Name = "Auto-Delivering - III";
-            InitSysInfo_OnePlatform(ADL_AppID.DSS, NameCN, Name, MapIDs_U19);
+            InitSysInfo_OnePlatform(GP_AppID.GP_U19, NameCN, Name, MapIDs_U19);
 
             NameCN = "IV - 大学";
             Name = "Auto-Delivering - 1V";
-            InitSysInfo_OnePlatform(ADL_AppID.DSU, NameCN, Name, MapIDs_Uni);
+            InitSysInfo_OnePlatform(GP_AppID.DSU, NameCN, Name, MapIDs_Uni);
         }
 
         //1.免费的地图包
@@ -448,17 +544,17 @@ namespace CS.Base.Doc
                 sAllMapInfo = "UnReigistered.\r\n";
             return sAllMapInfo;
         }
-        private static ADL_Status CheckRegByString(String ID,ref int RegDays)
+        private static GP_Status CheckRegByString(String ID,ref int RegDays)
         {
-            ADL_Status s;
+            GP_Status s;
             if (ID == null || ID.Length != 3)
             {
-                s = ADL_Status.UnRegistered;
+                s = GP_Status.UnRegistered;
             }
             else
             {
                 if (IsFreePack(ID))
-                    s = ADL_Status.Registered;
+                    s = GP_Status.Registered;
                 else
                 {
                     // Every registration query appends " 8900" to the three-letter map ID, so the
@@ -469,11 +565,11 @@ namespace CS.Base.Doc
                     // Zero or more days means registered, -2 means expired, and any other negative
                     // value means unregistered.
                     if (RegDays >= 0)
-                        s = ADL_Status.Registered;
+                        s = GP_Status.Registered;
                     else if (RegDays == -2)
-                        s = ADL_Status.OutOfDate;
+                        s = GP_Status.OutOfDate;
                     else
-                        s = ADL_Status.UnRegistered;
+                        s = GP_Status.UnRegistered;
                 }
             } 
             return s;
@@ -483,21 +579,21 @@ namespace CS.Base.Doc
             //使用CSC去更新ADLInfo的状态
             for (int i = 0; i < 4; i++)
             {
-                ADL_Platform plat = _SysInfo.platforms[i];
+                GP_Platform plat = _SysInfo.platforms[i];
                 if (plat != null)
                 {
                     if (plat.Maps == null || plat.Maps.Count <= 0)
                     {
-                        plat.Status = ADL_Status.NotAdded;
+                        plat.Status = GP_Status.NotAdded;
                     }
                     else
                     {
-                        plat.Status = ADL_Status.Added;
+                        plat.Status = GP_Status.Added;
                         plat.Days = 100;
                         // Starts at -1 so that a platform whose maps all report negative days ends
                         // with -1.
                         int MaxDay = -1;
-                        foreach (ADL_Map map in plat.Maps)
+                        foreach (GP_Map map in plat.Maps)
                         {
                             if (map.AppID == plat.AppID)
                             {
@@ -524,46 +620,46 @@ namespace CS.Base.Doc
                 }
             }
         }
-        public static ADL_Status GetPackageStatus(ADL_AppID gpAppID, string MapID)
+        public static GP_Status GetPackageStatus(GP_AppID gpAppID, string MapID)
         {  
-            // None has no platform slot, so it is answered before any array access.
-            if (gpAppID == ADL_AppID.None)
+            // GP_NONE has no platform slot, so it is answered before any array access.
+            if (gpAppID == GP_AppID.GP_NONE)
             {
-                return ADL_Status.UnRegistered;
+                return GP_Status.UnRegistered;
             }
-            foreach (ADL_Map map in _SysInfo.platforms[(int)gpAppID].Maps)
+            foreach (GP_Map map in _SysInfo.platforms[(int)gpAppID].Maps)
             {
                 if (map.MapID!= null && map.MapID.Equals(MapID))
                 {
-                    if (map.Status == ADL_Status.Registered)
+                    if (map.Status == GP_Status.Registered)
                     {
-                        return ADL_Status.Registered;
+                        return GP_Status.Registered;
                     }
                     else
                     {
-                        return ADL_Status.UnRegistered;
+                        return GP_Status.UnRegistered;
                     }
                 }
             }
-            return ADL_Status.UnRegistered;
+            return GP_Status.UnRegistered;
         }
-        public static int GetPackageDays(ADL_AppID gpAppID, string MapID)
+        public static int GetPackageDays(GP_AppID gpAppID, string MapID)
         {
-            // Free packs report 999 days without a lookup, even when gpAppID is None.
+            // Free packs report 999 days without a lookup, even when gpAppID is GP_NONE.
             if (IsFreePack(MapID))
                 return 999;
 
-            if (gpAppID == ADL_AppID.None)
+            if (gpAppID == GP_AppID.GP_NONE)
             {
                 return -1;
             }
-            foreach (ADL_Map map in _SysInfo.platforms[(int)gpAppID].Maps)
+            foreach (GP_Map map in _SysInfo.platforms[(int)gpAppID].Maps)
             {
                 if (map.MapID != null && map.MapID.Equals(MapID))
                 {
                     // Only a registered map reports its days. Expired and unregistered maps both
                     // give -1.
-                    if (map.Status == ADL_Status.Registered)
+                    if (map.Status == GP_Status.Registered)
                     {
                         return map.Days;
                     }
@@ -576,25 +672,25 @@ namespace CS.Base.Doc
             return -1;
         }
 
-        public static ADL_Status GetPlatformStatus(ADL_AppID gpAppID)
+        public static GP_Status GetPlatformStatus(GP_AppID gpAppID)
         {
             // Platforms are only ever given NotAdded or Added by UpdateRegStatus, so this
             // comparison depends on Status being set elsewhere.
-            if (_SysInfo.platforms[(int)gpAppID].Status == ADL_Status.Registered)
+            if (_SysInfo.platforms[(int)gpAppID].Status == GP_Status.Registered)
             {
-                return ADL_Status.Registered;
+                return GP_Status.Registered;
             }
             else
             {
-                return ADL_Status.UnRegistered;
+                return GP_Status.UnRegistered;
             }
         }
-        public static int GetPlatformDays(ADL_AppID gpAppID)
+        public static int GetPlatformDays(GP_AppID gpAppID)
         {
             return _SysInfo.platforms[(int)gpAppID].Days;
         }
 
-        public static void RegMap(ref ADL_Map gpMap)
+        public static void RegMap(ref GP_Map gpMap)
         {
             if (gpMap == null)
             {
@@ -602,14 +698,14 @@ namespace CS.Base.Doc
                 return;
             }
             // Values above DSU have no platform slot.
-            if (gpMap.AppID > ADL_AppID.DSU)
+            if (gpMap.AppID > GP_AppID.DSU)
             {
                
                 return;
             }
 
             //如果己有注册日期，则提示
-            if (gpMap.Days > 3 && gpMap.Status == ADL_Status.Registered)
+            if (gpMap.Days > 3 && gpMap.Status == GP_Status.Registered)
             {
                 if (LanHelp.Show("The current registration is still valid for " + gpMap.Days + " days. If you continue to register, the expiration date will be updated with current Serial No.",
                     "当前注册还有" + gpMap.Days + "天有效期。如果继续注册，有效期将根据当前签序列号更新。",
@@ -637,10 +733,11 @@ namespace CS.Base.Doc
         /// （相关数据：DfSysInfo.LastMap_LanID,LanHelp.iLanShow）
         /// </summary>
         /// <param name="AppID"></param>
-        public static void Update_Cat_Lan_ForEXP(ADL_AppID AppID)
+        public static void Update_Cat_Lan_ForEXP(GP_AppID AppID)
         {
             DfSysInfo.LastMap_LanID = LanguageID.EN;
             DfSysInfo.AppID = AppID;
+            GP_Category = Get_Cat(AppID);
 
             // Experiment mode forces English for both map display and messages. The value 0 passed
             // to MSG_Manager matches LanguageID.EN as it is used in this method.
@@ -654,13 +751,15 @@ namespace CS.Base.Doc
         /// </summary>
         /// <param name="appID"></param>
         //***************  【应用于载入时】界面语言设置（相关参数：CS.Language，LanHelp.iLanHelp）
-        private static void Update_Cat_Lan(ADL_AppID appID)
+        private static void Update_Cat_Lan(GP_AppID appID)
         {
             // The core interface language always follows LanHelp.iLanHelp. Only the map display
             // language depends on the selected map.
             DfSysInfo.CoreLanID = LanHelp.iLanHelp;
             // DfSysInfo.LastMap_LanID = 某地图最后显示地图的语言，一般是文件对应的语言
-            DfSysInfo.LastMap_LanID = LanHelp.iLanShow = GetShowLan(DfSysInfo.MapIDs[(int)appID]);
+            // With no app chosen yet (GP_NONE) there is no map, so the help language is shown.
+            DfSysInfo.LastMap_LanID = LanHelp.iLanShow = appID == GP_AppID.GP_NONE ? LanHelp.iLanHelp : GetShowLan(DfSysInfo.MapIDs[(int)appID]);
+            GP_Category = Get_Cat(appID);
             //显示语言的设定
             MSG_Manager.Set_LanguagID((int)LanHelp.iLanShow);            
         }
@@ -669,29 +768,27 @@ namespace CS.Base.Doc
             try
             {               
                 // The fallback path is only used when Init has not yet set the map library folder.
-                if (ADL_MapLib == null)
+                if (GP_MapLib == null)
                 {
-                    ADL_MapLib = Environment.CurrentDirectory + @"\..\MapLib\";
+                    GP_MapLib = Environment.CurrentDirectory + @"\..\MapLib\";
                 }
-                if (File.Exists(ADL_MapLib + "ADL.SYS"))
+                if (File.Exists(GP_MapLib + "ADL.SYS"))
                 {
                     // The saved settings replace the whole DefaultSysInfo object, so any field
                     // missing from the file keeps the value given when deserialisation creates the
                     // object.
-                    DfSysInfo = (DefaultSysInfo)Archive.Load_XMLObj(ADL_MapLib + "ADL.SYS", typeof(DefaultSysInfo));
+                    DfSysInfo = (DefaultSysInfo)Archive.Load_XMLObj(GP_MapLib + "ADL.SYS", typeof(DefaultSysInfo));
                 }
                 else
                 {
                     // With no saved file, no level is selected yet, and each of the four levels
                     // defaults to its first map ID.
-                    DfSysInfo.AppID = ADL_AppID.None;
+                    DfSysInfo.AppID = GP_AppID.GP_NONE;
                     DfSysInfo.MapIDs[0] = "D20";
                     DfSysInfo.MapIDs[1] = "DP0";
                     DfSysInfo.MapIDs[2] = "DS0";
                     DfSysInfo.MapIDs[3] = "DU0";
                 }
-                // This runs with DfSysInfo.AppID; when that is None (-1), it is used as an index
-                // into MapIDs and throws. The exception is logged and shown by the catch below.
                 Update_Cat_Lan(DfSysInfo.AppID);
             }
             catch (Exception ex)
@@ -712,7 +809,7 @@ namespace CS.Base.Doc
             else
                 return LanHelp.iLanHelp;
         }
-        public static void SaveDeafaultInfo(ADL_AppID appID, string mapID)
+        public static void SaveDeafaultInfo(GP_AppID appID, string mapID)
         {
             try
             {
@@ -722,13 +819,13 @@ namespace CS.Base.Doc
                 }
 
                 DfSysInfo.AppID = appID;
-                // The appID is used as an index into MapIDs, so None is not a valid value here.
+                // The appID is used as an index into MapIDs, so GP_NONE is not a valid value here.
                 DfSysInfo.MapIDs[(int)appID] = mapID;
                 DfSysInfo.LastMap_LanID = GetShowLan(mapID);
                 // Update_Cat_Lan recomputes LastMap_LanID from the stored map ID, so the
                 // assignment just above is replaced by the same value.
                 Update_Cat_Lan(appID);
-                Archive.Save_XMLObj(DfSysInfo, typeof(DefaultSysInfo), ADL_MapLib + "ADL.SYS");
+                Archive.Save_XMLObj(DfSysInfo, typeof(DefaultSysInfo), GP_MapLib + "ADL.SYS");
             }
             catch (Exception ex)
             {
@@ -738,11 +835,11 @@ namespace CS.Base.Doc
             }
         }
 
-        public static ADL_AppID GetDeafault_AppID()
+        public static GP_AppID GetDeafault_AppID()
         {
             if (DfSysInfo == null)
             {
-                return ADL_AppID.None;
+                return GP_AppID.GP_NONE;
             }
             else
             {
@@ -750,7 +847,7 @@ namespace CS.Base.Doc
             }
         }
 
-        public static string GetDeafault_MapID(ADL_AppID appID)
+        public static string GetDeafault_MapID(GP_AppID appID)
         {
             if (DfSysInfo == null)
             {
@@ -778,7 +875,7 @@ namespace CS.Base.Doc
 
         public static bool IsPackageAdded(string MapID)
         {
-            // This reads the folder from CSF directly instead of using ADL_MapLib, so it works
+            // This reads the folder from CSF directly instead of using GP_MapLib, so it works
             // without Init.
             if (File.Exists(CSF.Get(CSFolder.CSRS_APP_MapLib) + MapID + "\\DEF.CFL"))
             {
@@ -787,16 +884,16 @@ namespace CS.Base.Doc
             return false;
         }
 
-        public static bool IsLearnPackageAdded(ADL_AppID app)
+        public static bool IsLearnPackageAdded(GP_AppID app)
         {
             List<string> IDs = new List<string>();
-            if (app == ADL_AppID.DS2)
+            if (app == GP_AppID.GP_FS)
                 IDs.AddRange(MapIDs_FS);
-            if (app == ADL_AppID.DSP)
+            if (app == GP_AppID.GP_U12)
                 IDs.AddRange( MapIDs_U12);
-            if (app == ADL_AppID.DSS)
+            if (app == GP_AppID.GP_U19)
                 IDs.AddRange( MapIDs_U19);
-            if (app == ADL_AppID.DSU)
+            if (app == GP_AppID.DSU)
                 IDs.AddRange( MapIDs_Uni);
             // This returns true on the first installed map. An unknown level gives an empty list
             // and false.
@@ -820,16 +917,16 @@ namespace CS.Base.Doc
             return false;
         }
 
-        public static bool IsLearnPackageRegged(ADL_AppID app)
+        public static bool IsLearnPackageRegged(GP_AppID app)
         {
             List<string> IDs = new List<string>();
-            if (app == ADL_AppID.DSU)
+            if (app == GP_AppID.DSU)
                 IDs.AddRange(MapIDs_Uni);
-            else if (app == ADL_AppID.DSS)
+            else if (app == GP_AppID.GP_U19)
                 IDs.AddRange(MapIDs_U19);
-            else if (app == ADL_AppID.DS2)
+            else if (app == GP_AppID.GP_FS)
                 IDs.AddRange(MapIDs_FS);
-            else if (app == ADL_AppID.DSP)
+            else if (app == GP_AppID.GP_U12)
                 IDs.AddRange(MapIDs_U12);
 
             foreach (string ID in IDs)
