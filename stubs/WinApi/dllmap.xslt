@@ -4,6 +4,7 @@
      libwinapi.so. Mono reads them from <assembly file>.config, for that assembly's own imports. -->
 <xsl:stylesheet version="1.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
   <xsl:output method="xml" indent="yes" />
+  <xsl:strip-space elements="*" />
   <xsl:template match="@*|node()">
     <xsl:copy>
       <xsl:apply-templates select="@*|node()" />
