@@ -1,0 +1,40 @@
+using System;
+using BRASAREL.MSG;
+using UnityEngine;
+using Xunit;
+
+public class LinkTests
+{
+    public LinkTests() { World.Start(); }
+
+    [Fact]
+    public void CreatedEntityMovesShowsLedAndEchoesPoseUntilUnloaded()
+    {
+        Peer peer = World.Peer;
+        peer.Send(7001, 1, false, new Vector3(10f, 2f, 30f), new Vector4(0f, 0f, 0f, 1f), "Models/Box.fbx", "exp");
+        GameObject box = World.Go("Box-7001");
+        Assert.NotNull(box);
+        Assert.Equal(new Vector3(10f, 2f, 30f), box.transform.position);
+        Assert.Equal(new Vector3(10f, 10f, 10f), box.transform.localScale);
+
+        byte[] pose = peer.Last(7001, 62);
+        int i = 0;
+        Assert.True(MSG_Manager.ReadBool(pose, ref i));
+        Assert.Equal(new Vector3(-1f, 0.2f, 3f), MSG_Manager.ReadVector3D(pose, ref i));
+
+        peer.Send(7001, 61, true, new Vector3(-5f, 0f, 5f), new Vector4(0f, 1f, 0f, 0f));
+        Assert.Equal(new Vector3(-5f, 0f, 5f), box.transform.position);
+        i = 0;
+        MSG_Manager.ReadBool(peer.Last(7001, 62), ref i);
+        Assert.Equal(new Vector3(0.5f, 0f, 0.5f), MSG_Manager.ReadVector3D(peer.Last(7001, 62), ref i));
+
+        peer.Send(7001, 140, 1, true, new Vector3(0f, 0f, 1f), new Vector3(1f, 1f, 0f));
+        Assert.Equal(new Color(0f, 0f, 1f), box.GetComponent<Renderer>().sharedMaterial.color);
+        peer.Send(7001, 140, 0, false);
+        Assert.Equal(new Color(1f, 1f, 0f), box.GetComponent<Renderer>().sharedMaterial.color);
+
+        peer.Send(168, 3);
+        Assert.Null(World.Go("Box-7001"));
+        Assert.True(box == null);
+    }
+}
