@@ -232,12 +232,18 @@ namespace UnityEngine
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
         public RenderTexture targetTexture { get; set; }
         public float fieldOfView { get; set; } = 60f;
+        /// <summary>The colour the target is cleared to (nothing else is drawn).</summary>
+        public Color backgroundColor { get; set; } = Color.black;
 
-        /// <summary>Calls OnPreRender and OnPostRender on this camera's scripts; the target is left black.</summary>
+        /// <summary>Calls OnPreRender and OnPostRender on this camera's scripts; the target is cleared
+        /// to the background colour.</summary>
         public void Render()
         {
             Player.SendToCamera(this, "OnPreRender");
-            if (targetTexture != null) { Array.Clear(targetTexture.pixels, 0, targetTexture.pixels.Length); }
+            if (targetTexture != null)
+            {
+                for (int i = 0; i < targetTexture.pixels.Length; i++) { targetTexture.pixels[i] = backgroundColor; }
+            }
             Player.SendToCamera(this, "OnPostRender");
         }
 
