@@ -98,6 +98,7 @@ public class RobotTests
         for (int f = 0; f < 32; f++) { Player.Frame(1f / 60f); seen.Add(led.material.color); }
         Assert.Equal(2, seen.Count);
         Command(0, 0, 2, MSG_AppID.KS2);
+        Player.RunFor(0.5f);
         seen.Clear();
         for (int f = 0; f < 32; f++) { Player.Frame(1f / 60f); seen.Add(led.material.color); }
         Assert.Equal(new[] { Color.red }, seen);
