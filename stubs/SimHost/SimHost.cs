@@ -192,13 +192,13 @@ public static class SimHost
         GameObject content = Go("SL_Content", ai);
         Bt("Bt_SL_FirstStMt", content);
 
-        GameObject dp = Go("DigitPanel", canvas);
-        GameObject pdp = Go("Panel_DP", dp);
-        GameObject pnp = Go("Panel_NP", dp);
+        // Each dialog script sits on the panel it shows and hides (scaled to zero when hidden).
+        GameObject pdp = Go("Panel_DP", canvas);
+        GameObject pnp = Go("Panel_NP", canvas);
         Bt("Bt_Value", pdp);
         Tx("Text_Value", pdp);
         Tx("Text_VarName", pdp);
-        DigitPanel digit = dp.AddComponent<DigitPanel>();
+        DigitPanel digit = pdp.AddComponent<DigitPanel>();
         string[] keys = { "N0", "N1", "N2", "N3", "N4", "N5", "N6", "N7", "N8", "N9", "NDot", "NP", "NN", null, "Clear", "Enter", "Default", "Close" };
         for (int i = 0; i < keys.Length; i++)
         {
@@ -207,22 +207,20 @@ public static class SimHost
             Bt("Bt_" + keys[i], i < 13 ? pnp : pdp).onClick.AddListener(() => digit.OnClick_NumBt(id));
         }
 
-        GameObject msgBox = Go("MsgBoxPanel", canvas);
-        GameObject pmb = Go("Panel_MsgBox", msgBox);
+        GameObject pmb = Go("Panel_MsgBox", canvas);
         Tx("Text_Msg", pmb);
-        MsgBoxPanel mbp = msgBox.AddComponent<MsgBoxPanel>();
+        MsgBoxPanel mbp = pmb.AddComponent<MsgBoxPanel>();
         Bt("Bt_OK1", pmb).onClick.AddListener(() => mbp.OnButtonClicked(1));
         Bt("Bt_OK2", pmb).onClick.AddListener(() => mbp.OnButtonClicked(1));
         Bt("Bt_Cancel2", pmb).onClick.AddListener(() => mbp.OnButtonClicked(0));
 
-        GameObject input = Go("InputPanel", canvas);
-        GameObject pin = Go("Panel_Input", input);
+        GameObject pin = Go("Panel_Input", canvas);
         Tx("Text_Input_Title", pin);
         Add<InputField>("IF_Input_Name", pin);
-        InputPanel inp = input.AddComponent<InputPanel>();
+        InputPanel inp = pin.AddComponent<InputPanel>();
         Bt("Bt_Input_OK", pin).onClick.AddListener(() => inp.OnButtonClicked(1));
 
-        GameObject file = Go("FilePanel", canvas);
+        GameObject file = Go("Panel_File", canvas);
         for (int i = 1; i <= 9; i++)
         {
             Bt("Bt_File_Prog" + i, file);

@@ -160,10 +160,10 @@ namespace UnityEngine
         }
         public static void KeyUp(KeyCode key) { Input.held.Remove(key); }
 
-        /// <summary>A pointer click on an interactable button.</summary>
+        /// <summary>A pointer click on an interactable button that is shown (active, not scaled to zero).</summary>
         public static void Click(UI.Button bt)
         {
-            if (bt != null && bt.interactable && bt.gameObject.activeInHierarchy) { bt.onClick.Invoke(); }
+            if (bt != null && bt.interactable && bt.gameObject.activeInHierarchy && bt.transform.lossyScale.x != 0f) { bt.onClick.Invoke(); }
         }
 
         public static void PointerEnter(GameObject g)

@@ -10,7 +10,7 @@ public class EditorTests
         World.Start();
         Click("Bt_TELDENO_AI");
         Click("Bt_AI_New");
-        if (World.Go("Bt_Cancel2").transform.parent.localScale.x > 0f) { Click("Bt_Cancel2"); }
+        if (World.Go("Panel_MsgBox").transform.localScale.x > 0f) { Click("Bt_Cancel2"); }
     }
 
     static void Click(string button)
