@@ -115,7 +115,7 @@ public static class BRASAREL_AssetBundle
 
         if (File.Exists("SAB_" + MyAssetPath))
         {
-            myLoadedAssetBundle_SAB.LoadAsset("SAB_" + MyAssetPath);
+            myLoadedAssetBundle_SAB = AssetBundle.LoadFromFile("SAB_" + MyAssetPath);
         }
 
         if (myLoadedAssetBundle_SAB != null)

@@ -37,4 +37,35 @@ public class LinkTests
         Assert.Null(World.Go("Box-7001"));
         Assert.True(box == null);
     }
+
+    [Fact]
+    public void MessagesMarkedNotDiscardableAreAllSent()
+    {
+        World.Peer.Receive(9999, 77);
+        MSG_Manager.AddMSG(9999, 77, new byte[] { 1 }, 1, false);
+        MSG_Manager.AddMSG(9999, 77, new byte[] { 2 }, 1, false);
+        MSG_Manager.AddMSG(9999, 78, new byte[] { 1 }, 1);
+        MSG_Manager.AddMSG(9999, 78, new byte[] { 2 }, 1);
+        Player.RunFor(0.1f);
+        Assert.Equal(2, World.Peer.Read(9999, 77).Count);
+        Assert.Equal(new[] { new byte[] { 2 } }, World.Peer.Read(9999, 78));
+    }
+
+    [Fact]
+    public void SecondBundleServesSabObjectsWhenItsFileExists()
+    {
+        World.Peer.Send(168, 3);
+        System.IO.Directory.CreateDirectory("SAB_CSRS_Map");
+        System.IO.File.WriteAllText("SAB_CSRS_Map/exp", "");
+        try
+        {
+            World.Peer.Send(7201, 1, false, Vector3.zero, new Vector4(0f, 0f, 0f, 1f), "SAB_Tree", "exp");
+            Assert.NotNull(World.Go("SAB_Tree-7201"));
+        }
+        finally
+        {
+            World.Peer.Send(168, 3);
+            System.IO.Directory.Delete("SAB_CSRS_Map", true);
+        }
+    }
 }

@@ -61,32 +61,37 @@ class Peer
         return b;
     }
 
-    /// <summary>Runs frames, then reads and acks the simulator's latest packet: the payloads of
-    /// its frames for (entity, cmd), last one last.</summary>
-    public List<byte[]> Receive(int entity, int cmd)
+    /// <summary>The frames for (entity, cmd) in the simulator's current packet, as it stands.</summary>
+    public List<byte[]> Read(int entity, int cmd)
     {
         List<byte[]> found = new List<byte[]>();
-        for (int round = 0; round < 2; round++)
+        int len = view.ReadInt32(Half + 8);
+        byte[] data = new byte[len];
+        view.ReadArray(Half + 12, data, 0, len);
+        for (int i = 0; i + 20 <= len;)
         {
-            Player.RunFor(0.1f);
-            int id = view.ReadInt32(Half);
-            int len = view.ReadInt32(Half + 8);
-            byte[] data = new byte[len];
-            view.ReadArray(Half + 12, data, 0, len);
-            for (int i = 0; i + 20 <= len;)
+            int e = BitConverter.ToInt32(data, i + 4), c = BitConverter.ToInt32(data, i + 8), n = BitConverter.ToInt32(data, i + 12);
+            if (e == entity && c == cmd)
             {
-                int e = BitConverter.ToInt32(data, i + 4), c = BitConverter.ToInt32(data, i + 8), n = BitConverter.ToInt32(data, i + 12);
-                if (e == entity && c == cmd)
-                {
-                    byte[] p = new byte[n];
-                    Array.Copy(data, i + 16, p, 0, n);
-                    found.Add(p);
-                }
-                i += n + 20;
+                byte[] p = new byte[n];
+                Array.Copy(data, i + 16, p, 0, n);
+                found.Add(p);
             }
-            seen = id;
-            view.Write(4, seen);
+            i += n + 20;
         }
+        return found;
+    }
+
+    /// <summary>Acks the simulator's packet, runs frames and reads the packet that follows.</summary>
+    public List<byte[]> Receive(int entity, int cmd)
+    {
+        Player.RunFor(0.1f);
+        seen = view.ReadInt32(Half);
+        view.Write(4, seen);
+        Player.RunFor(0.1f);
+        List<byte[]> found = Read(entity, cmd);
+        seen = view.ReadInt32(Half);
+        view.Write(4, seen);
         return found;
     }
 

@@ -284,7 +284,7 @@ namespace BRASAREL.MSG
                 }
                 foreach (var msg in _OneFrame_MSGs)
                 {
-                    AddMSG_Inner(msg.EntiyID, msg.CmdID, msg.Data, msg.Data.Length);
+                    AddMSG_Inner(msg.EntiyID, msg.CmdID, msg.Data, msg.Data.Length, msg.bDiscardable);
                 }
                 _OneFrame_MSGs.Clear();
             }
