@@ -242,6 +242,12 @@ namespace UnityEngine
             {
                 Component cc = comp.CloneComponent();
                 cc.go = c;
+                if (cc is MonoBehaviour)
+                {
+                    // A clone is a new object: it gets its own Awake and Start.
+                    ((MonoBehaviour)cc).awoken = false;
+                    ((MonoBehaviour)cc).started = false;
+                }
                 c.components.Add(cc);
                 map[comp] = cc;
                 if (cc is Transform) { c.transform = (Transform)cc; }

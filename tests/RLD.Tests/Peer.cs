@@ -82,17 +82,22 @@ class Peer
         return found;
     }
 
-    /// <summary>Acks the simulator's packet, runs frames and reads the packet that follows.</summary>
+    /// <summary>Runs frames and acks the simulator's packets for a few rounds; returns the frames for
+    /// (entity, cmd) of the newest packet that holds any, skipping the packet that stood at the call.</summary>
     public List<byte[]> Receive(int entity, int cmd)
     {
-        Player.RunFor(0.1f);
-        seen = view.ReadInt32(Half);
-        view.Write(4, seen);
-        Player.RunFor(0.1f);
-        List<byte[]> found = Read(entity, cmd);
-        seen = view.ReadInt32(Half);
-        view.Write(4, seen);
-        return found;
+        List<byte[]> result = new List<byte[]>();
+        for (int round = 0; round < 4; round++)
+        {
+            Player.RunFor(0.1f);
+            int id = view.ReadInt32(Half);
+            if (id == seen) continue;
+            List<byte[]> found = Read(entity, cmd);
+            if (round > 0 && found.Count > 0) result = found;
+            seen = id;
+            view.Write(4, seen);
+        }
+        return result;
     }
 
     public byte[] Last(int entity, int cmd)
