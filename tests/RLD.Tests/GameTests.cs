@@ -38,6 +38,18 @@ public class GameTests
         Assert.Equal("V01", Text("Text_Time_Section"));
         Assert.NotEqual("00:00.000", Text("Text_Time_Time"));
 
+        // All stations, then the finish: the run ends and tops the board.
+        bot.position = World.Go("BRASAREL_Station2").transform.position;
+        Player.RunFor(0.2f);
+        bot.position = World.Go("BRASAREL_Station3").transform.position;
+        Player.RunFor(0.2f);
+        bot.position = new Vector3(-14.48f, 2f, 9.47f);
+        Player.RunFor(0.2f);
+        Assert.Equal("END", Text("Text_Time_Section"));
+        Assert.Equal(Text("Text_Name"), Text("Text_Name1"));
+        Assert.Equal(Text("Text_Time_Time"), Text("Text_Time1"));
+
+        Click("Bt_TELDENO_Play");
         Click("Bt_TELDENO_Pause");
         Assert.Equal("0", Text("Text_TELDENO_SpeedL"));
         Assert.True(World.Go("Bt_TELDENO_Play").GetComponent<Button>().interactable);

@@ -33,8 +33,12 @@ public class LinkTests
         peer.Send(7001, 140, 0, false);
         Assert.Equal(new Color(1f, 1f, 0f), box.GetComponent<Renderer>().sharedMaterial.color);
 
-        peer.Send(168, 3);
+        peer.Send(7001, 61, false, new Vector3(-5f, 0f, 5f), new Vector4(0f, 1f, 0f, 0f));
         Assert.Null(World.Go("Box-7001"));
+        i = 0;
+        Assert.False(MSG_Manager.ReadBool(peer.Last(7001, 62), ref i));
+
+        peer.Send(168, 3);
         Assert.True(box == null);
     }
 

@@ -51,7 +51,7 @@ public class RobotTests
     }
 
     [Fact]
-    public void TopCameraEditionsSendTheRobotCameraJpeg()
+    public void RobotCameraJpegGoesOutForTopCameraEditionsAndOnScreenOnRequest()
     {
         Command(0, 0, 0, MSG_AppID.RSU);
         byte[] jpg = World.Peer.Last(6000, (int)MSG_ID_Def.MSG_ID_Img);
@@ -60,6 +60,13 @@ public class RobotTests
         Command(0, 0, 0, MSG_AppID.KS2);
         World.Peer.Receive(6000, RobState);
         Assert.Empty(World.Peer.Receive(6000, (int)MSG_ID_Def.MSG_ID_Img));
+
+        // The front-camera view on screen, switched by the robot parameters.
+        Cam_JPG cam = bot.transform.Find("TopCam(Cam)").GetComponent<Cam_JPG>();
+        World.Peer.Send(6000, (int)MSG_ID_Def.MSG_ID_BotParaType, false, 0.4f, 0.9f, 0.3f, 0.02f, true, 0.7f, 0.7f, 0.3f, 0.3f);
+        Assert.Contains(Peer.Field<Texture2D>(cam, "CamImg"), GUI.Textures);
+        World.Peer.Send(6000, (int)MSG_ID_Def.MSG_ID_BotParaType, false, 0.4f, 0.9f, 0.3f, 0.02f, false, 0.7f, 0.7f, 0.3f, 0.3f);
+        Assert.DoesNotContain(Peer.Field<Texture2D>(cam, "CamImg"), GUI.Textures);
     }
 
     [Fact]
