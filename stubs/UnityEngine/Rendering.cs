@@ -121,10 +121,8 @@ namespace UnityEngine
         }
         internal override Object CloneAsset() { Material m = new Material(this); m.name = name + "(Clone)"; return m; }
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
         public void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
     }
 
     public class Renderer : Component
@@ -189,7 +187,6 @@ namespace UnityEngine
         public float endWidth { get; set; }
         public int positionCount { get { return points.Length; } set { Array.Resize(ref points, value); } }
         public void SetPosition(int index, Vector3 position) { points[index] = position; }
-        public Vector3 GetPosition(int index) { return points[index]; }
     }
 
     public class Light : Behaviour
