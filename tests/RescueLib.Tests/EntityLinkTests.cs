@@ -153,6 +153,22 @@ namespace RescueLib.Tests
                 Assert.Equal(4, console.GameID);
                 Assert.Equal(new[] { 3, 0, 0, 0, 0, 0, 1, 10, 20, 30, 200, 100, 50, 41, 52, 63 }, console.LastSensors.Take(16).ToArray());
 
+                // Super team: with messages between the robots on, the red AI gets the blue AI's
+                // state (MyState from its debug text).
+                AllEntities.Virtual_Blue = bot;
+                using (AiPeer redConsole = new AiPeer("Test_RedBot_MMF"))
+                {
+                    DIY_WheelWithArm_RobotEntity red = new DIY_WheelWithArm_RobotEntity(0, new Vector3(0, 0, 10), new RE_Interface(), false);
+                    red.CreateFixEntity(6010);
+                    AllEntities.Virtual_Red = red;
+                    red.StartAILoader(6899, "Test_RedBot_MMF");
+                    await red.LoadAI(ai);
+                    red.SetUpdateOppoSMS(true);
+                    Wait.For(() => { red.ExeAI(0); return redConsole.LastSensors != null && redConsole.LastSensors[27] == 3; });
+                    red.SetUpdateOppoSMS(false);
+                    Wait.For(() => { red.ExeAI(0); return redConsole.LastSensors[27] == 0; });
+                }
+
                 // A file the console cannot load is refused and unloaded again.
                 string bad = Path.ChangeExtension(ai, ".txt");
                 File.WriteAllText(bad, "");

@@ -1,6 +1,5 @@
 extern alias Engine;
 extern alias Host;
-extern alias RLD;
 using System;
 using CS.Base.Doc;
 using CS.Rescue.Lib;

@@ -86,6 +86,7 @@ namespace CS.Rescue.Lib
         string LastAI_TeamName = "";
         int _LSpeed, _RSpeed, _LED;
         int _MyGameID = 0;
+        int _MyState = 0;
         int _AIPoseMode = 0;
         Vector3 _FieldOffset;
         bool _bUpdateOppoSMS = false;
@@ -173,6 +174,7 @@ namespace CS.Rescue.Lib
                 return;
             SetGameID(GameID);
             _AILoader.SetSensorDataAndAILoop(GetSensorData());
+            UpdateMyState();
             int[] cmd = new int[3];
             if (_AILoader.GetActuatorCommand(cmd))
             {
@@ -184,13 +186,34 @@ namespace CS.Rescue.Lib
         }
 
         /// <summary>
+        /// The AI's own state, from its debug text ("...;MyState=n;...").
+        /// </summary>
+        void UpdateMyState()
+        {
+            string info = _AILoader.GetDebugInfo();
+            if (info == null)
+                return;
+            foreach (string s in info.Split(';'))
+            {
+                string[] kv = s.Split('=');
+                int v;
+                if (kv.Length == 2 && kv[0].Contains("MyState") && int.TryParse(kv[1], out v))
+                {
+                    _MyState = v;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
         /// Sensor values for the AI: 7 IR, left and right colour (RGB), 3 ultrasonic, compass,
         /// position (cm on the field, or 0 when not given), game time in seconds, super object
-        /// (x, y, count) and the last object notice (x, z, present, seconds).
+        /// (x, y, count), the last object notice (x, z, present, seconds) and, with messages between
+        /// the robots on, the other robot's AI state.
         /// </summary>
         int[] GetSensorData()
         {
-            int[] d = new int[27];
+            int[] d = new int[28];
             int i = 0;
             for (int k = 0; k < 7; k++)
                 d[i++] = mMySensors.IR[k];
@@ -208,6 +231,8 @@ namespace CS.Rescue.Lib
             d[i++] = (int)t;
             d[i++] = _SuperX; d[i++] = _SuperY; d[i++] = _SuperNum;
             d[i++] = _ObjX; d[i++] = _ObjZ; d[i++] = _ObjPresent; d[i++] = _ObjTime;
+            DIY_WheelWithArm_RobotEntity mate = this == AllEntities.Virtual_Blue ? AllEntities.Virtual_Red : AllEntities.Virtual_Blue;
+            d[i++] = (_bUpdateOppoSMS && mate != null && mate != this) ? mate._MyState : 0;
             return d;
         }
 
@@ -268,19 +293,19 @@ namespace CS.Rescue.Lib
         }
 
         /// <summary>
-        /// A gem notice (field cm, present 1/0, seconds left); with opponent notices off it is
-        /// kept from the AI.
+        /// A gem notice for the AI: field position in cm, present 1/0, seconds left.
         /// </summary>
         public void UpdateObjectInfo(int x, int z, int present, int time)
         {
-            if (!_bUpdateOppoSMS && present == 0)
-                return;
             _ObjX = x;
             _ObjZ = z;
             _ObjPresent = present;
             _ObjTime = time;
         }
 
+        /// <summary>
+        /// Messages between the robots (super team): each AI gets the other robot's AI state.
+        /// </summary>
         public void SetUpdateOppoSMS(bool bUpdate)
         {
             _bUpdateOppoSMS = bUpdate;
@@ -330,6 +355,10 @@ namespace CS.Rescue.Lib
             SetCommand_U3D(bBrake);
         }
 
+        /// <summary>
+        /// After a penalty or relocation the AI searches afresh: poses from before no longer
+        /// count for the challenge steps.
+        /// </summary>
         public void StartSearch()
         {
             curRulePoses = new RulePoses();
