@@ -48,6 +48,14 @@ namespace RescueLib.Tests
                 RunUntil(() => g.transform.position.x == -2.5f);
                 Assert.Equal(-5f, g.transform.position.z);
 
+                // The main camera: overhead view of world A (no saved pose: above the field).
+                AllEntities.Field1 = null;
+                ViewUpdateEntity view = new ViewUpdateEntity();
+                view.UpdateCameraView();
+                GameObject cam = GameObject.Find("Main Camera");
+                RunUntil(() => Math.Abs(cam.transform.position.y - 36f) < 0.01f);
+                Assert.Equal(-21.6f, cam.transform.position.z, 3);
+
                 // The blue robot: wheel command in, pose echo and robot state back.
                 DIY_WheelWithArm_RobotEntity bot = EntityLinkTests.NewBlueBot();
                 bot.SetSpeed(40, -40);
