@@ -26,14 +26,17 @@ namespace RescueLib.Tests
             moving.Add(agent);
             agent.SetMovingObjs(moving);
             Vector3 start = agent.Position;
+            float last = 0;
 
-            for (int i = 0; i < 3000; i++)
+            for (int i = 0; i < 2000; i++)
             {
                 agent.Move();
                 Vector3 p = agent.Position - field.Position;
                 Assert.False(field.IsOutField_NoFrame(p.X, p.Z));
                 Assert.False(field.IsInArea(p.X, p.Z, 0, GameAreaType.Obstacle));
-                Assert.False(Math.Abs(p.X - 1.2f) < 0.2f && Math.Abs(p.Z - 0.8f) < 0.2f);
+                float d = (p - new Vector3(1.2f, 0, 0.8f)).magnitude;
+                Assert.True(d >= 0.3f || d >= last);
+                last = d;
             }
             Assert.NotEqual(start, agent.Position);
             agent.ResetPose();

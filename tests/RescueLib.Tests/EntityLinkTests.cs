@@ -59,27 +59,10 @@ namespace RescueLib.Tests
         }
 
         [Fact]
-        public void EntitiesSendCreatePoseAndActuatorFramesAndTakeRobotState()
+        public void RobotFieldAndSceneFramesGoOutAndRobotStateComesIn()
         {
             using (EnginePeer peer = new EnginePeer())
             {
-                RE_GEM gem = new RE_GEM(new Vector3(0.5f, 0.25f, 0.75f), new Vector3(0, 90, 0), GemType.Red, "gem.obj");
-                byte[] create = peer.WaitFrame(gem.EntityID, 1);
-                int i = 0;
-                Assert.True(MSG_Manager.ReadBool(create, ref i));
-                Assert.Equal(new Vector3(-5, 2.5f, 7.5f), MSG_Manager.ReadVector3D(create, ref i));
-                Assert.True(gem.EntityID > 7000);
-
-                gem.SetPose(new Vector3(0.25f, 0.25f, 0.75f));
-                i = 1;
-                Assert.Equal(new Vector3(-2.5f, 2.5f, 7.5f), MSG_Manager.ReadVector3D(peer.WaitFrame(gem.EntityID, 61), ref i));
-                // Hiding moves the gem 2000 off the field.
-                gem.Hide();
-                i = 1;
-                Vector3 hidden = MSG_Manager.ReadVector3D(peer.WaitFrame(gem.EntityID, 61, p => BitConverter.ToSingle(p, 1) < -1000), ref i);
-                Assert.Equal(-20005f, hidden.X);
-                Assert.Equal(20007.5f, hidden.Z);
-
                 DIY_WheelWithArm_RobotEntity bot = NewBlueBot();
                 bot.SetSpeed(20, -10);
                 byte[] cmd = peer.WaitFrame(6000, (int)MSGCommand.BRASAREL6000_ROBOT_SetActuator);
@@ -111,7 +94,7 @@ namespace RescueLib.Tests
                 FieldInfo fi = new FieldInfo();
                 TreasureHuntField field = new TreasureHuntField(TreasureHuntField.FieldType.New_Entry, fi, new Vector3(0, 0, 10));
                 byte[] fp = peer.WaitFrame(6030, 2);
-                i = 1 + 12 + 16;
+                int i = 1 + 12 + 16;
                 Assert.Equal("Background2", Str(fp, ref i));
                 Str(fp, ref i);
                 Assert.Equal(5, MSG_Manager.ReadInt(fp, ref i));

@@ -39,18 +39,27 @@ namespace CS.Rescue.Lib
             _MovingObjs = objs;
         }
 
-        bool IsFree(Vector3 fp)
+        /// <summary>
+        /// A step from fp to np (field coordinates) is free when np stays on the field, off
+        /// obstacles and traps, and comes no closer to the field edge within Gap or to another
+        /// moving object within 2 * Gap.
+        /// </summary>
+        bool IsFree(Vector3 fp, Vector3 np)
         {
-            if (_Field.IsOutField_NoFrame(fp.X + Math.Sign(fp.X) * Gap, fp.Z + Math.Sign(fp.Z) * Gap))
+            if (_Field.IsOutField_NoFrame(np.X, np.Z))
                 return false;
-            if (_Field.IsInArea(fp.X, fp.Z, Gap / 2, GameAreaType.Obstacle | GameAreaType.Trap))
+            if (_Field.IsOutField_NoFrame(np.X + Math.Sign(np.X) * Gap, np.Z + Math.Sign(np.Z) * Gap)
+                && (Math.Abs(np.X) > Math.Abs(fp.X) || Math.Abs(np.Z) > Math.Abs(fp.Z)))
+                return false;
+            if (_Field.IsInArea(np.X, np.Z, Gap / 2, GameAreaType.Obstacle | GameAreaType.Trap))
                 return false;
             foreach (BRASAREL_Entity e in _MovingObjs)
             {
                 if (e == null || e == this)
                     continue;
-                Vector3 d = e.Position - _Field.Position - fp;
-                if (Math.Abs(d.X) < Gap * 2 && Math.Abs(d.Z) < Gap * 2)
+                Vector3 o = e.Position - _Field.Position;
+                float dn = (o - np).magnitude;
+                if (dn < Gap * 2 && dn < (o - fp).magnitude)
                     return false;
             }
             return true;
@@ -64,7 +73,7 @@ namespace CS.Rescue.Lib
             double a = _Heading * Math.PI / 180;
             Vector3 fp = Position - _Field.Position;
             Vector3 np = new Vector3(fp.X + Step * (float)Math.Sin(a), fp.Y, fp.Z + Step * (float)Math.Cos(a));
-            if (!IsFree(np))
+            if (!IsFree(fp, np))
             {
                 _Heading = rnd.Next(360);
                 Rotation = new Vector3(0, _Heading, 0);
