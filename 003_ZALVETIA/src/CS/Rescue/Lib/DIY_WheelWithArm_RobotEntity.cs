@@ -100,7 +100,6 @@ namespace CS.Rescue.Lib
         {
             _RE_Interface = rdi;
             mMySensors.IR = new int[7];
-            Name = "DIY_WheelWithArm_RobotEntity";
             SetPose(pos, new Vector3(0, 0, 0));
             _bHasVision = bHasVision;
             // Every virtual robot has colour ranges to edit; only a robot with vision codes its
