@@ -1,6 +1,5 @@
 using CS.Base.Doc;
 using System.Windows.Forms;
-using CS.RobotDesign;
 using CS.Math3D;
 
 namespace CS.NorleFen.Lib {

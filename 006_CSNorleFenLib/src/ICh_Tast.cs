@@ -9,6 +9,10 @@ using CS.Math3D;
 namespace CS.NorleFen.Lib {   
     [System.Serializable]
     public class ICh_Task {
+        /// <summary>
+        /// TaskType values: Ver10 hands the steps to the AI one by one, Ver20 as one task string.
+        /// </summary>
+        public enum TaskVerStr { Ver10 = 0, Ver20 = 1 }
         public string TaskName;
         public Vector3 Pos;
         public Vector3 Rot;
