@@ -479,7 +479,10 @@ namespace CS.NorleFen.Lib
             if (CBase.LanHelp.bC6_RCU == true)
                 IR_M0 = mSensorValues[ind++];
             else
+            {
                 IR_M0 = 0;
+                ind++;
+            }
             IR_R1 = mSensorValues[ind++];
             IR_R2 = mSensorValues[ind++];
             IR_R3 = mSensorValues[ind++];

@@ -64,6 +64,8 @@ namespace CS.NorleFen.Lib
         /// </summary>
         public static void LoadMapParaEncrypt(string fn)
         {
+            if (!System.IO.File.Exists(fn))
+                return;
             string lic = BRASAREL.Archive.GetMap();
             BRASAREL.Archive.InitString(ref lic, 8);
             MapPara mp = (MapPara)BRASAREL.Archive.LoadObj(fn, typeof(MapPara), lic);
