@@ -102,12 +102,12 @@ namespace CS.NorleFen.Lib
         }
 
         /// <summary>
-        /// Binds this object to an entity the simulator already has (robots, cameras).
+        /// Binds this object to an entity the simulator already has (robots, cameras); called
+        /// again after a map reload has cleared the message handlers.
         /// </summary>
         public void CreateFixEntity(int entity_id)
         {
-            if (!isInstant)
-                MSG_Manager.AddMsgHandler(MSG_Manager_ReceiveMsgEvent);
+            MSG_Manager.AddMsgHandler(MSG_Manager_ReceiveMsgEvent);
             isInstant = true;
             mEntityID = entity_id;
         }
@@ -119,8 +119,7 @@ namespace CS.NorleFen.Lib
         public void Create(string u3d_mesh, string name, Vector3 pos, Vector3 rot, Vector3? scale = null)
         {
             Name = name;
-            if (!isInstant)
-                MSG_Manager.AddMsgHandler(MSG_Manager_ReceiveMsgEvent);
+            MSG_Manager.AddMsgHandler(MSG_Manager_ReceiveMsgEvent);
             isInstant = true;
             mEntityID = EntityID_Start + curEntityID++;
             mMeshName = u3d_mesh;

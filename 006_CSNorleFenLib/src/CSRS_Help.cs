@@ -157,7 +157,7 @@ namespace CS.NorleFen.Lib
         }
 
         /// <summary>
-        /// The simulator's robot 6000 + team, placed at the start pose; its AI link is started
+        /// The simulator's robot (entity 6000), placed at the start pose; its AI link is started
         /// (MMF BRASAREL_BlueBot_MMF, as the Rescue program does).
         /// </summary>
         public static void Add_Robot(MBotDesp desp, int team, Vector3 pos, Vector3 rot, string nickname, string objFile,
@@ -165,7 +165,6 @@ namespace CS.NorleFen.Lib
         {
             robot = new BRASAREL_WheelWithArm_RobotEntity(pos, desp.mBotProp);
             robot.nickname = nickname;
-            robot.CreateFixEntity(6000 + team * 10);
             robot.SetPose(pos, rot);
 #if MMF_AI_SERVER
             robot.StartAILoader(6789 + team, "BRASAREL_BlueBot_MMF");
