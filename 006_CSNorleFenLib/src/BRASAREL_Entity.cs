@@ -61,19 +61,6 @@ namespace CS.NorleFen.Lib
             }
         }
 
-        public bool bActive
-        {
-            get { return mbActive; }
-            set
-            {
-                if (mbActive != value)
-                {
-                    mbActive = value;
-                    Send_EnState();
-                }
-            }
-        }
-
         public void SetPose(Vector3 pos, Vector3 rot)
         {
             Rotation = rot;
@@ -208,7 +195,6 @@ namespace CS.NorleFen.Lib
     public class BRASAREL_MainCamera : BRASAREL_Entity
     {
         Vector3 mLookAt;
-        public Vector3 LookAt { get { return mLookAt; } set { mLookAt = value; } }
 
         public MyVector3 GetMCLookAt()
         {

@@ -32,7 +32,6 @@ namespace CS.NorleFen.Lib
     public static class TeamColor
     {
         public const int Blue = 0;
-        public const int Red = 1;
     }
 
     /// <summary>
@@ -48,7 +47,6 @@ namespace CS.NorleFen.Lib
     /// </summary>
     public enum LEDCommand
     {
-        LED_OFF = 0,
         LED1_RED_ON = 1,
         LED2_RED_ON = 2,
     }
@@ -56,7 +54,6 @@ namespace CS.NorleFen.Lib
     public enum LED_ID
     {
         Load = 1,
-        Unload = 2,
     }
 
     /// <summary>
@@ -77,7 +74,6 @@ namespace CS.NorleFen.Lib
         WheelL = 6,
         WheelR = 7,
         LED = 18,
-        LED2 = 19,
         State = 22,
         USF = 25,
         USL = 26,
