@@ -42,8 +42,9 @@ namespace NorleFenLib.Tests
                 bot.SetLED(0, 2);
                 MSG_Manager.Start();
 
+                // Robot commands use the simulator's numbers 6001-6004 (MSG_ID_Def).
                 // Actuators: int L, int R, short LED1, short LED2, int AppID + 1000, bool brake.
-                byte[] act = peer.Next(9, 6000, (int)MSGCommand.BRASAREL6000_ROBOT_SetActuator);
+                byte[] act = peer.Next(9, 6000, 6001);
                 Assert.Equal(17, act.Length);
                 Assert.Equal(30, BitConverter.ToInt32(act, 0));
                 Assert.Equal(-20, BitConverter.ToInt32(act, 4));
@@ -55,13 +56,13 @@ namespace NorleFenLib.Tests
                 para.bShowLaser = true;
                 para.LaserPara = new RectangleF(0.1f, 0.2f, 0.3f, 0.01f);
                 bot.SetBotPara(para);
-                peer.Send(10, 6000, (int)MSGCommand.BRASAREL6000_ROBOT_MSG_SENSOR, SensorMsg(1, 0.5f));
-                byte[] bp = peer.Next(10, 6000, (int)MSGCommand.BRASAREL6000_ROBOT_SetLaserCam);
+                peer.Send(10, 6000, 6004, SensorMsg(1, 0.5f));
+                byte[] bp = peer.Next(10, 6000, 6002);
                 Assert.Equal(new byte[] { 1 }, bp.Take(1).ToArray());
                 Assert.Equal(0.3f, BitConverter.ToSingle(bp, 9));
                 byte[] back = bp.ToArray();
                 back[0] = 0;
-                peer.Send(11, 6000, (int)MSGCommand.BRASAREL6000_LASER_CAM, back);
+                peer.Send(11, 6000, 6003, back);
                 EnginePeer.WaitFor(() => !bot.GetBotPara().bShowLaser);
 
                 // Sensors in, read in the panel's order (IR_M0 is 0 without the RCU board).
@@ -72,7 +73,7 @@ namespace NorleFenLib.Tests
 
                 // A run in the virtual field: a new sensor message adds one record.
                 bot.Play(FieldState.VirtualField, 0);
-                peer.Send(12, 6000, (int)MSGCommand.BRASAREL6000_ROBOT_MSG_SENSOR, SensorMsg(2, 1.5f));
+                peer.Send(12, 6000, 6004, SensorMsg(2, 1.5f));
                 EnginePeer.WaitFor(() => bot.Get_AI_ArchiveString() != null && bot.Get_AI_ArchiveString().Contains("PX:"));
                 bot.UnLoadAI();
 
