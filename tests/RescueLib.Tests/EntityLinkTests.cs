@@ -102,6 +102,17 @@ namespace RescueLib.Tests
                 // Scene command: main camera choice goes out from source 168.
                 CSRS_Help.Set_MainCamera_FID(6001);
                 Assert.Equal(6001, BitConverter.ToInt32(peer.WaitFrame(168, 4), 0));
+
+                // Map parameters are saved as a keyed object (*.cse).
+                MapPara mp = CSRS_Help.GetMapPara();
+                mp.OverheadCamPosition2 = new MyVector3(1, 20, 3);
+                mp.BlueBotPara = bot.GetBotPara();
+                string cse = Path.GetTempFileName(), key = BRASAREL.Archive.GetMap();
+                BRASAREL.Archive.InitString(ref key, 8);
+                Assert.True(BRASAREL.Archive.SaveObj(mp, mp.GetType(), cse, key));
+                MapPara back = (MapPara)BRASAREL.Archive.LoadObj(cse, typeof(MapPara), key);
+                Assert.Equal(20, back.OverheadCamPosition2.Y);
+                Assert.Equal(6001, back.MainCamera_FID);
             }
         }
 

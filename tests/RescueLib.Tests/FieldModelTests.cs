@@ -26,7 +26,7 @@ namespace RescueLib.Tests
         }
 
         /// <summary>World B of a field saved the way the designer saves Field.FD, loaded as Rescue loads it.</summary>
-        static FieldDesigner LoadWorldB(string dir)
+        static FieldDesigner LoadWorldB(string dir, bool bBlindArea = false)
         {
             VirtualEnv ve = new VirtualEnv();
             ve.World2.FieldObjects.AddRange(new[]
@@ -47,7 +47,7 @@ namespace RescueLib.Tests
             VirtualEnv loaded = (VirtualEnv)Archive.Load_XMLObj(Path.Combine(dir, "Field.FD"), typeof(VirtualEnv));
 
             FieldDesigner f = new FieldDesigner();
-            f.LoadField2016(ref loaded.World2);
+            f.LoadField2016(ref loaded.World2, bBlindArea);
             return f;
         }
 
@@ -82,6 +82,15 @@ namespace RescueLib.Tests
             Assert.False(f.IsInSwampLand(0.0f, -9.0f));
             Assert.True(f.IsOutField_NoFrame(1.82f, 0));
             Assert.False(f.IsOutField_WithFrame(1.82f, 0));
+
+            // Blind areas (three, each drawn with a four-strip border) come only on the big field.
+            Assert.Equal(fi.all_Boxs.Count + 12, LoadWorldB(NewDir(), true).field_info.all_Boxs.Count);
+            FieldDesigner small = new FieldDesigner();
+            FieldLayout w1 = new VirtualEnv().World1;
+            small.LoadField2016(ref w1, true);
+            Assert.Equal(FieldType.SmallField, small.field_info.type);
+            Assert.Equal(2.4f, small.field_info.Dimension.X);
+            Assert.Empty(small.field_info.all_Boxs);
 
             // Round trip of the field information file.
             string fiFile = Path.Combine(NewDir(), "DFI.FI");
