@@ -13,9 +13,7 @@ using CS.Base.Doc;
 using CS.Math3D;
 using CS.Base;
 using CS.Base.RobotDesign;
-#if MMF_AI_SERVER
 using MMF_AI_Server;
-#endif
 
 namespace CS.NorleFen.Lib
 {
@@ -170,7 +168,6 @@ namespace CS.NorleFen.Lib
             return play_state;
         }
 
-#if MMF_AI_SERVER
         AILoader _AILoader = null;
 
         public void StartAILoader(int robID,string MMF_Name)
@@ -178,7 +175,6 @@ namespace CS.NorleFen.Lib
             _AILoader = new AILoader(robID, MMF_Name);
             _AILoader.robRefereeChecker += RefereeCheck;
         }
-#endif
 
         int _MyGameID = 0;
 
@@ -203,7 +199,6 @@ namespace CS.NorleFen.Lib
         {
             return _Archive_Str;
         }
-#if MMF_AI_SERVER
         /// <summary>
         /// Sensor data reaches the AI loop only while Playing. When paused or stopped the call does
         /// nothing.
@@ -249,7 +244,6 @@ namespace CS.NorleFen.Lib
         {
             return _AILoader.GetGameID();
         }
-#endif
 
         public string LastAI_TeamName = "";
         public bool bAILoaded = false;
@@ -264,7 +258,6 @@ namespace CS.NorleFen.Lib
         /// </summary>
         public string GetTeamName()
         {
-#if MMF_AI_SERVER
             if (_AILoader.TeamName != null) 
             {
                 _AILoader.TeamName = _AILoader.TeamName.Replace("'", "");
@@ -272,16 +265,13 @@ namespace CS.NorleFen.Lib
                 return _AILoader.TeamName;
             }
             else
-#endif
                 return LastAI_TeamName;
         }
 
-#if MMF_AI_SERVER
         private int GetTeleport()
         {
             return _AILoader.GetTeleport();
         }
-#endif
 
         /// <summary>
         /// Sends the current task to the AI loader. Indices outside 0..5 or beyond the task list
@@ -307,7 +297,6 @@ namespace CS.NorleFen.Lib
 
             ICh_Task Task = ICh_Task_Manager.MyTaskList[ICh_Task_Manager.curTask];
 
-#if MMF_AI_SERVER
             if (Task.TaskType == (int)ICh_Task.TaskVerStr.Ver10)
             {
                 foreach (ICh_OneStep os in Task.TaskSteps)
@@ -317,7 +306,6 @@ namespace CS.NorleFen.Lib
             }
             else if (Task.TaskType == (int)ICh_Task.TaskVerStr.Ver20)
                 _AILoader.SetTaskString(Task.TaskString_ICT);
-#endif
         }
 
         /// <summary>
@@ -331,11 +319,9 @@ namespace CS.NorleFen.Lib
 
             ICh_Task_Manager.StartTask();
 
-#if MMF_AI_SERVER
             if (_AILoader.TeamName != null)
                 _Archive_Str = "Team ID: " + _AILoader.TeamName + "\r\n";
             else
-#endif
                 _Archive_Str = "Team ID: NULL\r\n";
 
             if (AI_File != null)
@@ -350,7 +336,6 @@ namespace CS.NorleFen.Lib
                 if (File.Exists(AI_File) == false)
                     return;
 
-#if MMF_AI_SERVER
                 _AILoader.LoadAI(AI_File, 1);
                 // Polls up to 30 times at 36 ms, about 1.1 s in all, for the loader's reply. Then
                 // it reads the load result whether or not a reply came.
@@ -377,7 +362,6 @@ namespace CS.NorleFen.Lib
                 _AILoader.SetGameID(ICh_Task_Manager.curTask);
 
                 SetTask();
-#endif
             }
             catch (System.Exception exp)
             {
@@ -387,9 +371,7 @@ namespace CS.NorleFen.Lib
 
         public void UnLoadAI()
         {
-#if MMF_AI_SERVER
             _AILoader.UnLoadAI();
-#endif
             bAILoaded = false;
             AI_File = null;
 
@@ -987,11 +969,9 @@ namespace CS.NorleFen.Lib
                     return;
                 if (play_state == PlayState.Stop)
                     return;
-#if MMF_AI_SERVER
                 if (_AILoader == null)
                     return;
                 _AILoader.SetGameID(MyGameID);
-#endif
 
                 int[] data = new int[mSensorPara_Num + 1];
                 bool bNewData = GetSensorData(ref data, time);
@@ -1009,7 +989,6 @@ namespace CS.NorleFen.Lib
         /// </summary>
         private void UpdateGuiAILoopData_InAIConsole()
         {
-#if MMF_AI_SERVER
             if (_AILoader == null)
                 return;
             bool bInField = (play_state == PlayState.Playing && _field_state == FieldState.VirtualField)
@@ -1027,7 +1006,6 @@ namespace CS.NorleFen.Lib
             MMF_Helper.AddToBuffer(ref len, GuiAILoopBuf,
                 (float)(MySensors.U3D_SimuTime - Virtual_Time));
             _AILoader.UpdateGuiAILoop(GuiAILoopBuf, len);
-#endif
         }
         
        /// <summary>
@@ -1038,10 +1016,8 @@ namespace CS.NorleFen.Lib
         {
             try
             {
-#if MMF_AI_SERVER
                 string debugInfo = _AILoader.GetDebugInfo();
                 DebugInfo = debugInfo;
-#endif
 
                 if (DebugInfo == null)
                     return;
@@ -1133,7 +1109,6 @@ namespace CS.NorleFen.Lib
                     iStop = STOP_COUNT;
                     ArchiveData();
 
-#if MMF_AI_SERVER
                     if (_AILoader != null)
                     {
                         // About once every 1000 updates, when the count is 666 mod 1000, the game
@@ -1141,7 +1116,6 @@ namespace CS.NorleFen.Lib
                         if (updCount % 1000 == 666)
                             _AILoader.SetGameID(MyGameID);
                     }
-#endif
                     updCount++;
                 }
                 else if (iStop > 0)

@@ -166,9 +166,7 @@ namespace CS.NorleFen.Lib
             robot = new BRASAREL_WheelWithArm_RobotEntity(pos, desp.mBotProp);
             robot.nickname = nickname;
             robot.SetPose(pos, rot);
-#if MMF_AI_SERVER
             robot.StartAILoader(6789 + team, "BRASAREL_BlueBot_MMF");
-#endif
         }
 
         public static void Add_MainCam(bool bReLoad)

@@ -10,17 +10,6 @@ namespace CS.NorleFen.Lib
         RealField = 2,
     }
 
-    /// <summary>
-    /// Play state of the robot (same values as the serial robots report, 0..3).
-    /// </summary>
-    public enum PlayState
-    {
-        Stop = 0,
-        Playing = 1,
-        Pause = 2,
-        Wating = 3,
-    }
-
     public enum TEAM
     {
         MyTeam = 0,
@@ -92,18 +81,6 @@ namespace CS.NorleFen.Lib
         TiltZ = 57,
         CompassX = 58,
         Time = 61,
-    }
-
-    /// <summary>
-    /// Robot message commands of the simulator link; the simulator's MSG_ID_Def uses the same numbers.
-    /// </summary>
-    public enum MSGCommand
-    {
-        BRASAREL6000_ROBOT_SetActuator = 6001,
-        BRASAREL6000_ROBOT_SetLaserCam = 6002,
-        BRASAREL6000_LASER_CAM = 6003,
-        BRASAREL6000_ROBOT_MSG_SENSOR = 6004,
-        BRASAREL6000_SENSOR_CAM = 6005,
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using CS.Device;
+using CS.Base.RobotDesign;
 
 namespace CS.NorleFen.Lib
 {

@@ -1,5 +1,6 @@
 using CS.Math3D;
 using CS.NorleFen;
+using CS.Base.RobotDesign;
 using CS.NorleFen.Lib;
 using CS.NorleFen.Lib.CFG2018;
 using Xunit;
