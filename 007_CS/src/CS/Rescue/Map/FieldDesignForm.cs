@@ -160,11 +160,11 @@ namespace CS.Rescue.Map
 
         /// <summary>
         /// Marks wheel events handled so scrolling over the direction combo does not change its
-        /// selection.
+        /// selection. Mono raises the wheel event with a plain MouseEventArgs, which has no flag.
         /// </summary>
         private void FieldDesignForm_MouseWheel(object sender, MouseEventArgs e)
         {
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs) ((HandledMouseEventArgs)e).Handled = true;
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace CS.Rescue.Map
         /// </summary>
         private void ComboBox_MouseWheel(object sender, MouseEventArgs e)
         {
-            ((HandledMouseEventArgs)e).Handled = true;
+            if (e is HandledMouseEventArgs) ((HandledMouseEventArgs)e).Handled = true;
         }
 
         /// <summary>
@@ -520,7 +520,7 @@ namespace CS.Rescue.Map
                         float angle = 360f - obj.Rot;
                         // RotateImage disposes the bitmap loaded here; only its rotated copy is
                         // used.
-                        Bitmap bmp = RotateImage(new Bitmap(GetEntityDir() + objdesp), angle);
+                        Bitmap bmp = RotateImage(new Bitmap(Path.GetFullPath(GetEntityDir() + objdesp)), angle);
                         if (bmp != null)
                         {
                             // The destination is grown to the rotated bounding box so the image is
@@ -892,7 +892,7 @@ namespace CS.Rescue.Map
         /// </summary>
         private Bitmap LoadBitmapUnlocked(string file_name)
         {
-            using (Bitmap tmpBmp = new Bitmap(file_name))
+            using (Bitmap tmpBmp = new Bitmap(Path.GetFullPath(file_name)))
             {
                 return new Bitmap(tmpBmp);
             }
@@ -1130,6 +1130,7 @@ namespace CS.Rescue.Map
                     // prune the world folders to .bmp files, and prune the entity folder to files
                     // the library references. The whole server folder is archived last, so it
                     // holds only what survived the pruning.
+                    Directory.CreateDirectory(SourceFilePath + "Design");
                     global::BRASAREL.Archive.Save_XMLObj(_VE, typeof(VirtualEnv), SourceFilePath + "Design\\Field.FD");
                     ObjToBMP otpm = new ObjToBMP();
                     otpm.SaveObstacleBMP(GetEntityDir(), _VE, GetFieldDir(FieldType.World1) + "Obstacle.bmp", GetFieldDir(FieldType.World2) + "Obstacle.bmp");
@@ -1193,14 +1194,16 @@ namespace CS.Rescue.Map
                     if (fileInfo.Extension.Equals(".Map", StringComparison.InvariantCultureIgnoreCase))
                     {
                         string CSMap = global::BRASAREL.Archive.GetMap();
-                        global::BRASAREL.Archive.UnZipFolder(openFileDialog.FileName, SourceFilePath, CSMap);
+                        global::BRASAREL.Archive.UnZipFolder(openFileDialog.FileName, SourceFilePath + "Design\\", CSMap);
                     }
                     else
                     {
                         global::CS.Archive.Archive.LoadFolder(SourceFilePath, openFileDialog.FileName);
                     }
-                    // Both archive kinds unpack into the server folder first. The design is then
-                    // read back from Design\Field.FD there, replacing both worlds at once.
+                    // Both archive kinds hold the design folder (Field.FD at their root, as the
+                    // Rescue program reads a map) and unpack into the server folder's Design
+                    // folder. The design is then read back from Design\Field.FD there, replacing
+                    // both worlds at once.
                     _VE = (VirtualEnv)global::BRASAREL.Archive.Load_XMLObj(SourceFilePath + "Design\\Field.FD", typeof(VirtualEnv));
                     // Collects Env_Entity placements whose ObjID no longer resolves in the loaded
                     // library.
@@ -1457,7 +1460,7 @@ namespace CS.Rescue.Map
         {
             ((ToolStripSplitButton)sender).DefaultItem = e.ClickedItem;
             ((ToolStripSplitButton)sender).Text = e.ClickedItem.Text;
-            toolSSB_Object3.Image = (Image)new Bitmap(GetEntityDir() + ((EnvObjDesp)e.ClickedItem.Tag).DespFile);
+            toolSSB_Object3.Image = (Image)new Bitmap(Path.GetFullPath(GetEntityDir() + ((EnvObjDesp)e.ClickedItem.Tag).DespFile));
         }
 
         /// <summary>

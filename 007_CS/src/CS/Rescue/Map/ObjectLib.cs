@@ -45,7 +45,7 @@ namespace CS.Rescue.Map
             string folder1 = CSF.Get(CSFolder.Temp) + "Design\\";
             if (!Directory.Exists(folder1))
                 Directory.CreateDirectory(folder1);
-            string folder2 = CSF.Get(CSFolder.Temp) + "Design\\Entity\\";
+            string folder2 = CSF.Get(CSFolder.Server) + "Design\\Entity\\";
             if (!Directory.Exists(folder2))
                 Directory.CreateDirectory(folder2);
             // The define dialog gets a scratch VirtualEnv filled from the list, so it sees pending
@@ -84,7 +84,7 @@ namespace CS.Rescue.Map
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             string folder1 = CSF.Get(CSFolder.Temp) + "Temp\\";
-            string folder2 = CSF.Get(CSFolder.Temp);
+            string folder2 = CSF.Get(CSFolder.Server);
             if (folder2 != null)
                 openFileDialog.InitialDirectory = folder2;
             openFileDialog.Filter = "ZalleRa Rescue Field(*.CSF)|*.CSF";
@@ -100,6 +100,7 @@ namespace CS.Rescue.Map
             EnvObjDesp envObjDesp1 = (EnvObjDesp) null;
             string str1 = folder1 + "Design\\Entity\\";
             string str2 = folder2 + "Design\\Entity\\";
+            Directory.CreateDirectory(str2);
             foreach (EnvObjDesp envObjDesp2 in XML.EnvObjLib)
             {
                 envObjDesp1 = (EnvObjDesp) null;
@@ -147,12 +148,12 @@ namespace CS.Rescue.Map
         }
 
         /// <summary>
-        /// Scans only the top level of Temp\Design, not Entity, and expects that folder to exist.
+        /// Scans only the top level of Temp\Design, not Entity, creating that folder when missing.
         /// The break ensures each file is deleted at most once.
         /// </summary>
         private void UpdateObjLib()
         {
-            foreach (FileInfo file in new DirectoryInfo(CSF.Get(CSFolder.Temp) + "Design").GetFiles())
+            foreach (FileInfo file in Directory.CreateDirectory(CSF.Get(CSFolder.Temp) + "Design").GetFiles())
             {
                 foreach (EnvObjDesp envObjDesp in this._VE.EnvObjLib)
                 {

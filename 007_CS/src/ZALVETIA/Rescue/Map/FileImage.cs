@@ -13,7 +13,7 @@ namespace CS.Rescue.Map
         /// </summary>
         public FileImage(string PicName)
         {
-            Bitmap b = new Bitmap(PicName);
+            Bitmap b = new Bitmap(System.IO.Path.GetFullPath(PicName));
             FileName = PicName;
             bmp = b;
         }
