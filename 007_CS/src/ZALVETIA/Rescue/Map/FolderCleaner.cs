@@ -56,9 +56,8 @@ namespace CS.Rescue.Map
             // 加入所有Desp文件
             foreach (string despFile in despFiles)
             {
-                // Desp paths are added exactly as given, with no GetFullPath. They only protect a
-                // file when they already equal the normalized path.
-                filesToKeep.Add(despFile);
+                // Normalized like the obj paths, so the set lookup below finds them.
+                filesToKeep.Add(Path.GetFullPath(despFile));
             }
 
             // 删除不在保留列表中的文件
