@@ -178,6 +178,16 @@ public class DesignerTests
     }
 
     [Fact]
+    public void Shipped_sample_field_opens_complete()
+    {
+        FieldDesignForm f = Ui.Open();
+        string map = Path.GetFullPath(System.AppDomain.CurrentDomain.BaseDirectory + "/../../../../008_CSRescue/MapLib/RWA/RWA_Sample.map");
+        Ui.Run(() => Ui.Click(f, "bt_Load_Click"), file: map);
+        VirtualEnv ve = Ui.Get<VirtualEnv>(f, "_VE");
+        Assert.True((bool)Ui.Call(f, "CheckField", ve.World1) && (bool)Ui.Call(f, "CheckField", ve.World2));
+    }
+
+    [Fact]
     public void Quit_asks_about_unsaved_changes()
     {
         FieldDesignForm f = Ui.Open();
