@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CS.AI.StateMachine.GP;
 
 namespace RED_StateMachine
 {

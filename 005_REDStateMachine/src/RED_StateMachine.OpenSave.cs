@@ -936,7 +936,9 @@ namespace RED_StateMachine
 
             if (!bCheckOK)
             {
+#if GP_SYS
                 CS.Base.Doc.GP_SYS.Show("Unsupported AI project File!\r\nPlease create a new AI project", "不支持的AI版本！\r\n请创建新AI工程。");
+#endif
                 return -1;
             }
 
@@ -944,7 +946,9 @@ namespace RED_StateMachine
             // file to one age category.
             if (!DRANEBEX.AI.AI_Manager.AI_T.AIVersion.Contains(CS.Base.Doc.RscSYS.curPltfm.AppID.ToString()))
             {
+#if GP_SYS
                 CS.Base.Doc.GP_SYS.Show("The loaded AI project is not for current age category!", "要加载的AI工程的年龄类型不对！");
+#endif
                 return -1;
             }
 
@@ -967,8 +971,10 @@ namespace RED_StateMachine
             // system language.
             if (DRANEBEX.AI.AI_Manager.AI_T.HasAdvStatements() == true)
             {
+#if GP_SYS
                 CS.Base.Doc.GP_SYS.Show("AI program language for advanced statement is different with the system setting.\r\nPlease load another AI with the same program language for advanced statement as system setting, OR re-launch the platfrom to choose a program languange for advanced statement.",
                     "高级行动的编程语言与系统设定不同.\r\n请加一个与系统设定一样的高级行动的编程语言,或者重启平台选择高级行动的编程语言！");
+#endif
                 return -1;
             }
             else

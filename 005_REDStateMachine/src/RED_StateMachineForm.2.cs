@@ -45,6 +45,14 @@ namespace RED_StateMachine
                 Close();
                 return;
             }
+            RED_StateMachineForm_Init();
+        }
+
+        /// <summary>
+        /// The editor's set-up, run by Load once the key has matched.
+        /// </summary>
+        private void RED_StateMachineForm_Init()
+        {
             Doc.RscSYS.InitTool();
             
             cb_KeyAction.Items.Clear();

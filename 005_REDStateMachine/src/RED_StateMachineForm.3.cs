@@ -137,7 +137,7 @@ namespace RED_StateMachine
             // 
             // image_TreeLevel
             // 
-            this.image_TreeLevel.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("image_TreeLevel.ImageStream")));
+            this.image_TreeLevel.Images.AddRange(new System.Drawing.Image[] { global::RED_StateMachine.Properties.Resources.Root, global::RED_StateMachine.Properties.Resources.Defualt, global::RED_StateMachine.Properties.Resources.Super, global::RED_StateMachine.Properties.Resources.NonInterupt, global::RED_StateMachine.Properties.Resources.DefaultSub, global::RED_StateMachine.Properties.Resources.SuperSub, global::RED_StateMachine.Properties.Resources.NonInteruptSub });
             this.image_TreeLevel.TransparentColor = System.Drawing.Color.Transparent;
             // Key names are attached by position to images that are already in the serialized
             // ImageStream. Tree nodes refer to these images by index, for example ImageIndex 0 is

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using CS.Base.Doc;
-using CS.Base.Panel;
 
 
 namespace RED_StateMachine

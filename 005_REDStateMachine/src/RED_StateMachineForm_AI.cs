@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using BRASAREL.Base;
-using BRASAREL.Doc;
-using BRASAREL.Core;
 
 using DRANEBEX;
 using DRANEBEX.AI;
@@ -12,14 +9,7 @@ using DRANEBEX.AI;
 using CS.Base.Doc;
 using CS.Base.RobotDesign;
 
-using DRANEBEX.Action;
-using DRANEBEX.Action.FS;
-using DRANEBEX.Action.DW;
-using DRANEBEX.Action.CW;
-using DRANEBEX.Action.ME;
 
-using CS.Base.Script;
-using CS.Base.Panel;
 
 namespace RED_StateMachine
 {

@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
-using CS.Base.UI.Doc;
 using CS.Base.Doc;
-using CS.Base.UI;
 using CBase;
 using DRANEBEX.AI;
 

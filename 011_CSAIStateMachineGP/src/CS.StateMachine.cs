@@ -1,10 +1,3 @@
-using CS.AI.StateMachine.GP.Properties;
-using Project.Base;
-using Project.Base.Develope;
-using Project.Base.Test;
-using Project.RobotCore;
-using Project.RobotCore.Apps;
-using Project.RobotCore.Components;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using static CS.AI.StateMachine.GP.SC_CtrIDs;

@@ -77,8 +77,14 @@ namespace DRANEBEX.AI
     [Serializable]
     public class SM_Sensor
     {
+        /// <summary>
+        /// The widest range: the editor clamps ValMax to each control's maximum, and 100000 is
+        /// the time field's 1000 s stored x100.
+        /// </summary>
+        public const int FullMax = 100000;
+
         public int ValMin;
-        public int ValMax;
+        public int ValMax = FullMax;
     }
 
     /// <summary>
@@ -165,6 +171,13 @@ namespace DRANEBEX.AI
         public string Name;
         public SM_State State;
         public SM_Action Action;
+        /// <summary>
+        /// The statements under this one in the editor's tree (at most SM_AI.tree_max_depth
+        /// levels); they are tried while this statement's condition holds.
+        /// </summary>
+        [XmlArray("SubNodes")]
+        [XmlArrayItem("Node", typeof(SM_Node))]
+        public List<SM_Node> SubNodes = new List<SM_Node>();
 
         public void Init()
         {
