@@ -1,0 +1,106 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using CS.Base.Doc;
+using DRANEBEX.AI;
+using RED_StateMachine;
+
+namespace REDStateMachine.Tests
+{
+    /// <summary>
+    /// Opens the editor in a program tree of its own, behind the key check: Load (which closes
+    /// the editor on a wrong key) is taken off and the set-up it runs after the check is called.
+    /// Dialogs and message boxes are answered from a timer while they are modal.
+    /// </summary>
+    static class Editor
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static RED_StateMachineForm Open()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "sm" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "Bin"));
+            Environment.CurrentDirectory = Path.Combine(root, "Bin");
+            RscSYS.curPltfm = new RscSYS.RSCPlatform { AppID = RscSYS.RSCAppID.Rescue, RDIFile = "car.rdi", bHasWorld1 = true, bHasCordinate = true };
+            File.WriteAllText(CSF.Get(CSFolder.CS_FILE) + "car.rdi", "<RE_Interface />");
+            string app = RscSYS.curPltfm.AppID.ToString();
+            // The skins are read by GDI+, which takes the code's backslash paths literally.
+            using (Bitmap bmp = new Bitmap(880, 640))
+            {
+                foreach (string n in new[] { "Normal", "Hover", "Disable" })
+                {
+                    bmp.Save(CSF.Get(CSFolder.MY_IMG) + "AI\\" + app + "\\EN_" + n + ".bmp");
+                    bmp.Save(CSF.Get(CSFolder.UIRes) + "AI\\" + app + "\\State\\EN_" + n + ".bmp");
+                }
+                bmp.Save(CSF.Get(CSFolder.MY_IMG) + "Py\\PyBtFuncBt_OnAIPanel.png");
+            }
+            AI_Manager.AI = new SM_AI();
+            RED_StateMachineForm form = new RED_StateMachineForm("not the key");
+            form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, typeof(RED_StateMachineForm).GetMethod("RED_StateMachineForm_Load", Any));
+            form.Show();
+            Call(form, "RED_StateMachineForm_Init");
+            return form;
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        public static void Click(object o, string name, object sender = null)
+        {
+            Call(o, name, sender, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Runs act on the next shown form of type T (a message box when T is Form).
+        /// </summary>
+        public static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            Timer t = new Timer { Interval = 30 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible && f.Modal && (typeof(T) != typeof(Form) || f.GetType().Name.Contains("MessageBox")))
+                    {
+                        t.Stop();
+                        act((T)f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+        }
+
+        public static void Answer(DialogResult r)
+        {
+            OnDialog<Form>(f => f.DialogResult = r);
+        }
+
+        /// <summary>
+        /// Answers the next NodeNameForm with a name.
+        /// </summary>
+        public static void Name(string name)
+        {
+            OnDialog<NodeNameForm>(f => { Get<TextBox>(f, "tb_Name").Text = name; Click(f, "bt_OK_Click"); });
+        }
+
+        public static TreeNode Root(RED_StateMachineForm form)
+        {
+            return Get<TreeView>(form, "tree_Strategy").Nodes[0];
+        }
+
+        public static void Select(RED_StateMachineForm form, TreeNode node)
+        {
+            Get<TreeView>(form, "tree_Strategy").SelectedNode = node;
+        }
+    }
+}
