@@ -311,14 +311,15 @@ namespace RED_StateMachine
                 int iIdx = scc.index;
                 
                 // Any type other than NumericUpDown is treated as a TextBox. Value must lie
-                // between the control's Minimum and Maximum, or NumericUpDown throws; a saved
-                // range is not clipped here. These writes raise the TextChanged handlers wired in
+                // between the control's Minimum and Maximum, or NumericUpDown throws, so the
+                // maximum is clipped as in the editor's panel (a new state's maximum is
+                // SM_Sensor.FullMax). These writes raise the TextChanged handlers wired in
                 // LoadConditionPanel, which recolour the boxes. Hundredths go back to text as 1250
                 // → "12.5" and 100000 → "1000".
                 if (scc.Min_Teldeno.GetType() == NUD_MAX_CSL_B.GetType())
                 {
                     ((NumericUpDown)scc.Min_Teldeno).Value = ai_st.sensors[iIdx].ValMin;
-                    ((NumericUpDown)scc.Max_Teldeno).Value = ai_st.sensors[iIdx].ValMax;
+                    ((NumericUpDown)scc.Max_Teldeno).Value = Math.Min(ai_st.sensors[iIdx].ValMax, ((NumericUpDown)scc.Max_Teldeno).Maximum);
                     ((NumericUpDown)scc.Min_Teldeno).Text = ai_st.sensors[iIdx].ValMin.ToString();
                     ((NumericUpDown)scc.Max_Teldeno).Text = ai_st.sensors[iIdx].ValMax.ToString();
                 }

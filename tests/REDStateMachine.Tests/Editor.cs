@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -36,12 +37,77 @@ namespace REDStateMachine.Tests
                 }
                 bmp.Save(CSF.Get(CSFolder.MY_IMG) + "Py\\PyBtFuncBt_OnAIPanel.png");
             }
+            Messages.Clear();
+            Pending.ForEach(t => t.Stop());
+            Pending.Clear();
+            CloseStrayMessages();
             AI_Manager.AI = new SM_AI();
             RED_StateMachineForm form = new RED_StateMachineForm("not the key");
             form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, typeof(RED_StateMachineForm).GetMethod("RED_StateMachineForm_Load", Any));
             form.Show();
             Call(form, "RED_StateMachineForm_Init");
             return form;
+        }
+
+        /// <summary>
+        /// Texts of the message boxes the editor showed (answered by a test or closed here).
+        /// </summary>
+        public static readonly List<string> Messages = new List<string>();
+
+        static Timer watchdog;
+
+        static readonly List<Timer> Pending = new List<Timer>();
+
+        /// <summary>
+        /// Records every message box and closes those no test answers within a second, so an
+        /// unexpected one cannot stop the run.
+        /// </summary>
+        static void CloseStrayMessages()
+        {
+            if (watchdog != null) return;
+            Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+            watchdog = new Timer { Interval = 100 };
+            watchdog.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
+                    if (!seen.ContainsKey(f))
+                    {
+                        seen[f] = DateTime.Now;
+                        Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+                    }
+                    else if (DateTime.Now - seen[f] > TimeSpan.FromSeconds(1))
+                    {
+                        f.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
+                }
+            };
+            watchdog.Start();
+        }
+
+        public static void NewProject(RED_StateMachineForm form)
+        {
+            string dir = Path.Combine(Environment.CurrentDirectory, "proj");
+            OnDialog<CreateProjFrm>(f =>
+            {
+                Get<TextBox>(f, "tb_ProjName").Text = "P1";
+                Get<TextBox>(f, "tb_ProjFolder").Text = dir;
+                Get<TextBox>(f, "tb_TeamName").Text = "Team A";
+                Click(f, "bt_OK_Click");
+            });
+            Click(form, "bt_NewProject_Click");
+        }
+
+        /// <summary>
+        /// Adds a statement named name through a tree-menu or toolbar handler.
+        /// </summary>
+        public static TreeNode Add(RED_StateMachineForm form, string name, string handler)
+        {
+            Name(name);
+            Click(form, handler);
+            return Get<TreeView>(form, "tree_Strategy").SelectedNode;
         }
 
         public static object Call(object o, string name, params object[] args)
@@ -65,6 +131,7 @@ namespace REDStateMachine.Tests
         public static void OnDialog<T>(Action<T> act) where T : Form
         {
             Timer t = new Timer { Interval = 30 };
+            Pending.Add(t);
             t.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
