@@ -366,7 +366,7 @@ namespace DRANEBEX.AI
                     if (v.Name == n) { init = v.InitialValue != null && v.InitialValue.Length > 0 ? v.InitialValue : "0"; len = v.ArraryLength; }
                 }
                 if (Py) Line(sb, 0, n + " = " + (len > 0 ? "[" + init + "] * " + len : init));
-                else Line(sb, 0, "int " + n + (len > 0 ? "[" + len + "] = {" + init + "}" : " = " + init) + ";");
+                else Line(sb, 0, (n == TimePin ? "float " : "int ") + n + (len > 0 ? "[" + len + "] = {" + init + "}" : " = " + init) + ";");
             }
         }
 
