@@ -19,7 +19,10 @@ namespace REDStateMachine.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        public static RED_StateMachineForm Open()
+        /// <summary>
+        /// project, when given, names the project file the editor opens with.
+        /// </summary>
+        public static RED_StateMachineForm Open(string project = null)
         {
             string root = Path.Combine(Path.GetTempPath(), "sm" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "Bin"));
@@ -44,6 +47,11 @@ namespace REDStateMachine.Tests
             AI_Manager.AI = new SM_AI();
             RED_StateMachineForm form = new RED_StateMachineForm("not the key");
             form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, typeof(RED_StateMachineForm).GetMethod("RED_StateMachineForm_Load", Any));
+            if (project != null)
+            {
+                AI_Manager.AI.ProjectFolder = Path.GetDirectoryName(project) + "/";
+                AI_Manager.AI.ProjectName = Path.GetFileNameWithoutExtension(project);
+            }
             form.Show();
             Call(form, "RED_StateMachineForm_Init");
             return form;

@@ -164,7 +164,7 @@ namespace REDStateMachine.Tests
         }
 
         [Fact]
-        public void ProjectsAreSavedAndOpened()
+        public void ProjectsAreSavedAndTheEditorOpensWithOne()
         {
             RED_StateMachineForm form = Open();
             NewProject(form);
@@ -176,8 +176,7 @@ namespace REDStateMachine.Tests
             Assert.Contains("SM_x0020_Nodes0", File.ReadAllText(path));
             form.Dispose();
 
-            form = Open();
-            Call(form, "Inner_Load_Strategy", path, true, "");
+            form = Open(path);
             Assert.Equal("P2", AI_Manager.AI.ProjectName);
             Assert.Equal("A1", Root(form).Nodes[0].Nodes[0].Text);
             Assert.StartsWith("TeamA", Root(form).Text);
