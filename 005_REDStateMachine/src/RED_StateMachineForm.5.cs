@@ -611,8 +611,8 @@ namespace RED_StateMachine
         }
 
         /// <summary>
-        /// Closing hides the editor (the control panel shows the same one again) and hands back
-        /// to the control panel; unsaved changes may be saved first.
+        /// Closing hides a set-up editor (the control panel shows the same one again) and hands
+        /// back to the control panel; unsaved changes may be saved first.
         /// </summary>
         private void RED_StateMachineForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -633,9 +633,13 @@ namespace RED_StateMachine
                     bt_Save_Strategy_Click(null, null);
                 }
             }
-            e.Cancel = true;
-            team_name_frm.Hide();
-            Hide();
+            // An editor that was never set up (the key did not match) really closes.
+            if (bHasInialized)
+            {
+                e.Cancel = true;
+                team_name_frm.Hide();
+                Hide();
+            }
             if (TeldenoFrmAction_AftAIClose != null)
             {
                 TeldenoFrmAction_AftAIClose();

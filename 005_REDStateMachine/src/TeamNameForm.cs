@@ -20,11 +20,6 @@ namespace RED_StateMachine
             lb_TeamName.Text = name;
         }
 
-        public string GetTeamName()
-        {
-            return lb_TeamName.Text;
-        }
-
         private void InitializeComponent()
         {
             this.lb_TeamName = new System.Windows.Forms.Label();

@@ -32,6 +32,16 @@ namespace REDStateMachine.Tests
         }
 
         [Fact]
+        public void AWrongKeyClosesTheEditor()
+        {
+            Open().Dispose();
+            RED_StateMachineForm form = new RED_StateMachineForm("not the key");
+            form.Show();
+            Application.DoEvents();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void NewProjectStampsTheVersionAndNamesTheTree()
         {
             RED_StateMachineForm form = Open();

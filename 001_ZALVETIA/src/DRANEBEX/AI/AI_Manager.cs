@@ -38,7 +38,6 @@ namespace DRANEBEX.AI
         public const string TimePin = "Time";
 
         static AI_SourceCodeType _SourceType = AI_SourceCodeType.ASCT_C;
-        static int _SourceTemplate;
 
         public static AI_SourceCodeType SourceCodeType
         {
@@ -51,12 +50,11 @@ namespace DRANEBEX.AI
         }
 
         /// <summary>
-        /// Picks the source generation for the template kind and the program language; Python
-        /// stays chosen once a platform has set it.
+        /// Picks the source generation for the program language; Python stays chosen once a
+        /// platform has set it.
         /// </summary>
         public static void LoadAISource(int iTemplate, int iProgLan, bool bReload)
         {
-            _SourceTemplate = iTemplate;
             if (iProgLan == (int)CBase.ProgramLan.Python)
             {
                 _SourceType = AI_SourceCodeType.ASCT_PYTHON;
