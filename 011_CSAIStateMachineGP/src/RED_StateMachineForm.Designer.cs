@@ -10,11 +10,9 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Security.Cryptography;
 
-using PK = MelbeRio;
-using CBase = MelbeRio;
+using PK = CBase;
 using CS.Base.RobotDesign;
 using DRANEBEX.AI;
-using WIN32 = CM3DE_OpenTool;
 using System.ComponentModel;
 
 namespace CS.AI.StateMachine.GP
@@ -409,7 +407,7 @@ namespace CS.AI.StateMachine.GP
             }
 
 
-            Bitmap bmp_UI_Python = new Bitmap(CSF.Get(CSFolder.ADC) + "Py\\PyBtFuncBt_OnAIPanel.png");
+            Bitmap bmp_UI_Python = new Bitmap(Path.GetFullPath(CSF.Get(CSFolder.ADC) + "Py\\PyBtFuncBt_OnAIPanel.png"));
             InitPBCtrl_One_Button(pB_UI_Python, 50, 4 + (((int)CS.Base.Doc.GP_SYS.GP_Category) - 1) * 150, 3, bmp_UI_Python);
             pB_UI_Python.MouseHover += new EventHandler(bt_AllButtons_MouseHover);
             pB_UI_Python.MouseLeave += new EventHandler(bt_AllButtons_MouseLeave);
