@@ -1,0 +1,199 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CS.AI.StateMachine.GP;
+using CS.Base.Doc;
+using DRANEBEX.AI;
+using CreateProjFrm = RED_StateMachine.CreateProjFrm;
+using NodeNameForm = RED_StateMachine.NodeNameForm;
+using Xunit;
+using static AIStateMachineGP.Tests.Editor;
+
+namespace AIStateMachineGP.Tests
+{
+    /// <summary>
+    /// The jobs of NorleFen's AI editor, each through its own handlers.
+    /// </summary>
+    [Collection("CurrentDirectory")]
+    public class EditorTests
+    {
+        [Fact]
+        public void StartClearsTheMediaFoldersAndAWrongKeyClosesTheEditor()
+        {
+            string root = NewRoot();
+            Directory.CreateDirectory(Path.Combine(root, "ADC", "AP", "Sub"));
+            File.WriteAllText(Path.Combine(root, "ADC", "AP", "old.bmp"), "x");
+            RED_StateMachineForm form = Make();
+            Assert.Equal(new[] { "EN_AP.png" }, Directory.GetFileSystemEntries(Path.Combine(root, "ADC", "AP")).Select(Path.GetFileName));
+            Assert.True(File.Exists(Path.Combine(root, "ADC", "Py", "PyBtFuncBt_OnAIPanel.png")));
+            Assert.Contains("MySMS", AI_Manager.AI.DefinedWords);
+            form.Show();
+            Application.DoEvents();
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
+        public void ProjectsAreMadeSavedAndOpened()
+        {
+            RED_StateMachineForm form = Open();
+            string dir = Path.Combine(Environment.CurrentDirectory, "proj");
+            OnDialog<CreateProjFrm>(f =>
+            {
+                Get<TextBox>(f, "tb_ProjName").Text = "P1";
+                Get<TextBox>(f, "tb_ProjFolder").Text = dir;
+                Get<TextBox>(f, "tb_TeamName").Text = "Team A";
+                Click(f, "bt_OK_Click");
+            });
+            Click(form, "bt_NewProject_Click");
+            Assert.Equal(3, AI_Manager.AI.GVariables.Count);
+            Assert.Equal("P1 (TeamA)", Root(form).Text);
+            Add(form, "Go", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Directory.CreateDirectory(dir);
+            Assert.True((bool)Call(form, "Inner_Save_Strategy", Path.Combine(dir, "P1.smp")));
+            Add(form, "Stop", "pB_ST_Add_Click");
+            Click(form, "bt_Save_Strategy_Click");
+            form.Dispose();
+
+            form = Open();
+            Call(form, "Inner_Load_Strategy", Path.Combine(dir, "P1.smp"));
+            Assert.Equal(new[] { "Go", "Stop" }, Root(form).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("TeamA", AI_Manager.AI.TeamName);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void StatementsAreEditedInTheTreeAndThePanel()
+        {
+            RED_StateMachineForm form = Open();
+            TreeNode a = Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Add(form, "A1", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Get<NumericUpDown>(form, "NUD_WheelLeft").Value = 3;
+            Click(form, "pB_IR_Click", Get<PictureBox>(form, "pB_IR_L1"));
+            Get<TextBox>(form, "tb_Time_Min").Text = "1.5";
+            Tree(form).SelectedNode = a;
+            Click(form, "TreeStripMenuItem_Copy_Click");
+            Click(form, "TreeStripMenuItem_Paste_Click");
+            OnDialog<NodeNameForm>(f => { Get<TextBox>(f, "tb_Name").Text = "B"; Click(f, "bt_OK_Click"); });
+            Click(form, "changeNameToolStripMenuItem_Click");
+            Click(form, "moveUpToolStripMenuItem_Click");
+            Assert.Equal(new[] { "B", "A" }, Root(form).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Call(form, "StoreTree");
+            Assert.Contains("(IR_L1 >= 1 && IR_L1 <= 1) && (Time >= 1.5 && Time <= 1000)", AI_Manager.GetAISource());
+            Tree(form).SelectedNode = Root(form).Nodes[1];
+            Click(form, "TreeStripMenuItem_Cut_Click");
+            OnDialog<Form>(f => f.DialogResult = DialogResult.Yes);
+            Tree(form).SelectedNode = Root(form).Nodes[0].Nodes[0];
+            Click(form, "deleteToolStripMenuItem_Click");
+            Call(form, "StoreTree");
+            SM_Node b = AI_Manager.AI.Nodes.Single();
+            Assert.Equal("B", b.Name);
+            Assert.Empty(b.SubNodes);
+            SM_Node a1 = ((SM_Node)a.Tag).SubNodes[0];
+            Assert.Equal(3, a1.Action.actuators[1].val);
+            Assert.Equal(1, a1.State.sensors[5].ValMax);
+            Assert.Equal(150, a1.State.sensors[15].ValMin);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ActionPreviewHandsTheSpeedsToThePreviewRobot()
+        {
+            RED_StateMachineForm form = Open();
+            Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Get<NumericUpDown>(form, "NUD_WheelRight").Value = -2;
+            Get<ComboBox>(form, "cb_LED").SelectedIndex = 1;
+            Button bt = Get<Button>(form, "bt_ActionPreview");
+            Click(form, "bt_ActionPreview_Click");
+            Assert.True(form.bActionTest);
+            Assert.Equal(-2, form.AP_SpeedRight);
+            Assert.Equal(1, form.AP_LED);
+            Assert.False(bt.Enabled);
+            Assert.Same(((ButtonBMPs)bt.Tag).Disable, bt.BackgroundImage);
+            form.bActionTest = false;
+            form.UpdateActionPreviewButton();
+            Assert.True(bt.Enabled);
+            form.Dispose();
+        }
+
+        [Fact]
+        public async Task TestPlayBuildsTheAIAndHandsItToTheControlPanel()
+        {
+            RED_StateMachineForm form = Open();
+            Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            string played = null;
+            bool closed = false;
+            form.AI_Play = (file, bLoad, bPause) => { played = file; return Task.FromResult(0); };
+            form.TeldenoFrmAction_AftAIClose = () => closed = form.bAITestPlay;
+            await (Task)Call(form, "TestPlay");
+            Assert.True(File.Exists(played));
+            Assert.True(closed);
+            Assert.False(form.Visible);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void ClosingHidesTheEditorAndReturnsToTheControlPanel()
+        {
+            RED_StateMachineForm form = Open();
+            bool? active = null;
+            int returned = 0;
+            form.MyActiveSatusUpdate = b => active = b;
+            form.TeldenoFrmAction_AftAIClose = () => returned++;
+            form.AP_BK_BMP_Handler(new Bitmap(64, 48), true);
+            Assert.NotNull(Get<PictureBox>(form, "picCamera").BackgroundImage);
+            form.bAITestPlay = true;
+            form.Close();
+            Assert.False(form.IsDisposed || form.Visible);
+            Assert.Equal(1, returned);
+            Assert.False(form.bAITestPlay);
+            Assert.False(active);
+            Image shown = Get<PictureBox>(form, "picCamera").BackgroundImage;
+            form.AP_BK_BMP_Handler(new Bitmap(64, 48), true);
+            Assert.Same(shown, Get<PictureBox>(form, "picCamera").BackgroundImage);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void TasksHaveTheirOwnStatementsAndGoToTheControlPanel()
+        {
+            RED_StateMachineForm form = Open();
+            form.TaskStrings.AddRange(new[] { "Task 1", "Task 2" });
+            form.Hide();
+            CSF.Assessment_CurTask = 0;
+            form.Show();
+            ComboBox cb = Get<ComboBox>(form, "cB_Task");
+            Assert.Equal(2, cb.Items.Count);
+            Assert.False(form.bUpdateCurTask);
+            cb.SelectedIndex = 1;
+            Assert.True(form.bUpdateCurTask);
+            Assert.Equal(1, CSF.Assessment_CurTask);
+            Assert.Same(AI_Manager.AI.Nodes1, AI_Manager.AI.Nodes);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AClickOnTheScratchPanelSelectsThatStatement()
+        {
+            RED_StateMachineForm form = Open();
+            Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Tree(form).SelectedNode = Root(form);
+            Add(form, "B", "addLeafAtSubLevelToolStripMenuItem_Click");
+            Tree(form).SelectedNode = Root(form);
+            Click(form, "bt_UI_Scartch_Click");
+            Control panel = Get<Control>(form, "panel_Scratch");
+            Control pb = Get<Control>(form, "pB_Scratch");
+            Point p = panel.PointToScreen(new Point(pb.Left + 20, pb.Top + 40 + 44 + 10));
+            MouseHook.MSLLHOOKSTRUCT ms = new MouseHook.MSLLHOOKSTRUCT();
+            ms.pt.x = p.X;
+            ms.pt.y = p.Y;
+            Call(form, "LMouseDown", ms);
+            Click(form, "timer_SC_Tick");
+            Assert.Equal("B", Tree(form).SelectedNode.Text);
+            Assert.Equal("B", Get<Label>(form, "label_SC_CurStatement").Text);
+            form.Dispose();
+        }
+    }
+}
