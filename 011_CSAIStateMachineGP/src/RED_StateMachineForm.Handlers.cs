@@ -171,15 +171,22 @@ namespace CS.AI.StateMachine.GP
         /// </summary>
         private void RED_StateMachineForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!bSetUp || e.CloseReason != CloseReason.UserClosing)
+            if (e.CloseReason != CloseReason.UserClosing && e.CloseReason != CloseReason.None)
             {
                 return;
             }
-            e.Cancel = true;
-            iCloseCount++;
-            UpdateData_Node();
             bAITestPlay = false;
-            ReturnToControlPanel();
+            if (bSetUp)
+            {
+                e.Cancel = true;
+                iCloseCount++;
+                UpdateData_Node();
+                ReturnToControlPanel();
+            }
+            else if (TeldenoFrmAction_AftAIClose != null)
+            {
+                TeldenoFrmAction_AftAIClose();
+            }
         }
 
         private void ReturnToControlPanel()

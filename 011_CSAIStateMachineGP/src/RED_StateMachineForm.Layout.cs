@@ -634,7 +634,7 @@ namespace CS.AI.StateMachine.GP
             this.label_LFS.ForeColor = System.Drawing.Color.White;
             this.label_LFS.Location = new System.Drawing.Point(290, 104);
             this.label_LFS.Name = "label_LFS";
-            this.label_LFS.Size = new System.Drawing.Size(150, 20);
+            this.label_LFS.Size = new System.Drawing.Size(126, 20);
             // 
             // pB_IR_L3
             // 
@@ -704,9 +704,9 @@ namespace CS.AI.StateMachine.GP
             this.label_LFS_IR6.BackColor = System.Drawing.Color.Transparent;
             this.label_LFS_IR6.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
             this.label_LFS_IR6.ForeColor = System.Drawing.Color.White;
-            this.label_LFS_IR6.Location = new System.Drawing.Point(530, 132);
+            this.label_LFS_IR6.Location = new System.Drawing.Point(420, 104);
             this.label_LFS_IR6.Name = "label_LFS_IR6";
-            this.label_LFS_IR6.Size = new System.Drawing.Size(140, 20);
+            this.label_LFS_IR6.Size = new System.Drawing.Size(170, 20);
             // 
             // label_US
             // 

@@ -30,9 +30,12 @@ namespace AIStateMachineGP.Tests
             Assert.Equal(new[] { "EN_AP.png" }, Directory.GetFileSystemEntries(Path.Combine(root, "ADC", "AP")).Select(Path.GetFileName));
             Assert.True(File.Exists(Path.Combine(root, "ADC", "Py", "PyBtFuncBt_OnAIPanel.png")));
             Assert.Contains("MySMS", AI_Manager.AI.DefinedWords);
+            bool returned = false;
+            form.TeldenoFrmAction_AftAIClose = () => returned = true;
             form.Show();
             Application.DoEvents();
             Assert.True(form.IsDisposed);
+            Assert.True(returned);
         }
 
         [Fact]
