@@ -11,26 +11,13 @@ using CS.NorleFen.Lib.CFG2018;
 using CS.Base;
 using CS.Base.Doc;
 using static System.Net.Mime.MediaTypeNames;
-using static CS.NorleFen.Lib.WinCtrl_CommModuleGUI;
-using CS.AI.Msg_MSG;
 using System.Security.Policy;
 using CS.AI.StateMachine.GP;
 using CS.Math3D;
-using CS.NorleFen.Lib.Com;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using CS.AI.Msg_Shared;
-using System.Web.UI;
-using CS.NorleFen.Lib.Physics;
-using static OpenTK.Graphics.OpenGL.GL;
 using System.Windows.Forms.VisualStyles;
-using CS.Plugin.Robot_Design;
-using static CSMethodSelector;
-using CS.NorleFen.External;
-using CS.Doc;
 using Button = System.Windows.Forms.Button;
 using TextBox = System.Windows.Forms.TextBox;
-using CS.NorleFen.Lib.AI_RaceLine;
-using static NPOI.HSSF.Util.HSSFColor;
 
 namespace CS.NorleFen
 {

@@ -254,7 +254,7 @@ namespace CS.NorleFen
         {
             if (mCB_ResetPts.SelectedItem == null) return;
             // Every item in this list must be a StPoint, or the cast throws.
-            CFG2018.StPoint stp = (CFG2018.StPoint)mCB_ResetPts.SelectedItem;
+            CS.NorleFen.Lib.CFG2018.StPoint stp = (CS.NorleFen.Lib.CFG2018.StPoint)mCB_ResetPts.SelectedItem;
             ((BRASAREL_Entity)AllEntities.Virtual_Blue).SetPose(stp.Pos, stp.Rot);
         }
 

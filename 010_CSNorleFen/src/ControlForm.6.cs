@@ -5,13 +5,8 @@ using System.IO.Ports;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CS.NorleFen.Properties;
-using global::BRASAREL.Core;
 
-using BRASAREL.ADC.AIDevForm;
-using BRASAREL.ADC.Lib.Properties;
 
-using BRASAREL.Base;
-using BRASAREL.Base.Devices;
 
 
 namespace CS.NorleFen

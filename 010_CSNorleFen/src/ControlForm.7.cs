@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-using BRASARELConverter;
-using CS.SharedComponents;
 
 
 

@@ -8,13 +8,11 @@ using System.IO;
 using System.Threading;
 using CBase;
 using CS.Base.Doc;
-using CS.Base.DocNonStatic;
 using CS.AI.StateMachine.GP;
 using CS.Device;
 using CS.Math3D;
 using CS.NorleFen;
 using CS.NorleFen.Lib;
-using CS.NorleFen.Lib.UI;
 using CS.NorleFen.Lib.CFG2018;
 using CS.NorleFen.Lib.CFG2017;
 

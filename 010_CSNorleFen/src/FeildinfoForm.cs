@@ -56,16 +56,16 @@ namespace CS.NorleFen
                 }
                 // Category index 0, 1 and 2 maps to FirstStep, Kid and Standard.
                 if (cB_Cat.SelectedIndex == 0) {
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = RobotDesign.DraneBexType.SrType_FirstStep;
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = RobotDesign.DraneBexType.SrType_FirstStep;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = CS.Base.RobotDesign.DraneBexType.SrType_FirstStep;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = CS.Base.RobotDesign.DraneBexType.SrType_FirstStep;
                 }
                 else if (cB_Cat.SelectedIndex == 1) {
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = RobotDesign.DraneBexType.SrType_Kid;
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = RobotDesign.DraneBexType.SrType_Kid;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = CS.Base.RobotDesign.DraneBexType.SrType_Kid;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = CS.Base.RobotDesign.DraneBexType.SrType_Kid;
                 }
                 else {
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = RobotDesign.DraneBexType.SrType_Standard;
-                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = RobotDesign.DraneBexType.SrType_Standard;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type = CS.Base.RobotDesign.DraneBexType.SrType_Standard;
+                    rMapCfg.RobDesp.mBotProp.NorleFen_Type_Hardware = CS.Base.RobotDesign.DraneBexType.SrType_Standard;
                 }
 
                 // Every map item starts with a three-character ID before the colon, e.g.

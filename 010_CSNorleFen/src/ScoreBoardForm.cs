@@ -12,7 +12,7 @@ using CS.Base.Doc;
 using static CS.Base.Doc.GP_SYS;
 using CS.Base;
 using CS.NorleFen.Lib.CFG2018;
-using CS.NorleFen.Lib.AllEntities;
+using static CS.NorleFen.Lib.AllEntities;
 
 namespace CS.NorleFen
 {

@@ -1,4 +1,4 @@
-namespace ZALVETIA.NorleFen
+namespace CS.NorleFen
 {
     using System;
     using System.Diagnostics;
@@ -9,19 +9,12 @@ namespace ZALVETIA.NorleFen
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Windows.Forms;
-    using ZALVETIA.Base.ACRO;
-    using ZALVETIA.Base.Doc;
-    using ZALVETIA.Base.Audio;
-    using ZALVETIA.AI.StateMachine.GP;
-    using ZALVETIA.AI;
-    using ZALVETIA.NorleFen.Lib;
-    using ZALVETIA.NorleFen.Lib.CFG2018;
-    using GP = ZALVETIA.AI.StateMachine.GP;
-    using ZALVETIA.Math3D;
-    using ZALVETIA.Coordinate2D;
-    using ZALVETIA.Math;
-    using ZALVETIA.Matrix;
-    using ZALVETIA.Base.Security;
+    using CBase;
+    using CS.Base.Doc;
+    using CS.AI.StateMachine.GP;
+    using CS.NorleFen.Lib;
+    using CS.NorleFen.Lib.CFG2018;
+    using CS.Math3D;
     
 
     /// <summary>
@@ -607,43 +600,43 @@ namespace ZALVETIA.NorleFen
                     // Only the form background uses the C6 panel. Button images are always cropped
                     // from the non-C6 panel of the same language and category.
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.CN_Panel__Final_C6;
+                        this.BackgroundImage = Properties.Resources.CN_Panel__Final_C6;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final_;
+                        this.BackgroundImage = Properties.Resources.Control_Panel__Final_;
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final_;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disable;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Hover;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Normal_Selected;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disabled_Selected;
+                    bitmap = Properties.Resources.Control_Panel__Final_;
+                    bitmap2 = Properties.Resources.Control_Panel_Disable;
+                    bitmap3 = Properties.Resources.Control_Panel_Hover;
+                    bitmap4 = Properties.Resources.Control_Panel_Normal_Selected;
+                    bitmap5 = Properties.Resources.Control_Panel_Disabled_Selected;
 
                 }
 
                 else if (GP_SYS.GP_Category == GP_SYS.GP_Cat.CosmosMobileRobotChallengeCN)
                 {
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.CN_Panel__Final_C6_F1P;
+                        this.BackgroundImage = Properties.Resources.CN_Panel__Final_C6_F1P;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final__F1P;
+                        this.BackgroundImage = Properties.Resources.Control_Panel__Final__F1P;
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final__F1P;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disable_F1P;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Hover_F1P;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Normal_Selected_F1P;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disabled_Selected_F1P;
+                    bitmap = Properties.Resources.Control_Panel__Final__F1P;
+                    bitmap2 = Properties.Resources.Control_Panel_Disable_F1P;
+                    bitmap3 = Properties.Resources.Control_Panel_Hover_F1P;
+                    bitmap4 = Properties.Resources.Control_Panel_Normal_Selected_F1P;
+                    bitmap5 = Properties.Resources.Control_Panel_Disabled_Selected_F1P;
                 }
                 else
                 {
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.CN_Panel__Final_C6_F1S;
+                        this.BackgroundImage = Properties.Resources.CN_Panel__Final_C6_F1S;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final__F1S;
+                        this.BackgroundImage = Properties.Resources.Control_Panel__Final__F1S;
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.Control_Panel__Final__F1S;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disable_F1S;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Hover_F1S;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Normal_Selected_F1S;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.Control_Panel_Disabled_Selected_F1S;
+                    bitmap = Properties.Resources.Control_Panel__Final__F1S;
+                    bitmap2 = Properties.Resources.Control_Panel_Disable_F1S;
+                    bitmap3 = Properties.Resources.Control_Panel_Hover_F1S;
+                    bitmap4 = Properties.Resources.Control_Panel_Normal_Selected_F1S;
+                    bitmap5 = Properties.Resources.Control_Panel_Disabled_Selected_F1S;
                 }
             }
             else
@@ -651,44 +644,44 @@ namespace ZALVETIA.NorleFen
                 if (GP_SYS.GP_Category == GP_SYS.GP_Cat.Robot_Soccer_Adult)
                 {
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final_C6;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final_C6;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final_;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final_;
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final_;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disable;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Hover;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Normal_Selected;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disabled_Selected;
+                    bitmap = Properties.Resources.EN_Panel__Final_;
+                    bitmap2 = Properties.Resources.EN_Panel_Disable;
+                    bitmap3 = Properties.Resources.EN_Panel_Hover;
+                    bitmap4 = Properties.Resources.EN_Panel_Normal_Selected;
+                    bitmap5 = Properties.Resources.EN_Panel_Disabled_Selected;
                 }
 
 
                 else if (GP_SYS.GP_Category == GP_SYS.GP_Cat.CosmosMobileRobotChallengeCN)
                 {
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final_C6_F1P;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final_C6_F1P;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final__F1P;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final__F1P;
 
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final__F1P;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disable_F1P;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Hover_F1P;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Normal_Selected_F1P;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disabled_Selected_F1P;
+                    bitmap = Properties.Resources.EN_Panel__Final__F1P;
+                    bitmap2 = Properties.Resources.EN_Panel_Disable_F1P;
+                    bitmap3 = Properties.Resources.EN_Panel_Hover_F1P;
+                    bitmap4 = Properties.Resources.EN_Panel_Normal_Selected_F1P;
+                    bitmap5 = Properties.Resources.EN_Panel_Disabled_Selected_F1P;
                 }
                 else
                 {
                     if (CBase.LanHelp.bC6_RCU)
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final_C6_F1S;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final_C6_F1S;
                     else
-                        this.BackgroundImage = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final__F1S;
+                        this.BackgroundImage = Properties.Resources.EN_Panel__Final__F1S;
 
-                    bitmap = ZALVETIA.NorleFen.Properties.Resources.EN_Panel__Final__F1S;
-                    bitmap2 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disable_F1S;
-                    bitmap3 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Hover_F1S;
-                    bitmap4 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Normal_Selected_F1S;
-                    bitmap5 = ZALVETIA.NorleFen.Properties.Resources.EN_Panel_Disabled_Selected_F1S;
+                    bitmap = Properties.Resources.EN_Panel__Final__F1S;
+                    bitmap2 = Properties.Resources.EN_Panel_Disable_F1S;
+                    bitmap3 = Properties.Resources.EN_Panel_Hover_F1S;
+                    bitmap4 = Properties.Resources.EN_Panel_Normal_Selected_F1S;
+                    bitmap5 = Properties.Resources.EN_Panel_Disabled_Selected_F1S;
                 }
             }
 
