@@ -575,9 +575,9 @@ namespace CS.NorleFen
 		{
 			System.Drawing.Bitmap bmp =null;
 			if (LanHelp.iLanShow == LanguageID.CN)
-				bmp = new Bitmap(CSF.Get(CSFolder.UI) + @"Platform\CN_Robot.bmp");
+				bmp = new Bitmap(System.IO.Path.GetFullPath(CSF.Get(CSFolder.UI) + @"Platform\CN_Robot.bmp"));
 			else
-				bmp = new Bitmap(CSF.Get(CSFolder.UI) + @"Platform\EN_Robot.bmp");
+				bmp = new Bitmap(System.IO.Path.GetFullPath(CSF.Get(CSFolder.UI) + @"Platform\EN_Robot.bmp"));
 
 
 			int w = 58, h = 22;

@@ -122,6 +122,9 @@ namespace CS.NorleFen
                 if(System.IO.File.Exists(MGF)) MSGs = (List<MSG_Item>)Archive.Load_XMLObj(MGF, MSGs.GetType());
 
                 string Url = "http://www.alreren.com/api/index/getMSG?lan=";
+                // The setting User\MSG.URL, when present, names the message server instead.
+                string fnUrl = CSF.Get(CSFolder.User) + "MSG.URL";
+                if(System.IO.File.Exists(fnUrl)) Url = System.IO.File.ReadAllText(fnUrl).Trim();
                 if(LanHelp.iLanHelp == LanguageID.Chinese) Url += "CN&platform=GP"; else Url += "EN&platform=GP";
 
                 string msg = "";
@@ -312,7 +315,7 @@ namespace CS.NorleFen
                 // previous Init stay in use, and they are null on the first call.
                 if (!System.IO.File.Exists(fn)) return;
 
-                Bitmap bmp = new Bitmap(fn);
+                Bitmap bmp = new Bitmap(System.IO.Path.GetFullPath(fn));
                 if (bmp == null) return;
 
                 int w = 280;
@@ -368,7 +371,7 @@ namespace CS.NorleFen
             {     
                 if (!System.IO.File.Exists(fn)) return;
 
-                Bitmap bmp = new Bitmap(fn);
+                Bitmap bmp = new Bitmap(System.IO.Path.GetFullPath(fn));
                 if (bmp == null) return;
 
                 int w = 280;
@@ -519,7 +522,7 @@ namespace CS.NorleFen
 
                 if(!System.IO.File.Exists(fn2)) return;
 
-                Bitmap bmp = new Bitmap(fn2);
+                Bitmap bmp = new Bitmap(System.IO.Path.GetFullPath(fn2));
                 if(bmp == null) return;
 
                 int w_adj = 278;
@@ -2085,7 +2088,7 @@ namespace CS.NorleFen
             string fn = CSF.Get(CSFolder.User) + "Py\\PreferLanPage_MapSelecton.bmp";
             if(System.IO.File.Exists(fn))
             {
-                Bitmap bmp = new Bitmap(fn);
+                Bitmap bmp = new Bitmap(System.IO.Path.GetFullPath(fn));
                 if(bmp != null) this.BackgroundImage = bmp;
             }
 

@@ -154,7 +154,7 @@ namespace CS.NorleFen
                 {
                     Bitmap Ftmp = BKBmp;
                     if (File.Exists(s0))
-                        BKBmp = new Bitmap(s0);
+                        BKBmp = new Bitmap(System.IO.Path.GetFullPath(s0));
                     if (Ftmp != null) Ftmp.Dispose();
                     curBKBMP_Name = s0;
                 }
