@@ -5,22 +5,14 @@ using System.Windows.Forms;
 using System.Threading.Tasks;
 using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
-using IRSimulator.UI;
 using CS.Base;
 
-using CS.Base.UI;
 using CS.Base.Doc;
 using CS.Math3D;
-using CS.Robot_Design;
 using CBase;
 using CS.Rescue.Lib;
-using CS.Rescue.Interface;
-using CS.Robot_Design.UI;
-using CS.Rescue.UI;
-using CS.Rescue.AI_File;
 
 using RED_StateMachine;
-using AIStateMachine.UI;
 
 
 #pragma warning disable CS1591

@@ -1,14 +1,11 @@
 using CBase;
-using StateMachine;
 using System;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using CS.Base;
 using CS.Base.Doc;
-using CS.Create3D_Base;
 using CS.Math3D;
-using CS.Rescue.Base;
 using CS.Rescue.Lib;
 using CS.Rescue.Map;
 using RED_StateMachine;

@@ -7,15 +7,9 @@ using CS.Base.Doc;
 using CBase;
 using CS.Rescue.Lib;
 using CS.Math3D;
-using CS.Rescue.Com_Message;
-using CS.Control;
 using CS.Rescue.Map;
-using CS.StateMachine;
-using CS.Rescue.Config;
-using CS.Rescue.AI;
 using CS.Device;
 using BRASAREL;
-using BRASAREL.Xml;
 using System.Drawing.Imaging;
 using System.Windows.Forms.Design;
 
@@ -532,7 +526,7 @@ namespace CS.Rescue
                     continue;
                 }
 
-                if (info.DrawType == SensorDrawType.ProgressBar)
+                if (info.DrawType == SensorDrawingType.ProgressBar)
                 {
                     int val = info.Value;
 

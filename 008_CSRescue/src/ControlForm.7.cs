@@ -5,12 +5,7 @@ using System.Drawing;
 using CS.Core;
 using System.Threading;
 using System.Drawing.Drawing2D;
-using CS.Robots;
-using CS.GameDescriptor;
 using System.ComponentModel;
-using CS.Template;
-using CS.Modules;
-using CS.AI.MsgEvents;
 
 namespace CS.Rescue
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using CM3D = CS.Math3D;
 using CMB = CS.Base;
-using CMG = CS.Base.Graph;
 
 using CS.Math3D;
 using CS.Rescue.Lib;

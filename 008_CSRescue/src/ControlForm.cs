@@ -8,23 +8,13 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using BRASAREL;
-using BRASAREL.Doc;
-using BRASAREL.MapDesign;
-using BRASAREL.DataCenter;
-using BRASAREL.RobotDesign;
-using BRASAREL.AIStateMachine;
 
 using CS.Device;
-using CS.Class3D;
 using CS.Math3D;
 
 using CS.Base;
 using CS.Base.Doc;
-using CS.Base.UI;
 using CS.Base.RobotDesign;
-using CS.Base.AIStateMachine;
-using CS.Base.UI.UI3D_Base;
-using CS.Base.MapDesign;
 
 using CS.Rescue.Lib;
  
@@ -33,15 +23,6 @@ namespace CS.Rescue
 {
     public partial class ControlForm : Form
     {
-        class AIGemInfo
-        {
-            public GemType type;
-            public Vector3 OriginPos;
-            public FieldID FID;
-            public int score;
-            public int OriginScore;
-            public RE_GEM gem;
-        }
 
         //背景图片的原点坐标（-300,-225） 分辨率600x450
         Vector3 ConvertImgPosToLocalPos(int imx, int imy)

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace ZALVETIA.Rescue
+namespace CS.Rescue
 {
     partial class PlatformSlectionForm
     {

@@ -3,10 +3,10 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BRASAREL;
-using ZALVETIA.Base.Doc;
-using static ZALVETIA.Base.Doc.RscSYS;
+using CS.Base.Doc;
+using static CS.Base.Doc.RscSYS;
 
-namespace ZALVETIA.Rescue
+namespace CS.Rescue
 {
     public partial class PlatformSlectionForm : Form
     {
@@ -189,8 +189,8 @@ namespace ZALVETIA.Rescue
             SaveMapLib();
             // For example, "RWA" becomes "rwa.map1".
             string AssetBundleName = MapID + ".map1";
-            ZALVETIA.Base.Doc.RscSYS.U3D_AssetBundle_Name = AssetBundleName;
-            ZALVETIA.Base.Doc.RscSYS.U3D_AssetBundle_Name = ZALVETIA.Base.Doc.RscSYS.U3D_AssetBundle_Name.ToLower();
+            CS.Base.Doc.RscSYS.U3D_AssetBundle_Name = AssetBundleName;
+            CS.Base.Doc.RscSYS.U3D_AssetBundle_Name = CS.Base.Doc.RscSYS.U3D_AssetBundle_Name.ToLower();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
