@@ -660,7 +660,7 @@ namespace CS.Rescue
 
         private Bitmap LoadBitmapUnlocked(string file_name)
         {
-            using (Bitmap bmp = new Bitmap(file_name))
+            using (Bitmap bmp = new Bitmap(Path.GetFullPath(file_name)))
             {
                 // The copy lets the using block dispose the file-backed bitmap and release its
                 // lock on the file, while the copy stays valid after return.

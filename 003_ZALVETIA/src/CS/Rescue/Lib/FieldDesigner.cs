@@ -640,7 +640,7 @@ namespace CS.Rescue.Lib
         }
         private Bitmap LoadBitmapUnlocked(string file_name)
         {
-            using (Bitmap image = new Bitmap(file_name))
+            using (Bitmap image = new Bitmap(Path.GetFullPath(file_name)))
             {
                 // Copying into a new Bitmap and disposing the original releases the file lock that
                 // a Bitmap built from a file keeps.
