@@ -459,7 +459,7 @@ namespace CS.Rescue
             AllEntities.Field1.InitFieldMapInfo(Field_DesignDir + "FieldA\\ObjectBox.bmp",
                                                 Field_DesignDir + "FieldA\\Trap.bmp",
                                                 Field_DesignDir + "FieldA\\SpecialZone.bmp",
-                                                Field_DesignDir + "FieldA\\SwampLand.bmp",
+                                                Field_DesignDir + "FieldA\\Swampland.bmp",
                                                 Field_DesignDir + "FieldA\\Obstacle.bmp", null);
             LoadGems(AllEntities.Field1);
 
@@ -495,7 +495,7 @@ namespace CS.Rescue
                 AllEntities.Field2.InitFieldMapInfo(Field_DesignDir + "FieldB\\ObjectBox.bmp",
                                                     Field_DesignDir + "FieldB\\Trap.bmp",
                                                     Field_DesignDir + "FieldB\\SpecialZone.bmp",
-                                                    Field_DesignDir + "FieldB\\SwampLand.bmp",
+                                                    Field_DesignDir + "FieldB\\Swampland.bmp",
                                                     Field_DesignDir + "FieldB\\Obstacle.bmp", null);
             }
             else
@@ -503,7 +503,7 @@ namespace CS.Rescue
                 AllEntities.Field2.InitFieldMapInfo(Field_DesignDir + "FieldB\\ObjectBox.bmp",
                                                     Field_DesignDir + "FieldB\\Trap.bmp",
                                                     Field_DesignDir + "FieldB\\SpecialZone.bmp",
-                                                    Field_DesignDir + "FieldB\\SwampLand.bmp",
+                                                    Field_DesignDir + "FieldB\\Swampland.bmp",
                                                     Field_DesignDir + "FieldB\\Obstacle.bmp",
                                                     Field_DesignDir + "FieldB\\ObjectBoxR.bmp");
             }
