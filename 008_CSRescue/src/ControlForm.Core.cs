@@ -127,16 +127,17 @@ namespace CS.Rescue
         #endregion
 
         /// <summary>
-        /// Indexes of the LED colour bars in sensorCC (the last six of the thirteen bars).
+        /// Indexes of the two colour sensors' R, G, B bars in sensorCC (the two columns of
+        /// ResetSensorsBarPoses_TwoCS).
         /// </summary>
         private enum SensorCC_Index
         {
-            LED1_R = 7,
-            LED1_G = 8,
-            LED1_B = 9,
-            LED2_R = 10,
-            LED2_G = 11,
-            LED2_B = 12,
+            LED1_R = 3,
+            LED1_G = 4,
+            LED1_B = 5,
+            LED2_R = 6,
+            LED2_G = 7,
+            LED2_B = 8,
         }
 
         public ControlForm(string key, DRANEBEXSimForm simForm)
