@@ -50,12 +50,29 @@ public class NorleFenTests
         Ui.Click(f, "bt_Map_OK_Click");
     }
 
+    /// <summary>Processes running the simulator, started with the embedding argument from root.</summary>
+    static List<int> Simulators(string root)
+    {
+        List<int> pids = new List<int>();
+        foreach (string d in Directory.GetDirectories("/proc"))
+        {
+            int pid;
+            if (!int.TryParse(Path.GetFileName(d), out pid)) continue;
+            string cmd = "";
+            try { cmd = File.ReadAllText(d + "/cmdline"); } catch { }
+            if (cmd.Contains("CoSpaceRobot Studio.EXE") && cmd.Contains("-parentHWND") && cmd.Contains(root)) pids.Add(pid);
+        }
+        return pids;
+    }
+
     [Fact]
     public void Start_OpensMainWindowAndSimulatorAndWaitsInMapDialog()
     {
         string root = Path.Combine(Path.GetTempPath(), "nfn_start_" + Guid.NewGuid().ToString("N"));
-        foreach (string d in new[] { "Bin", "Sim", "Maps", "MapLib", "User", "UI", "Def_AIRes", "DocumentPath", "Pub" })
+        foreach (string d in new[] { "Bin", "Sim", "Maps", "MapLib", "User", "UI", "Def_AIRes", "DocumentPath", "Pub", "ADC" })
             Ui.Copy(Path.Combine(Ui.Part, d), Path.Combine(root, d));
+        // The start ends every running simulator (taskkill): wait until no other test runs one.
+        for (int i = 0; i < 120 && Simulators("").Count > 0; i++) Thread.Sleep(500);
         ProcessStartInfo si = new ProcessStartInfo("mono", "NorleFen.exe anykey");
         si.WorkingDirectory = Path.Combine(root, "Bin");
         si.UseShellExecute = false;
@@ -67,14 +84,7 @@ public class NorleFenTests
             for (int i = 0; i < 60 && sim == 0; i++)
             {
                 Thread.Sleep(500);
-                foreach (string d in Directory.GetDirectories("/proc"))
-                {
-                    int pid;
-                    if (!int.TryParse(Path.GetFileName(d), out pid)) continue;
-                    string cmd = "";
-                    try { cmd = File.ReadAllText(d + "/cmdline"); } catch { }
-                    if (cmd.Contains("CoSpaceRobot Studio.EXE") && cmd.Contains("-parentHWND") && cmd.Contains(root)) sim = pid;
-                }
+                sim = Simulators(root).FirstOrDefault();
             }
             Assert.NotEqual(0, sim);
             Thread.Sleep(4000);

@@ -33,7 +33,7 @@ static class Ui
         if (_Root == null)
         {
             _Root = Path.Combine(Path.GetTempPath(), "nfn_" + Guid.NewGuid().ToString("N"));
-            foreach (string d in new[] { "Maps", "MapLib", "User", "UI", "Def_AIRes", "DocumentPath", "Pub" })
+            foreach (string d in new[] { "Maps", "MapLib", "User", "UI", "Def_AIRes", "DocumentPath", "Pub", "ADC" })
                 Copy(Path.Combine(Part, d), Path.Combine(_Root, d));
             Directory.CreateDirectory(Path.Combine(_Root, "Bin"));
         }
