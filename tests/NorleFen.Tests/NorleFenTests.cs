@@ -11,8 +11,23 @@ using CS.NorleFen;
 using CS.NorleFen.Lib;
 using CS.NorleFen.Lib.CFG2018;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+/// <summary>
+/// The start test runs last: the program's start ends every running simulator (taskkill), so it
+/// waits until no other test runs one, and other test projects are done with theirs by then.
+/// </summary>
+public class StartLast : ITestCaseOrderer
+{
+    public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> cases) where T : ITestCase
+    {
+        return cases.OrderBy(c => c.TestMethod.Method.Name.StartsWith("Start") ? 1 : 0);
+    }
+}
 
 [Collection("CurrentDirectory")]
+[TestCaseOrderer("StartLast", "NorleFen.Tests")]
 public class NorleFenTests
 {
     /// <summary>
@@ -71,7 +86,6 @@ public class NorleFenTests
         string root = Path.Combine(Path.GetTempPath(), "nfn_start_" + Guid.NewGuid().ToString("N"));
         foreach (string d in new[] { "Bin", "Sim", "Maps", "MapLib", "User", "UI", "Def_AIRes", "DocumentPath", "Pub", "ADC" })
             Ui.Copy(Path.Combine(Ui.Part, d), Path.Combine(root, d));
-        // The start ends every running simulator (taskkill): wait until no other test runs one.
         for (int i = 0; i < 120 && Simulators("").Count > 0; i++) Thread.Sleep(500);
         ProcessStartInfo si = new ProcessStartInfo("mono", "NorleFen.exe anykey");
         si.WorkingDirectory = Path.Combine(root, "Bin");
