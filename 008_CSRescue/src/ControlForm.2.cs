@@ -459,7 +459,7 @@ namespace CS.Rescue
             AllEntities.Field1.InitFieldMapInfo(Field_DesignDir + "FieldA\\ObjectBox.bmp",
                                                 Field_DesignDir + "FieldA\\Trap.bmp",
                                                 Field_DesignDir + "FieldA\\SpecialZone.bmp",
-                                                Field_DesignDir + "FieldA\\SwampLand.bmp",
+                                                Field_DesignDir + "FieldA\\Swampland.bmp",
                                                 Field_DesignDir + "FieldA\\Obstacle.bmp", null);
             LoadGems(AllEntities.Field1);
 
@@ -495,7 +495,7 @@ namespace CS.Rescue
                 AllEntities.Field2.InitFieldMapInfo(Field_DesignDir + "FieldB\\ObjectBox.bmp",
                                                     Field_DesignDir + "FieldB\\Trap.bmp",
                                                     Field_DesignDir + "FieldB\\SpecialZone.bmp",
-                                                    Field_DesignDir + "FieldB\\SwampLand.bmp",
+                                                    Field_DesignDir + "FieldB\\Swampland.bmp",
                                                     Field_DesignDir + "FieldB\\Obstacle.bmp", null);
             }
             else
@@ -503,7 +503,7 @@ namespace CS.Rescue
                 AllEntities.Field2.InitFieldMapInfo(Field_DesignDir + "FieldB\\ObjectBox.bmp",
                                                     Field_DesignDir + "FieldB\\Trap.bmp",
                                                     Field_DesignDir + "FieldB\\SpecialZone.bmp",
-                                                    Field_DesignDir + "FieldB\\SwampLand.bmp",
+                                                    Field_DesignDir + "FieldB\\Swampland.bmp",
                                                     Field_DesignDir + "FieldB\\Obstacle.bmp",
                                                     Field_DesignDir + "FieldB\\ObjectBoxR.bmp");
             }
@@ -660,7 +660,7 @@ namespace CS.Rescue
 
         private Bitmap LoadBitmapUnlocked(string file_name)
         {
-            using (Bitmap bmp = new Bitmap(file_name))
+            using (Bitmap bmp = new Bitmap(Path.GetFullPath(file_name)))
             {
                 // The copy lets the using block dispose the file-backed bitmap and release its
                 // lock on the file, while the copy stays valid after return.

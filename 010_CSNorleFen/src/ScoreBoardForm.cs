@@ -12,7 +12,7 @@ using CS.Base.Doc;
 using static CS.Base.Doc.GP_SYS;
 using CS.Base;
 using CS.NorleFen.Lib.CFG2018;
-using CS.NorleFen.Lib.AllEntities;
+using static CS.NorleFen.Lib.AllEntities;
 
 namespace CS.NorleFen
 {
@@ -154,7 +154,7 @@ namespace CS.NorleFen
                 {
                     Bitmap Ftmp = BKBmp;
                     if (File.Exists(s0))
-                        BKBmp = new Bitmap(s0);
+                        BKBmp = new Bitmap(System.IO.Path.GetFullPath(s0));
                     if (Ftmp != null) Ftmp.Dispose();
                     curBKBMP_Name = s0;
                 }
