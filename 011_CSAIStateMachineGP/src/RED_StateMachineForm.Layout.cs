@@ -638,6 +638,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_L3
             // 
+            this.pB_IR_L3.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_L3.Location = new System.Drawing.Point(290, 128);
             this.pB_IR_L3.Name = "pB_IR_L3";
             this.pB_IR_L3.Size = new System.Drawing.Size(28, 28);
@@ -647,6 +648,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_L2
             // 
+            this.pB_IR_L2.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_L2.Location = new System.Drawing.Point(324, 128);
             this.pB_IR_L2.Name = "pB_IR_L2";
             this.pB_IR_L2.Size = new System.Drawing.Size(28, 28);
@@ -656,6 +658,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_L1
             // 
+            this.pB_IR_L1.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_L1.Location = new System.Drawing.Point(358, 128);
             this.pB_IR_L1.Name = "pB_IR_L1";
             this.pB_IR_L1.Size = new System.Drawing.Size(28, 28);
@@ -665,6 +668,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_M0
             // 
+            this.pB_IR_M0.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_M0.Location = new System.Drawing.Point(392, 128);
             this.pB_IR_M0.Name = "pB_IR_M0";
             this.pB_IR_M0.Size = new System.Drawing.Size(28, 28);
@@ -674,6 +678,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_R1
             // 
+            this.pB_IR_R1.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_R1.Location = new System.Drawing.Point(426, 128);
             this.pB_IR_R1.Name = "pB_IR_R1";
             this.pB_IR_R1.Size = new System.Drawing.Size(28, 28);
@@ -683,6 +688,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_R2
             // 
+            this.pB_IR_R2.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_R2.Location = new System.Drawing.Point(460, 128);
             this.pB_IR_R2.Name = "pB_IR_R2";
             this.pB_IR_R2.Size = new System.Drawing.Size(28, 28);
@@ -692,6 +698,7 @@ namespace CS.AI.StateMachine.GP
             // 
             // pB_IR_R3
             // 
+            this.pB_IR_R3.BackColor = System.Drawing.Color.Gray;
             this.pB_IR_R3.Location = new System.Drawing.Point(494, 128);
             this.pB_IR_R3.Name = "pB_IR_R3";
             this.pB_IR_R3.Size = new System.Drawing.Size(28, 28);
