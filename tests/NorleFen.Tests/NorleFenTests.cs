@@ -69,13 +69,14 @@ public class NorleFenTests
     static List<int> Simulators(string root)
     {
         List<int> pids = new List<int>();
+        string sim = Path.GetFileName(Directory.GetFiles(Path.Combine(Ui.Part, "Sim"), "*.EXE")[0]);
         foreach (string d in Directory.GetDirectories("/proc"))
         {
             int pid;
             if (!int.TryParse(Path.GetFileName(d), out pid)) continue;
             string cmd = "";
             try { cmd = File.ReadAllText(d + "/cmdline"); } catch { }
-            if (cmd.Contains("CoSpaceRobot Studio.EXE") && cmd.Contains("-parentHWND") && cmd.Contains(root)) pids.Add(pid);
+            if (cmd.Contains(sim) && cmd.Contains("-parentHWND") && cmd.Contains(root)) pids.Add(pid);
         }
         return pids;
     }

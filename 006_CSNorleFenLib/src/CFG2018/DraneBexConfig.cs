@@ -215,7 +215,7 @@ namespace CS.NorleFen.Lib.CFG2018
     public class MBotDesp
     {
         public MBotProperty mBotProp = new MBotProperty();
-        public string BlueRob_ObjFile = "CoSpaceRobot";
+        public string BlueRob_ObjFile = "Robot";
 
         public object Clone()
         {
