@@ -7,7 +7,8 @@ using CS.Device;
 namespace CS.Rescue
 {
     /// <summary>
-    /// Chooses the USB serial port and the robot ID of a real robot before it is connected.
+    /// Chooses the USB serial port and the robot ID of a real robot before it is connected. A
+    /// port that is not listed (a pseudo-terminal, say) may be typed in.
     /// </summary>
     public class AddRealRobotForm : Form
     {
@@ -35,7 +36,7 @@ namespace CS.Rescue
             this.bt_OK = new System.Windows.Forms.Button();
             this.bt_Cancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            this.cb_Port.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_Port.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             this.cb_Port.Location = new System.Drawing.Point(12, 12);
             this.cb_Port.Size = new System.Drawing.Size(160, 21);
             this.tb_ID.Location = new System.Drawing.Point(12, 40);
@@ -66,9 +67,9 @@ namespace CS.Rescue
 
         private void bt_OK_Click(object sender, EventArgs e)
         {
-            if (cb_Port.SelectedItem == null) return;
+            if (cb_Port.Text.Trim().Length == 0) return;
             ComPara p = new ComPara();
-            p.PortName = cb_Port.SelectedItem.ToString();
+            p.PortName = cb_Port.Text.Trim();
             p.BaudRate = 115200;
             p.DataBits = 8;
             p.Parity = Parity.None;

@@ -111,12 +111,12 @@ namespace CS.Rescue
         private void LoadMapLib_Map(string MapID, string CFL_Name, CBase.LanguageID lanID)
         {
             curMapLib = LoadMapLib_Help( CFL_Name, lanID);
-            foreach (var i in curMapLib.Maps)
-            {
-                i.MapFile = RscSYS.GetShortMapName_atMapLib(i.MapFile);
-            }
             if (curMapLib != null && curMapLib.Maps != null && curMapLib.Maps.Count > 0)
             {
+                foreach (var i in curMapLib.Maps)
+                {
+                    i.MapFile = RscSYS.GetShortMapName_atMapLib(i.MapFile);
+                }
                 var map = curMapLib.Maps[0];
                 FileInfo fi = new FileInfo(CSF.Get(CSFolder.Map) + map.MapFile);
                 if (!fi.Exists) return;
@@ -178,9 +178,9 @@ namespace CS.Rescue
 
             RscSYS.curMap = curMap;
             RscSYS.curPltfm = curPlatform;
-            curMapInfo = "AppID:" + curPlatform.AppID + "; DispName:" + curMapLib + "; MapName:" + RscSYS.Get(curMapLib.Name, curMapLib.NameCN);
+            curMapInfo = "AppID:" + curPlatform.AppID + "; DispName:" + curMapLib + "; MapName:" + RscSYS.Get(curMapLib?.Name, curMapLib?.NameCN);
             // DialogResult is still unset at this point, so returning here leaves the dialog open.
-            if (curMap == null || curMapLib.MapID == null) return;
+            if (curMap == null || curMapLib?.MapID == null) return;
 
 
             curMap.MapFile = RscSYS.GetShortMapName_atMapLib(curMap.MapFile);
