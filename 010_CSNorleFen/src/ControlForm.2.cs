@@ -112,8 +112,9 @@ namespace CS.NorleFen
 					string[] seps = new string[] { ";", ":" };
 					string[] parts = lines[1].Split(seps, StringSplitOptions.RemoveEmptyEntries);
 					// Minutes, seconds and milliseconds give the end time in seconds. For example,
-					// tokens 2, 5 and 250 give 2*60 + 5 + 0.25 = 125.25.
-					GameInfo.fCSRS_Replay_EndTime = Convert.ToSingle(parts[3]) * 60 + Convert.ToSingle(parts[4]) + Convert.ToSingle(parts[5]) * 0.001f;
+					// tokens 2, 5 and 250 give 2*60 + 5 + 0.25 = 125.25. The robot's log has its AI
+					// file on this line instead; then the last record's time is the end time.
+					GameInfo.fCSRS_Replay_EndTime = parts.Length < 6 ? 0 : Convert.ToSingle(parts[3]) * 60 + Convert.ToSingle(parts[4]) + Convert.ToSingle(parts[5]) * 0.001f;
 
 					CSRS_Replay_Data.Clear();
 					for (int i = 2; i < lines.Length; i++)
@@ -168,6 +169,8 @@ namespace CS.NorleFen
 					// Frame 0 is shown first; the update thread starts counting from frame 1.
 					if (CSRS_Replay_Data.Count > 0)
 						curCSRS_Replay_Frame = CSRS_Replay_Data[0];
+					if (GameInfo.fCSRS_Replay_EndTime == 0 && CSRS_Replay_Data.Count > 0)
+						GameInfo.fCSRS_Replay_EndTime = CSRS_Replay_Data[CSRS_Replay_Data.Count - 1].Time;
 
 					// A near-zero time on record 10 means the log has no usable timestamps. In
 					// that case records are spaced evenly from 0 to the end time. For example,

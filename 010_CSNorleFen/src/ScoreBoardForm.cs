@@ -439,7 +439,7 @@ namespace CS.NorleFen
             {
                 // Saved after all text is drawn and before the bitmap is handed to the picture
                 // box.
-                myBitmap.Save(ICOOL_BMPFile);
+                myBitmap.Save(System.IO.Path.GetFullPath(ICOOL_BMPFile));
             }
 
             // The old image is taken before the new one is assigned and is disposed only

@@ -59,6 +59,21 @@ static class Ui
         return o.GetType().GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
     }
 
+    public static object CallStatic(Type t, string name, params object[] args)
+    {
+        return t.GetMethods(All).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(null, args);
+    }
+
+    /// <summary>A control and all controls inside it.</summary>
+    public static IEnumerable<Control> Tree(Control c)
+    {
+        foreach (Control x in c.Controls)
+        {
+            yield return x;
+            foreach (Control y in Tree(x)) yield return y;
+        }
+    }
+
     public static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
     /// <summary>

@@ -1,0 +1,182 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CS.Base.Doc;
+using CS.NorleFen;
+using CS.NorleFen.Lib;
+using Xunit;
+
+/// <summary>
+/// The control panel's jobs, each from its button, menu or key, on the panel as the program opens
+/// it behind the key and registration checks (dialogs answered from a timer).
+/// </summary>
+[Collection("CurrentDirectory")]
+public class PanelJobTests : IDisposable
+{
+    DRANEBEXSimForm main;
+    ControlForm cf;
+
+    public PanelJobTests()
+    {
+        string root = Ui.Install();
+        foreach (string f in new[] { "CSBotBlue-Console", "CSBotBlue-Console.exe" })
+            if (!File.Exists(Path.Combine(root, "Bin", f))) File.Copy(Path.Combine(Ui.Part, "Bin", f), Path.Combine(root, "Bin", f));
+        GameInfo.game_state = GameState.Idle;
+        GameInfo.bCoSpaceGame = false;
+        GameInfo.iCSRS_Replay_Status = 0;
+        AllEntities.SYS_MileStones.Clear();
+        main = new DRANEBEXSimForm("anykey");
+        Ui.Run(() => cf = new ControlForm("anykey", main, true), d => { if (d is MapSelectForm) NorleFenTestsAccess.ChooseMap((MapSelectForm)d); });
+        cf.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), cf, "ControlForm_Load");
+        cf.Show();
+        Ui.Call(cf, "InitPicBoxCtrl");
+        Ui.Call(cf, "UpdateButtons");
+    }
+
+    public void Dispose()
+    {
+        GameInfo.game_state = GameState.Idle;
+        GameInfo.iCSRS_Replay_Status = 0;
+        cf.Dispose();
+        main.Dispose();
+        // As in a fresh process (a map reload clears them too).
+        AllEntities.SYS_MileStones.Clear();
+    }
+
+    T C<T>(string name) { return Ui.Get<T>(cf, name); }
+
+    static void Until(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++) { Application.DoEvents(); Thread.Sleep(10); }
+    }
+
+    /// <summary>Answers Mono's file dialog with a file name.</summary>
+    static void OpenFile(Form d, string file)
+    {
+        Control[] all = Ui.Tree(d).ToArray();
+        ComboBox name = all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+        name.Text = file;
+        all.OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
+    }
+
+    // A pseudo-terminal pair stands in for a serial device; the test holds the master side.
+    [DllImport("libc")] static extern int posix_openpt(int flags);
+    [DllImport("libc")] static extern int grantpt(int fd);
+    [DllImport("libc")] static extern int unlockpt(int fd);
+    [DllImport("libc")] static extern IntPtr ptsname(int fd);
+    [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
+    [DllImport("libc")] static extern int close(int fd);
+
+    static int OpenPty(out string slave)
+    {
+        int m = posix_openpt(2 | 0x100 | 0x800);
+        grantpt(m);
+        unlockpt(m);
+        slave = Marshal.PtrToStringAnsi(ptsname(m));
+        return m;
+    }
+
+    static string ReadPty(int fd, string until)
+    {
+        string got = "";
+        byte[] buf = new byte[256];
+        for (int i = 0; i < 200 && !got.Contains(until); i++)
+        {
+            int n = read(fd, buf, (IntPtr)buf.Length);
+            if (n > 0) got += Encoding.ASCII.GetString(buf, 0, n); else Thread.Sleep(10);
+        }
+        return got;
+    }
+
+    /// <summary>Answers a port dialog: the pty as port, OK.</summary>
+    static void PortDialog(Form d, string port)
+    {
+        ComboBox cb = Ui.Tree(d).OfType<ComboBox>().First();
+        cb.Items.Add(port);
+        cb.SelectedItem = port;
+        Ui.Tree(d).OfType<Button>().First().PerformClick();
+    }
+
+    [Fact]
+    public void Mode_VirtualAndMixed_AndExperienceModeKeepsVirtual()
+    {
+        Ui.Click(cf, "pB_GameMode_CoSpace_Click");
+        Assert.True(GameInfo.bCoSpaceGame);
+        Ui.Click(cf, "pB_GameMode_Virtual_Click");
+        Assert.False(GameInfo.bCoSpaceGame);
+        GP_SYS.bBrasarelExp = true;
+        try
+        {
+            Assert.Single(Ui.Run(() => Ui.Click(cf, "pB_GameMode_CoSpace_Click")));
+            Assert.False(GameInfo.bCoSpaceGame);
+        }
+        finally { GP_SYS.bBrasarelExp = false; }
+    }
+
+    [Fact]
+    public void RealRobot_ConnectsOverTheChosenPort_AndTheVirtualChoiceDisconnectsIt()
+    {
+        string port;
+        int m = OpenPty(out port);
+        try
+        {
+            PictureBox real = C<PictureBox>("PB_Rob_RealBlue");
+            Ui.Run(() => Ui.Call(cf, "PB_Rob_Click", real, EventArgs.Empty), d => PortDialog(d, port));
+            Assert.Equal(1, AllEntities.Real_Blue.ConnectedState);
+            Assert.Same(AllEntities.Real_Blue, AllEntities.SelectedRobot);
+            AllEntities.Real_Blue.SetSpeed(1, 2);
+            Assert.Contains("<!" + AllEntities.Real_Blue.MyID + "V", ReadPty(m, "!>"));
+            Ui.Call(cf, "PB_Rob_Click", C<PictureBox>("PB_Rob_VirtualBlue"), EventArgs.Empty);
+            Assert.Equal(0, AllEntities.Real_Blue.ConnectedState);
+            Assert.Same(AllEntities.Virtual_Blue, AllEntities.SelectedRobot);
+        }
+        finally { AllEntities.Real_Blue.Close(); close(m); }
+    }
+
+    [Fact]
+    public void Reset_StopsTheGameAndPutsTheRobotOnItsStart()
+    {
+        GameInfo.game_state = GameState.Play;
+        GameInfo.BlueBot.TeamName = "T";
+        AllEntities.Virtual_Blue.SetPose(new CS.Math3D.Vector3(5, 0, 5), new CS.Math3D.Vector3(0, 0, 0));
+        Ui.Run(() => Ui.Call(cf, "pB_Blue_Reset_Click", C<PictureBox>("pB_Blue_Reset"), EventArgs.Empty));
+        Assert.Equal(GameState.Stop, GameInfo.game_state);
+        Assert.Equal(-0.8f, AllEntities.Virtual_Blue.Position.X, 3);
+        Assert.Equal("", GameInfo.BlueBot.TeamName);
+    }
+
+    [Fact]
+    public void LoadAI_ThenReplayKey_PlaysTheRecordedRun()
+    {
+        // A run recorded by the robot (its log), under a name the replay takes as AI file.
+        string file = Path.Combine(Path.GetTempPath(), "nfn_CSRS_Replay_" + Guid.NewGuid().ToString("N") + ".txt");
+        StringBuilder sb = new StringBuilder("Team ID: NULL\r\nAIFile: " + file + "\r\n");
+        for (int i = 0; i < 120; i++)
+            sb.Append("DT:12/14/2026 03:52:57;PX:" + (i * 10) + ";PY:0;PZ:0;RX:0;RY:0;RZ:0;L0:0;L1:0;L2:0;L3:0;L4:0;L5:0;L6:0;L7:0;L8:0;"
+                + "C0:1;C1:2;C2:3;U0:4;U1:5;U2:6;CP:7;T:" + (i * 50) + ";TX:0;TY:0;ST:0;W1:1;W2:2;LED1:0;LED2:0;\r\n");
+        File.WriteAllText(file, sb.ToString());
+        Ui.Run(() =>
+        {
+            Ui.Call(cf, "pB_Blue_Load_Click", null, EventArgs.Empty);
+            Until(() => GameInfo.iCSRS_Replay_Status == 1);
+        }, d => OpenFile(d, file));
+        Assert.Equal(file, GameInfo.BlueBot.AIFile);
+        Assert.Equal(1, GameInfo.iCSRS_Replay_Status);
+        // Alt+P (the handler reads Alt from the keyboard state, which a test cannot set) loads it.
+        Ui.Run(() => Ui.Call(cf, "CSRS_Replay_LoadData"), d => OpenFile(d, file));
+        Assert.Equal(2, GameInfo.iCSRS_Replay_Status);
+        Assert.Equal(5.95f, GameInfo.fCSRS_Replay_EndTime, 3);
+        Assert.Equal(120, C<System.Collections.Generic.List<ReplayRecord>>("CSRS_Replay_Data").Count);
+    }
+}
+
+static class NorleFenTestsAccess
+{
+    public static void ChooseMap(MapSelectForm f) { Ui.CallStatic(typeof(NorleFenTests), "ChooseMap", f); }
+}
