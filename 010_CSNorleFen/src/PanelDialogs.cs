@@ -272,12 +272,28 @@ namespace CS.NorleFen
     /// </summary>
     public class TCPRefereeBoxFrm : PanelDialog
     {
+        Timer timer_Update;
+
+        /// <summary>
+        /// The state is read again every half second while the dialog is open, so the user sees
+        /// the server and the gates come up before closing it.
+        /// </summary>
         public TCPRefereeBoxFrm() : base("Network Referee Gates", "网络裁判门")
+        {
+            UpdateState();
+            this.timer_Update = new Timer();
+            this.timer_Update.Interval = 500;
+            this.timer_Update.Tick += (s, e) => UpdateState();
+            this.timer_Update.Start();
+            this.FormClosed += (s, e) => timer_Update.Dispose();
+        }
+
+        void UpdateState()
         {
             TCPRefereeBox.Update();
             textBox_Info.Text = GP_SYS.Get("Server: ", "服务器: ") + TCPRefereeBox.hasServer() + "\r\n"
-                + GP_SYS.Get("Start gate: ", "起点门: ") + TCPRefereeBox.hasStartGate() + "/" + TCPRefereeBox.IsStartRegged() + "\r\n"
-                + GP_SYS.Get("End gate: ", "终点门: ") + TCPRefereeBox.hasEndGate() + "/" + TCPRefereeBox.IsEndRegged();
+                + GP_SYS.Get("Start gate (present/registered/duplicate): ", "起点门 (存在/注册/重复): ") + TCPRefereeBox.hasStartGate() + "/" + TCPRefereeBox.IsStartRegged() + "/" + TCPRefereeBox.IsStartDuplicate() + "\r\n"
+                + GP_SYS.Get("End gate (present/registered/duplicate): ", "终点门 (存在/注册/重复): ") + TCPRefereeBox.hasEndGate() + "/" + TCPRefereeBox.IsEndRegged() + "/" + TCPRefereeBox.IsEndDuplicate();
         }
     }
 

@@ -37,12 +37,23 @@ public class PanelJobTests : IDisposable
         cf.Show();
         Ui.Call(cf, "InitPicBoxCtrl");
         Ui.Call(cf, "UpdateButtons");
+        // What Load sets up after its key check, and the main window's hold on the panel.
+        Ui.Set(cf, "CP_FullSize", cf.Size);
+        Ui.Set(cf, "pB_SensorZoom_Rect", new System.Drawing.Rectangle(C<PictureBox>("pB_Sensor_Zoom").Location, C<PictureBox>("pB_Sensor_Zoom").Size));
+        // The score board as a window of its own (inside the hidden main window it draws nothing).
+        ScoreBoardForm sb = new ScoreBoardForm();
+        sb.Show();
+        Ui.Set(cf, "scoreForm", sb);
+        foreach (var bv in Ui.Get<CS.NorleFen.Lib.CFG2018.DraneBexConfig>(cf, "_DraneBexCfg").Field.BotAndViews) C<ComboBox>("comboBox_FieldView").Items.Add(bv);
+        Ui.Set(main, "myTeldenoForm", cf);
+        AllEntities.Virtual_Blue.bAILoaded = false;
     }
 
     public void Dispose()
     {
         GameInfo.game_state = GameState.Idle;
         GameInfo.iCSRS_Replay_Status = 0;
+        C<ScoreBoardForm>("scoreForm").Dispose();
         cf.Dispose();
         main.Dispose();
         // As in a fresh process (a map reload clears them too).
@@ -173,6 +184,158 @@ public class PanelJobTests : IDisposable
         Assert.Equal(2, GameInfo.iCSRS_Replay_Status);
         Assert.Equal(5.95f, GameInfo.fCSRS_Replay_EndTime, 3);
         Assert.Equal(120, C<System.Collections.Generic.List<ReplayRecord>>("CSRS_Replay_Data").Count);
+    }
+
+    [Fact]
+    public void PlayPauseStop_VirtualGame_StopShowsTheResult()
+    {
+        Assert.Single(Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click")));
+        Assert.Equal(GameState.Idle, GameInfo.game_state);
+        AllEntities.Virtual_Blue.bAILoaded = true;
+        Ui.Click(cf, "pB_GamePlay_Click");
+        Assert.Equal(GameState.Play, GameInfo.game_state);
+        Assert.Equal(FieldState.VirtualField, AllEntities.Virtual_Blue.GetFieldState());
+        Ui.Click(cf, "pB_GamePause_Click");
+        Assert.Equal(GameState.Pause, GameInfo.game_state);
+        string text = Ui.Run(() => Ui.Click(cf, "pB_GameStop_Click")).Single();
+        Assert.Contains("Last Waypoint Passed:  " + GameControl.GetSectionStr(GameInfo.BlueBot), text);
+        Assert.Equal(GameState.Stop, GameInfo.game_state);
+    }
+
+    [Fact]
+    public void PlayMixed_TcpRefereeBox_WaitsForTheGatesAndStartsOnTheRealField()
+    {
+        TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        string set = Path.Combine(Ui.Install(), "DocumentPath", "CFG", "TCPRefereeBox.xml");
+        BRASAREL.Archive.Save_XMLObj(new TCPRefereeBoxSetting { Port = ((IPEndPoint)server.LocalEndpoint).Port }, typeof(TCPRefereeBoxSetting), set);
+        TcpClient box = null;
+        try
+        {
+            AllEntities.Virtual_Blue.bAILoaded = true;
+            Ui.Click(cf, "pB_GameMode_CoSpace_Click");
+            Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click"), d =>
+            {
+                if (d is RefereeBoxTypeSelectionForm)
+                {
+                    Ui.Tree(d).OfType<RadioButton>().ElementAt(1).Checked = true;
+                    Ui.Tree(d).OfType<Button>().First().PerformClick();
+                }
+                if (d is TCPRefereeBoxFrm)
+                {
+                    // The box comes up while the dialog is open; the dialog shows it.
+                    box = server.AcceptTcpClient();
+                    byte[] b = Encoding.ASCII.GetBytes("GATE START a\nREG START a\nGATE END b\nREG END b\n");
+                    box.GetStream().Write(b, 0, b.Length);
+                    Until(() => TCPRefereeBox.IsEndRegged());
+                    Assert.Contains("True/True/False", Ui.Tree(d).OfType<TextBox>().First().Text);
+                    d.Close();
+                }
+            });
+            Assert.Equal(RefereeBoxTypeSelectionForm.RefereeBoxType.TCP, C<RefereeBoxTypeSelectionForm.RefereeBoxType>("refereeBoxType"));
+            Assert.Equal(GameState.Play, GameInfo.game_state);
+            Assert.Equal(FieldState.RealField, AllEntities.Virtual_Blue.GetFieldState());
+            byte[] got = new byte[6];
+            Assert.Equal(6, box.GetStream().Read(got, 0, 6));
+            Assert.Equal("READY\n", Encoding.ASCII.GetString(got));
+        }
+        finally
+        {
+            if (box != null) box.Close();
+            server.Stop();
+            File.Delete(set);
+            Until(() => { TCPRefereeBox.Update(); return !TCPRefereeBox.hasServer(); });
+        }
+    }
+
+    [Fact]
+    public void PlayMixed_WirelessRefereeBox_ConnectsOverTheChosenPort()
+    {
+        string port;
+        int m = OpenPty(out port);
+        try
+        {
+            AllEntities.Virtual_Blue.bAILoaded = true;
+            Ui.Click(cf, "pB_GameMode_CoSpace_Click");
+            Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click"), d =>
+            {
+                if (d is RefereeBoxTypeSelectionForm) Ui.Tree(d).OfType<Button>().First().PerformClick();
+                if (d is RefereeBoxForm) PortDialog(d, port);
+            });
+            Assert.True(AllEntities.Referee.IsConnected);
+            Assert.Equal(FieldState.RealField, AllEntities.Virtual_Blue.GetFieldState());
+        }
+        finally { AllEntities.Referee.Close(); close(m); }
+    }
+
+    [Fact]
+    public void AIDevelopment_OpensTheEditor_TestPlayStartsPaused_ClosingReturnsToThePanel()
+    {
+        CS.AI.StateMachine.GP.RED_StateMachineForm sm = cf.StateMachineForm;
+        // Behind the editor's own key check (its Load).
+        sm.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), sm, "RED_StateMachineForm_Load");
+        Ui.Click(cf, "pB_AI_Click");
+        Assert.True(sm.Visible);
+        Assert.False(cf.Visible);
+        Assert.False(C<PictureBox>("pB_AI").Enabled);
+        Assert.NotNull(sm.AI_Play);
+        string ai = Path.Combine(Ui.Install(), "Bin", "CSBotBlue-Console.exe");
+        sm.bAITestPlay = true;
+        GameInfo.game_state = GameState.Stop;
+        sm.AI_Play(ai, false, true).Wait();
+        Assert.Equal(GameState.Pause, GameInfo.game_state);
+        sm.bAITestPlay = false;
+        sm.TeldenoFrmAction_AftAIClose();
+        Assert.True(cf.Visible);
+        Assert.True(C<PictureBox>("pB_AI").Enabled);
+        sm.Hide();
+    }
+
+    [Fact]
+    public void Tick_ShowsLiveSensorsAndTheDebugText()
+    {
+        Ui.Click(cf, "pB_Debug_Click");
+        RobotDebugInfo dbg = C<RobotDebugInfo>("RobotDebugForm");
+        Assert.True(dbg.Visible);
+        AllEntities.Virtual_Blue.DebugInfo = "state 3";
+        Ui.Get<int[]>(AllEntities.Virtual_Blue, "mSensorValues")[(int)BRASAREL_SENSORIDX.CompassX] = 42;
+        Ui.Set(cf, "bLoaded", true);
+        Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+        Assert.Equal("42", C<TextBox>("tB_Rotation").Text);
+        Assert.Equal("state 3", Ui.Tree(dbg).OfType<TextBox>().First().Text);
+        dbg.Close();
+    }
+
+    [Fact]
+    public void FieldViewAndResetPoint_MoveTheRobot()
+    {
+        ComboBox views = C<ComboBox>("comboBox_FieldView");
+        views.SelectedIndex = views.Items.Count - 1;
+        Assert.Equal(views.Items.Count - 1, Ui.Get<CS.NorleFen.Lib.CFG2018.DraneBexConfig>(cf, "_DraneBexCfg").Field.SelBVIdx);
+        AllEntities.Virtual_Blue.SetPose(new CS.Math3D.Vector3(5, 0, 5), new CS.Math3D.Vector3(0, 0, 0));
+        Ui.Call(cf, "UpdateResetPointToComboBox");
+        ComboBox pts = C<ComboBox>("mCB_ResetPts");
+        pts.SelectedIndex = 0;
+        Assert.Equal(((CS.NorleFen.Lib.CFG2018.StPoint)pts.Items[0]).Pos.X, AllEntities.Virtual_Blue.Position.X, 3);
+    }
+
+    [Fact]
+    public void SensorPanel_FoldsAndUnfolds()
+    {
+        System.Drawing.Size full = cf.Size;
+        Ui.Click(cf, "pB_Sensors_Click");
+        Assert.True(cf.Height < full.Height);
+        Ui.Click(cf, "pB_Sensors_Click");
+        Assert.Equal(full, cf.Size);
+    }
+
+    [Fact]
+    public void ScoreBoard_ICooLSnapshotIsSavedWhereNamed()
+    {
+        string bmp = Path.Combine(Ui.Install(), "Bin", "snap") + "\\team.bmp";
+        Directory.CreateDirectory(Path.Combine(Ui.Install(), "Bin", "snap"));
+        C<ScoreBoardForm>("scoreForm").UpdateInfo("", new System.Collections.Generic.List<CS.NorleFen.Lib.CFG2018.NorleFenTeamResult>(), bmp, -1);
+        Assert.True(File.Exists(Path.Combine(Ui.Install(), "Bin", "snap", "team.bmp")));
     }
 }
 
