@@ -18,6 +18,8 @@ namespace CS.Rescue
         private TextBox tb_ID;
         private Button bt_OK;
         private Button bt_Cancel;
+        private Label lb_Port;
+        private Label lb_ID;
 
         public AddRealRobotForm(string nickname, string id)
         {
@@ -35,23 +37,33 @@ namespace CS.Rescue
             this.tb_ID = new System.Windows.Forms.TextBox();
             this.bt_OK = new System.Windows.Forms.Button();
             this.bt_Cancel = new System.Windows.Forms.Button();
+            this.lb_Port = new System.Windows.Forms.Label();
+            this.lb_ID = new System.Windows.Forms.Label();
             this.SuspendLayout();
+            this.lb_Port.Location = new System.Drawing.Point(12, 15);
+            this.lb_Port.Size = new System.Drawing.Size(70, 20);
+            this.lb_Port.Text = RscSYS.Get("Port", "端口");
+            this.lb_ID.Location = new System.Drawing.Point(12, 43);
+            this.lb_ID.Size = new System.Drawing.Size(70, 20);
+            this.lb_ID.Text = RscSYS.Get("Robot ID", "机器人ID");
             this.cb_Port.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
-            this.cb_Port.Location = new System.Drawing.Point(12, 12);
+            this.cb_Port.Location = new System.Drawing.Point(88, 12);
             this.cb_Port.Size = new System.Drawing.Size(160, 21);
-            this.tb_ID.Location = new System.Drawing.Point(12, 40);
+            this.tb_ID.Location = new System.Drawing.Point(88, 40);
             this.tb_ID.Size = new System.Drawing.Size(160, 20);
-            this.bt_OK.Location = new System.Drawing.Point(16, 70);
+            this.bt_OK.Location = new System.Drawing.Point(92, 70);
             this.bt_OK.Size = new System.Drawing.Size(75, 23);
             this.bt_OK.Text = RscSYS.Get("Connect", "连接");
             this.bt_OK.Click += new System.EventHandler(this.bt_OK_Click);
             this.bt_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.bt_Cancel.Location = new System.Drawing.Point(97, 70);
+            this.bt_Cancel.Location = new System.Drawing.Point(173, 70);
             this.bt_Cancel.Size = new System.Drawing.Size(75, 23);
             this.bt_Cancel.Text = RscSYS.Get("Cancel", "取消");
             this.AcceptButton = this.bt_OK;
             this.CancelButton = this.bt_Cancel;
-            this.ClientSize = new System.Drawing.Size(184, 105);
+            this.ClientSize = new System.Drawing.Size(260, 105);
+            this.Controls.Add(this.lb_Port);
+            this.Controls.Add(this.lb_ID);
             this.Controls.Add(this.cb_Port);
             this.Controls.Add(this.tb_ID);
             this.Controls.Add(this.bt_OK);

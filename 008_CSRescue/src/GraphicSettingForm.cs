@@ -15,6 +15,8 @@ namespace CS.Rescue
         private CheckBox cb_Shadow;
         private NumericUpDown nud_Sun;
         private Button bt_OK;
+        private Label lb_Quality;
+        private Label lb_Sun;
 
         public GraphicSettingForm()
         {
@@ -22,19 +24,30 @@ namespace CS.Rescue
             this.cb_Shadow = new System.Windows.Forms.CheckBox();
             this.nud_Sun = new System.Windows.Forms.NumericUpDown();
             this.bt_OK = new System.Windows.Forms.Button();
+            this.lb_Quality = new System.Windows.Forms.Label();
+            this.lb_Sun = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            this.nud_Quality.Location = new System.Drawing.Point(12, 12);
+            this.lb_Quality.Location = new System.Drawing.Point(12, 14);
+            this.lb_Quality.Size = new System.Drawing.Size(100, 20);
+            this.lb_Quality.Text = RscSYS.Get("Quality", "画质");
+            this.lb_Sun.Location = new System.Drawing.Point(12, 70);
+            this.lb_Sun.Size = new System.Drawing.Size(100, 20);
+            this.lb_Sun.Text = RscSYS.Get("Sun intensity", "阳光强度");
+            this.nud_Quality.Location = new System.Drawing.Point(118, 12);
             this.nud_Quality.Maximum = 5;
             this.cb_Shadow.Location = new System.Drawing.Point(12, 40);
             this.cb_Shadow.Text = RscSYS.Get("Shadow", "阴影");
             this.nud_Sun.DecimalPlaces = 1;
             this.nud_Sun.Increment = 0.1M;
-            this.nud_Sun.Location = new System.Drawing.Point(12, 68);
+            this.nud_Sun.Location = new System.Drawing.Point(118, 68);
             this.nud_Sun.Maximum = 8;
-            this.bt_OK.Location = new System.Drawing.Point(12, 98);
+            this.bt_OK.Location = new System.Drawing.Point(163, 98);
             this.bt_OK.Text = RscSYS.Get("OK", "确定");
             this.bt_OK.Click += new System.EventHandler(this.bt_OK_Click);
-            this.ClientSize = new System.Drawing.Size(160, 133);
+            this.AcceptButton = this.bt_OK;
+            this.ClientSize = new System.Drawing.Size(250, 133);
+            this.Controls.Add(this.lb_Quality);
+            this.Controls.Add(this.lb_Sun);
             this.Controls.Add(this.nud_Quality);
             this.Controls.Add(this.cb_Shadow);
             this.Controls.Add(this.nud_Sun);
