@@ -41,13 +41,13 @@ namespace CS.Rescue
         }
 
         /// <summary>
-        /// Fills the given size below a menu of menuHeight: blue on the left, the time in the
-        /// middle, red on the right.
+        /// Takes the given size just below a menu of menuHeight (the panel holds both): blue on
+        /// the left, the time in the middle, red on the right.
         /// </summary>
         public void MoveResize(Size size, int menuHeight)
         {
-            Location = new Point(0, 0);
-            Size = new Size(size.Width, Math.Max(0, size.Height - menuHeight));
+            Location = new Point(0, menuHeight);
+            Size = size;
             int w = ClientSize.Width / 3;
             int h = ClientSize.Height;
             lb_Blue.SetBounds(0, 0, w, h);
