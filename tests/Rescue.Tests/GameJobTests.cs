@@ -279,4 +279,112 @@ public class GameJobTests : IDisposable
         Assert.True(Math.Abs(p.Z) < 0.8, p.Z.ToString());
         Assert.NotEqual(start, AllEntities.Virtual_Red.Position);
     }
+
+    /// <summary>The AI console's end of a robot's map: answers loads (a .dll loads, team
+    /// "Team'A") with the debug text "MyState=3".</summary>
+    sealed class AiPeer : IDisposable
+    {
+        readonly MemoryMappedFile mmf;
+        readonly MemoryMappedViewAccessor rd, wr;
+        readonly Thread thread;
+        volatile bool stop;
+
+        public AiPeer(string name)
+        {
+            mmf = MemoryMappedFile.CreateOrOpen(name, 2 * AILoader.BlockSize);
+            rd = mmf.CreateViewAccessor(0, AILoader.BlockSize);
+            wr = mmf.CreateViewAccessor(AILoader.BlockSize, AILoader.BlockSize);
+            thread = new Thread(Run) { IsBackground = true };
+            thread.Start();
+        }
+
+        void Run()
+        {
+            int lastIn = 0, seq = 0;
+            while (!stop)
+            {
+                Thread.Sleep(2);
+                int s = rd.ReadInt32(0);
+                if (s == lastIn)
+                    continue;
+                lastIn = s;
+                byte[] b = new byte[rd.ReadInt32(4)];
+                rd.ReadArray(8, b, 0, b.Length);
+                int i = 0;
+                MMF_Helper.ReadInt(b, ref i);
+                int loadSeq = MMF_Helper.ReadInt(b, ref i);
+                string file = MMF_Helper.ReadString(b, ref i);
+                MMF_Helper.ReadInt(b, ref i);
+                int gameID = MMF_Helper.ReadInt(b, ref i);
+                byte[] o = new byte[256];
+                int n = 0;
+                MMF_Helper.AddToBuffer(ref n, o, loadSeq);
+                MMF_Helper.AddToBuffer(ref n, o, file != null && file.EndsWith(".dll"));
+                MMF_Helper.AddToBuffer(ref n, o, "Team'A");
+                MMF_Helper.AddToBuffer(ref n, o, gameID);
+                MMF_Helper.AddToBuffer(ref n, o, 2);
+                MMF_Helper.AddToBuffer(ref n, o, "MyState=3");
+                MMF_Helper.AddToBuffer(ref n, o, 0);
+                wr.WriteArray(8, o, 0, n);
+                wr.Write(4, n);
+                wr.Write(0, ++seq);
+            }
+        }
+
+        public void Dispose()
+        {
+            stop = true;
+            thread.Join();
+            rd.Dispose();
+            wr.Dispose();
+            mmf.Dispose();
+        }
+    }
+
+    static string NewAI()
+    {
+        string ai = Path.Combine(Path.GetTempPath(), "team" + Guid.NewGuid().ToString("N") + ".dll");
+        File.WriteAllText(ai, "");
+        return ai;
+    }
+
+    [Fact]
+    public void LoadAIAndDebug_TheChosenAIRunsAndTheDebugWindowShowsItsVariables()
+    {
+        using (new AiPeer("BRASAREL_BlueBot_MMF"))
+        {
+            string ai = NewAI();
+            Answer("LoadAIForm", d => { Get<TextBox>(d, "tb_AIFile").Text = ai; Call(d, "bt_OK_Click", null, EventArgs.Empty); },
+                () => { Click("PB_Blue_Load_Click"); Until(() => AllEntities.Virtual_Blue.bLoadAIRes); });
+            Assert.Equal(ai, GameInfo.BlueTeam.RobA.AIFile);
+            Assert.Equal("TeamA", GameInfo.BlueTeam.Name);
+            Click("pB_AIDebug_Click");
+            Tick();
+            RobotDebugInfo dbg = Get<RobotDebugInfo>(cf, "RobotDebugForm");
+            Assert.Contains("MyState=3", Get<TextBox>(dbg, "tb_Info").Text);
+            dbg.Close();
+        }
+    }
+
+    [Fact]
+    public void EditAIAndTestRun_EditorKeepsItsKeyCheckAndItsAIIsLoadedAndRun()
+    {
+        Answer("MessageBox", d => d.DialogResult = DialogResult.OK, () => Click("pB_AI_Click"));
+        Form editor = Get<Form>(cf, "SMAI_Form");
+        Until(() => cf.Visible && !editor.Visible);
+        Assert.Null(Get<string>(editor, "AIDLL"));
+
+        // behind the key check: the editor hands back a built AI for a blue test run
+        using (new AiPeer("BRASAREL_BlueBot_MMF"))
+        {
+            editor.GetType().GetField("AIDLL", Any).SetValue(editor, NewAI());
+            editor.GetType().GetField("bTestingBlue", Any).SetValue(editor, true);
+            Call(cf, "Action_AfterAIFormClose");
+            Until(() => GameInfo.game_state != GameState.Ready);
+            Assert.True(AllEntities.Virtual_Blue.bLoadAIRes);
+            Assert.True(Get<bool>(cf, "bStartAITest"));
+            Assert.Equal(GameState.Playing, GameInfo.game_state);
+        }
+        editor.Dispose();
+    }
 }
