@@ -387,4 +387,59 @@ public class GameJobTests : IDisposable
         }
         editor.Dispose();
     }
+
+    /// <summary>A camera frame from the simulator (JPEG).</summary>
+    static byte[] Frame(DIY_WheelWithArm_RobotEntity bot)
+    {
+        MemoryStream jpg = new MemoryStream();
+        using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(320, 240))
+            b.Save(jpg, System.Drawing.Imaging.ImageFormat.Jpeg);
+        byte[] msg = BitConverter.GetBytes(bot.EntityID).Concat(BitConverter.GetBytes(6005))
+            .Concat(BitConverter.GetBytes((int)jpg.Length)).Concat(jpg.ToArray()).ToArray();
+        typeof(DIY_WheelWithArm_RobotEntity).GetMethod("ReceiveMSG", Any).Invoke(bot, new object[] { msg, 0 });
+        return jpg.ToArray();
+    }
+
+    [Fact]
+    public void SensorBitmapAndVideo_TheNextFrameIsSavedAndRecordedUntilStop()
+    {
+        string bmd = CSF.Get(CSFolder.Config) + "DRANEBEX_RSC.bmd", bmv = CSF.Get(CSFolder.Config) + "DRANEBEX_RSC.bmv";
+        File.Delete(bmd);
+        Click("PB_Map_GrabImg_Click");
+        Frame(AllEntities.Virtual_Blue);
+        Assert.True(File.Exists(bmd));
+
+        RscSYS.RSCAppID app = RscSYS.curPltfm.AppID;
+        RscSYS.curPltfm.AppID = RscSYS.RSCAppID.DRANEBEX; // recording is offered on that platform only
+        try
+        {
+            Call(cf, "PB_Map_Video_Click", Get<PictureBox>(cf, "PB_Map_Video"), EventArgs.Empty);
+            int n = Frame(AllEntities.Virtual_Blue).Length;
+            Call(cf, "PB_Map_Video_Click", Get<PictureBox>(cf, "PB_Map_Video_Stop"), EventArgs.Empty);
+            Frame(AllEntities.Virtual_Blue);
+            Assert.Equal(4 + n, new FileInfo(bmv).Length);
+        }
+        finally
+        {
+            RscSYS.curPltfm.AppID = app;
+        }
+    }
+
+    [Fact]
+    public void MapPanel_FoldsAndShowsTheSelectedRobotsCameraOrTheFieldMap()
+    {
+        bool open = Get<bool>(cf, "bMapPanelExpanded");
+        Click("pB_MapTeldeno_Click");
+        Assert.NotEqual(open, Get<bool>(cf, "bMapPanelExpanded"));
+        if (open)
+            Click("pB_MapTeldeno_Click");
+        cf.GetType().GetField("scoreForm", Any).SetValue(cf, new ScoreBoardForm()); // the main window's
+        Click("PB_Map_Camera_Click");
+        Frame(AllEntities.Virtual_Blue);
+        Tick();
+        PictureBox map = Get<PictureBox>(cf, "PB_FieldMap");
+        Assert.Same(AllEntities.Virtual_Blue.FrontCamBMP, map.BackgroundImage);
+        Click("PB_Map_Map_Click");
+        Assert.NotSame(AllEntities.Virtual_Blue.FrontCamBMP, map.BackgroundImage);
+    }
 }
