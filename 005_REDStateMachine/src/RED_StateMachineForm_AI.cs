@@ -398,11 +398,11 @@ namespace RED_StateMachine
                 if (CBase.LanHelp.iLanShow == CBase.LanguageID.ID_C_ZH) { strImg += "CN_"; }
                 else { strImg += "EN_"; }
 
-                Bitmap imgNormal = new Bitmap(strImg + "Normal.bmp");
-                Bitmap imgHover = new Bitmap(strImg + "Hover.bmp");
-                Bitmap imgDisable = new Bitmap(strImg + "Disable.bmp");
+                Bitmap imgNormal = new Bitmap(System.IO.Path.GetFullPath(strImg + "Normal.bmp"));
+                Bitmap imgHover = new Bitmap(System.IO.Path.GetFullPath(strImg + "Hover.bmp"));
+                Bitmap imgDisable = new Bitmap(System.IO.Path.GetFullPath(strImg + "Disable.bmp"));
 
-                Bitmap imgPython = new Bitmap(CSF.Get(CSFolder.MY_IMG) + "Py\\PyBtFuncBt_OnAIPanel.png");
+                Bitmap imgPython = new Bitmap(System.IO.Path.GetFullPath(CSF.Get(CSFolder.MY_IMG) + "Py\\PyBtFuncBt_OnAIPanel.png"));
 
                 // Bitmap construction throws on a missing file rather than returning null, so a
                 // missing image normally reaches the catch block below, not this check.

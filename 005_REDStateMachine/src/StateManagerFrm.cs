@@ -800,9 +800,9 @@ namespace RED_StateMachine
 
                 // The Bitmap constructor throws for a missing or unreadable file; the catch below
                 // reports it.
-                Bitmap bm_nm = new Bitmap(fldName + "Normal.bmp");
-                Bitmap bm_hv = new Bitmap(fldName + "Hover.bmp");
-                Bitmap bm_dis = new Bitmap(fldName + "Disable.bmp");
+                Bitmap bm_nm = new Bitmap(System.IO.Path.GetFullPath(fldName + "Normal.bmp"));
+                Bitmap bm_hv = new Bitmap(System.IO.Path.GetFullPath(fldName + "Hover.bmp"));
+                Bitmap bm_dis = new Bitmap(System.IO.Path.GetFullPath(fldName + "Disable.bmp"));
                 if (bm_nm == null || bm_hv == null)
                 {
                     LanHelp.Show("Error initialize Rescue GUI.", "初始化用户界面出错。");

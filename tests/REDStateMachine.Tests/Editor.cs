@@ -30,15 +30,17 @@ namespace REDStateMachine.Tests
             RscSYS.curPltfm = new RscSYS.RSCPlatform { AppID = RscSYS.RSCAppID.Rescue, RDIFile = "car.rdi", bHasWorld1 = true, bHasCordinate = true };
             File.WriteAllText(CSF.Get(CSFolder.CS_FILE) + "car.rdi", "<RE_Interface />");
             string app = RscSYS.curPltfm.AppID.ToString();
-            // The skins are read by GDI+, which takes the code's backslash paths literally.
+            Directory.CreateDirectory(Path.Combine(CSF.Get(CSFolder.MY_IMG), "AI", app));
+            Directory.CreateDirectory(Path.Combine(CSF.Get(CSFolder.UIRes), "AI", app, "State"));
+            Directory.CreateDirectory(Path.Combine(CSF.Get(CSFolder.MY_IMG), "Py"));
             using (Bitmap bmp = new Bitmap(880, 640))
             {
                 foreach (string n in new[] { "Normal", "Hover", "Disable" })
                 {
-                    bmp.Save(CSF.Get(CSFolder.MY_IMG) + "AI\\" + app + "\\EN_" + n + ".bmp");
-                    bmp.Save(CSF.Get(CSFolder.UIRes) + "AI\\" + app + "\\State\\EN_" + n + ".bmp");
+                    bmp.Save(Path.Combine(CSF.Get(CSFolder.MY_IMG), "AI", app, "EN_" + n + ".bmp"));
+                    bmp.Save(Path.Combine(CSF.Get(CSFolder.UIRes), "AI", app, "State", "EN_" + n + ".bmp"));
                 }
-                bmp.Save(CSF.Get(CSFolder.MY_IMG) + "Py\\PyBtFuncBt_OnAIPanel.png");
+                bmp.Save(Path.Combine(CSF.Get(CSFolder.MY_IMG), "Py", "PyBtFuncBt_OnAIPanel.png"));
             }
             Messages.Clear();
             Pending.ForEach(t => t.Stop());

@@ -103,7 +103,10 @@ public class MenuJobTests : IDisposable
     static byte[] LastMsg(int entity, int cmd)
     {
         Type mm = typeof(MSG_Manager);
-        IEnumerable<object> msgs = ((IList)mm.GetField("_MSGs", Any).GetValue(null)).Cast<object>().Concat(((IList)mm.GetField("_OneFrame_MSGs", Any).GetValue(null)).Cast<object>());
+        List<object> msgs = new List<object>();
+        foreach (string[] f in new[] { new[] { "_MSGs", "_MSGLock" }, new[] { "_OneFrame_MSGs", "_MSGLock_OneFr" } })
+            lock (mm.GetField(f[1], Any).GetValue(null))
+                msgs.AddRange(((IList)mm.GetField(f[0], Any).GetValue(null)).Cast<object>());
         object last = msgs.LastOrDefault(m => (int)m.GetType().GetField("CmdID").GetValue(m) == cmd
             && (entity < 0 || (int)m.GetType().GetField("EntiyID").GetValue(m) == entity));
         return last == null ? null : (byte[])last.GetType().GetField("Data").GetValue(last);
@@ -124,9 +127,10 @@ public class MenuJobTests : IDisposable
         };
     }
 
-    static void Clear(string list)
+    static void Clear(string list, string guard)
     {
-        ((IList)typeof(MSG_Manager).GetField(list, Any).GetValue(null)).Clear();
+        lock (typeof(MSG_Manager).GetField(guard, Any).GetValue(null))
+            ((IList)typeof(MSG_Manager).GetField(list, Any).GetValue(null)).Clear();
     }
 
     /// <summary>A key pressed on the panel with modifiers held (the keyboard state the handler reads).</summary>
@@ -421,8 +425,8 @@ public class MenuJobTests : IDisposable
     [Fact]
     public void Keys_ResetCameraAndLookXY()
     {
-        Clear("_OneFrame_MSGs");
-        Clear("_MSGs");
+        Clear("_OneFrame_MSGs", "_MSGLock_OneFr");
+        Clear("_MSGs", "_MSGLock");
         Key(Keys.Control, Keys.H);
         byte[] view = LastMsg(1000, 101);
         Assert.NotNull(view);
