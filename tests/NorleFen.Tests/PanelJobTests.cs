@@ -1,13 +1,17 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using CBase;
 using CS.Base.Doc;
+using CS.Device;
 using CS.NorleFen;
 using CS.NorleFen.Lib;
 using Xunit;
@@ -73,7 +77,22 @@ public class PanelJobTests : IDisposable
         Control[] all = Ui.Tree(d).ToArray();
         ComboBox name = all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
         name.Text = file;
-        all.OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
+        all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+    }
+
+    /// <summary>
+    /// Presses a key on the panel with the modifiers held (Mono's X11 keyboard state, which
+    /// Control.ModifierKeys reads).
+    /// </summary>
+    List<string> Key(Keys mods, Keys key, Action<Form> other = null)
+    {
+        object kb = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        byte[] st = (byte[])kb.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kb);
+        st[0x10] = (byte)((mods & Keys.Shift) != 0 ? 0x80 : 0);
+        st[0x11] = (byte)((mods & Keys.Control) != 0 ? 0x80 : 0);
+        st[0x12] = (byte)((mods & Keys.Alt) != 0 ? 0x80 : 0);
+        try { return Ui.Run(() => Ui.Call(cf, "ControlForm_KeyDown", cf, new KeyEventArgs(mods | key)), other); }
+        finally { st[0x10] = st[0x11] = st[0x12] = 0; }
     }
 
     // A pseudo-terminal pair stands in for a serial device; the test holds the master side.
@@ -337,6 +356,115 @@ public class PanelJobTests : IDisposable
         C<ScoreBoardForm>("scoreForm").UpdateInfo("", new System.Collections.Generic.List<CS.NorleFen.Lib.CFG2018.NorleFenTeamResult>(), bmp, -1);
         Assert.True(File.Exists(Path.Combine(Ui.Install(), "Bin", "snap", "team.bmp")));
     }
+
+    [Fact]
+    public void Keys_HidVersionAndRegistrationInfo()
+    {
+        Assert.Equal(ComPortInfo.HID_Info, Key(Keys.Control, Keys.H).Single());
+        Assert.Contains("2031", Key(Keys.Control, Keys.S).Single());
+        Assert.Contains(GP_SYS.GPVersion, Key(Keys.Control, Keys.V).Single());
+        Assert.Contains(GP_SYS.GetRegInfo(GP_SYS.GetDeafault_MapID(GP_SYS.GetDeafault_AppID())), Key(Keys.Control, Keys.M).Single());
+    }
+
+    [Fact]
+    public void Keys_AltC_ClearsResults_CtrlR_AsksForTheRefereeBoxAgain()
+    {
+        var cfg = Ui.Get<CS.NorleFen.Lib.CFG2018.DraneBexConfig>(cf, "_DraneBexCfg");
+        cfg.Results.Add(new CS.NorleFen.Lib.CFG2018.NorleFenTeamResult { TeamName = "T", Time = 1000 });
+        Key(Keys.Alt, Keys.C);
+        Assert.Empty(cfg.Results);
+        Ui.Set(cf, "refereeBoxType", RefereeBoxTypeSelectionForm.RefereeBoxType.TCP);
+        Key(Keys.Control, Keys.R);
+        Assert.Equal(RefereeBoxTypeSelectionForm.RefereeBoxType.None, C<RefereeBoxTypeSelectionForm.RefereeBoxType>("refereeBoxType"));
+        Assert.True(C<bool>("bRefConfig"));
+    }
+
+    [Fact]
+    public void Keys_ArrowsDriveTheSelectedRealRobot_KeyUpStopsIt()
+    {
+        string port;
+        int m = OpenPty(out port);
+        try
+        {
+            Assert.True(AllEntities.Real_Blue.Connect(new ComPara { PortName = port }, "012345"));
+            AllEntities.SelectedRobot = AllEntities.Real_Blue;
+            Key(Keys.None, Keys.Up);
+            Assert.Contains("<!012345V8585!>", ReadPty(m, "V8585"));
+            Ui.Call(cf, "ControlForm_KeyUp", cf, new KeyEventArgs(Keys.Up));
+            Assert.Contains("<!012345V5555!>", ReadPty(m, "V5555"));
+        }
+        finally { AllEntities.Real_Blue.Close(); AllEntities.SelectedRobot = AllEntities.Virtual_Blue; close(m); }
+    }
+
+    [Fact]
+    public void Keys_LookAlongXAndY()
+    {
+        AllEntities.MainCamera.SetCamView(new CS.Math3D.Vector3(1, 3, 2), new CS.Math3D.Vector3(0, 0, 0));
+        Key(Keys.Shift, Keys.Y);
+        Assert.Equal(2.02f, AllEntities.MainCamera.GetMCLookAt().Z, 3);
+        Key(Keys.Alt, Keys.X);
+        Assert.Equal(0.98f, AllEntities.MainCamera.GetMCLookAt().X, 3);
+    }
+
+    [Fact]
+    public void Keys_EditorOpensObjectTrackAndTaskEditors_AndSavesCameraAndConfig()
+    {
+        Assert.Empty(Key(Keys.Alt, Keys.O));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ObjectEditor);
+        string dir = Path.Combine(Ui.Install(), "Bin", "ed_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        LanHelp.bEditor = true;
+        try
+        {
+            Key(Keys.Alt, Keys.O);
+            Key(Keys.Alt, Keys.F);
+            Key(Keys.Alt, Keys.T);
+            Form[] eds = Application.OpenForms.Cast<Form>().Where(f => f is ObjectEditor || f is TrackEditForm || f is TaskEditFrm).ToArray();
+            Assert.Equal(3, eds.Length);
+            Assert.True(eds.OfType<ObjectEditor>().Single().TopMost);
+            foreach (Form f in eds) f.Close();
+            C<ComboBox>("comboBox_FieldView").SelectedIndex = 0;
+            Key(Keys.Control, Keys.O, d => OpenFile(d, Path.Combine(dir, "cam.cse")));
+            Key(Keys.Control, Keys.W, d => OpenFile(d, Path.Combine(dir, "win.cse")));
+            Key(Keys.Control, Keys.C, d => OpenFile(d, Path.Combine(dir, "map.cfg")));
+            Assert.True(File.Exists(Path.Combine(dir, "cam.cse")));
+            Assert.True(File.Exists(Path.Combine(dir, "win.cse")));
+            Assert.Equal("D20", CS.NorleFen.Lib.CFG2018.DraneBexConfig.LoadDraneBexConfig(Path.Combine(dir, "map.cfg")).MapID);
+        }
+        finally { LanHelp.bEditor = false; }
+    }
+
+    [Fact]
+    public void Tasks_NextTaskSelectsItAndShowsTheTaskDialog()
+    {
+        // Assessment: the map's tasks, as the map dialog loads them.
+        CSF.bAssessment = true;
+        try
+        {
+            ICh_Task_Manager.LoadTask(Path.Combine(Ui.Install(), "Maps", "D20", "DEF.TSK"));
+            Ui.Call(cf, "LoadTaskes_IntoCoboBox");
+            ComboBox tasks = C<ComboBox>("ComboBox_Taskes");
+            Assert.Equal(ICh_Task_Manager.MyTaskList.Count, tasks.Items.Count);
+            // The referee raises MoveToNextTask_AtTeldenoForm, which Load points at this handler.
+            ICh_Task_Manager.curTask = tasks.Items.Count - 1;
+            Ui.Call(cf, "MoveToNextTask_ForGameCtr");
+            Assert.Equal(tasks.Items.Count - 1, tasks.SelectedIndex);
+            RunTaskForm rt = Application.OpenForms.OfType<RunTaskForm>().Single();
+            rt.Close();
+        }
+        finally { CSF.bAssessment = false; ICh_Task_Manager.curTask = 0; }
+    }
+
+    [Fact]
+    public void MatchEnd_MixedGameShowsTheSummary()
+    {
+        GameInfo.bCoSpaceGame = true;
+        GameInfo.game_state = GameState.GameEnd;
+        string text = Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty)).Single();
+        Assert.Contains("Real Time:", text);
+        Assert.Equal(GameState.Ready, GameInfo.game_state);
+    }
+
 }
 
 static class NorleFenTestsAccess
