@@ -465,6 +465,34 @@ public class PanelJobTests : IDisposable
         Assert.Equal(GameState.Ready, GameInfo.game_state);
     }
 
+
+    [Fact]
+    public void MainMenu_StatusBarCamerasSettingsHelpAndAbout()
+    {
+        ToolStripMenuItem status = Ui.Get<ToolStripMenuItem>(main, "StatusBar_ToolStripMenuItem");
+        bool shown = status.Image != null;
+        Ui.Click(main, "StatusBar_ToolStripMenuItem_Click");
+        Assert.Equal(!shown, status.Image != null);
+        Ui.Click(main, "csBotFrontCameraToolStripMenuItem_Click");
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "CSBotFrontCamera_ToolStripMenuItem").Image);
+        Assert.Null(Ui.Get<ToolStripMenuItem>(main, "mainCameraToolStripMenuItem").Image);
+        // Robot settings: the laser shown in the simulator; the robot camera and the global
+        // camera in windows of their own.
+        bool laser = AllEntities.Virtual_Blue.GetBotPara().bShowLaser;
+        Ui.Run(() => Ui.Click(main, "gPToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().ElementAt(1).Checked = !laser; d.Close(); });
+        Assert.Equal(!laser, AllEntities.Virtual_Blue.GetBotPara().bShowLaser);
+        Ui.Run(() => Ui.Click(main, "cSBotCameraInSeparateWindowToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().First().Checked = true; d.Close(); });
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "cSBotCameraInSeparateWindowToolStripMenuItem").Image);
+        Ui.Run(() => Ui.Click(main, "globalCameraInSmallWindowToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().First().Checked = true; d.Close(); });
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "globalCameraInSmallWindowToolStripMenuItem").Image);
+        Ui.Run(() => Ui.Click(main, "GraphicSetting_ToolStripMenuItem_Click"), d => d.Close());
+        // No help file ships: the user is told so.
+        Assert.Contains("Help file", Ui.Run(() => Ui.Click(main, "help2_ToolStripMenuItem_Click")).Single());
+        Ui.Click(main, "aboutGP_ToolStripMenuItem_Click");
+        AboutBoxCSRS about = Application.OpenForms.OfType<AboutBoxCSRS>().Single();
+        Assert.Contains(CSF.CoreVersion, Ui.Tree(about).OfType<TextBox>().First().Text);
+        about.Close();
+    }
 }
 
 static class NorleFenTestsAccess
