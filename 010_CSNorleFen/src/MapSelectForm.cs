@@ -1864,6 +1864,8 @@ namespace CS.NorleFen
 
         private void bt_Map_OK_Click(object sender, EventArgs e)
         {
+            // The chosen platform is the one GP_SYS reports on (GetAllMapInfo for the submission file).
+            GP_SYS.curPltfm = curPlatform;
             // The selected bot/view and both start and end directions are reset to 0 before
             // saving. The saved default then always starts from the first view.
             curMapCfg.Field.SelBVIdx = 0;

@@ -493,6 +493,31 @@ public class PanelJobTests : IDisposable
         Assert.Contains(CSF.CoreVersion, Ui.Tree(about).OfType<TextBox>().First().Text);
         about.Close();
     }
+
+    [Fact]
+    public void Submission_ICooLMatchEndWritesTheSubmissionFile()
+    {
+        string dir = Path.Combine(Ui.Install(), "Bin", "ics_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string ai = Path.Combine(dir, "team.py");
+        File.WriteAllText(ai, "# AI");
+        System.Threading.Tasks.Task load = AllEntities.Virtual_Blue.LoadAI(ai);
+        Until(() => load.IsCompleted);
+        CSF.bICooL = true;
+        try
+        {
+            GameInfo.bPauseWhenPlay = false;
+            GameInfo.game_state = GameState.Play;
+            Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+            GameInfo.game_state = GameState.GameEnd;
+            List<string> texts = Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty), d => OpenFile(d, Path.Combine(dir, "team.ics")));
+            Assert.True(texts.Count == 1, string.Join(" | ", texts));
+            Assert.Contains("Create submission File?", texts[0]);
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(dir, "team.ics")))
+                Assert.Equal(new[] { "CoSpaceADC.txt", "team.bmp", "team.py" }, zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(z => Path.GetFileName(z.Name)).OrderBy(n => n));
+        }
+        finally { CSF.bICooL = false; }
+    }
 }
 
 static class NorleFenTestsAccess
