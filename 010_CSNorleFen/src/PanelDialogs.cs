@@ -261,9 +261,21 @@ namespace CS.NorleFen
     {
         public RefereeBoxWireForm() : base("Wired Referee Gates", "有线裁判门", WireRefereeBox.BoxID) { }
 
+        /// <summary>
+        /// The panel checks both gates as soon as this dialog closes, so it waits (up to 3 s) for
+        /// the gates to answer the box's query.
+        /// </summary>
         protected override bool Connect()
         {
-            return WireRefereeBox.Connect(PortPara);
+            if (!WireRefereeBox.Connect(PortPara)) return false;
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end && !(WireRefereeBox.IsStartGateRegged() && WireRefereeBox.IsEndGateRegged()))
+            {
+                WireRefereeBox.UpdateConectionStatus();
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return true;
         }
     }
 

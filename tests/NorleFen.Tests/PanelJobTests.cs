@@ -102,6 +102,13 @@ public class PanelJobTests : IDisposable
     [DllImport("libc")] static extern IntPtr ptsname(int fd);
     [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
     [DllImport("libc")] static extern int close(int fd);
+    [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr n);
+
+    static void WritePty(int fd, string s)
+    {
+        byte[] b = Encoding.ASCII.GetBytes(s);
+        write(fd, b, (IntPtr)b.Length);
+    }
 
     static int OpenPty(out string slave)
     {
@@ -517,6 +524,38 @@ public class PanelJobTests : IDisposable
                 Assert.Equal(new[] { "CoSpaceADC.txt", "team.bmp", "team.py" }, zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(z => Path.GetFileName(z.Name)).OrderBy(n => n));
         }
         finally { CSF.bICooL = false; }
+    }
+
+    [Fact]
+    public void PlayMixed_WiredRefereeGates_StartOnceBothGatesAnswer()
+    {
+        string port;
+        int m = OpenPty(out port);
+        bool stop = false;
+        // The box: answers each gate query with both gates.
+        Thread box = new Thread(() =>
+        {
+            while (!stop)
+                if (ReadPty(m, "Q!>").Contains("RBWIREQ")) WritePty(m, "<!RBWIREgS!><!RBWIREgE!>");
+        });
+        box.Start();
+        try
+        {
+            AllEntities.Virtual_Blue.bAILoaded = true;
+            Ui.Click(cf, "pB_GameMode_CoSpace_Click");
+            List<string> texts = Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click"), d =>
+            {
+                if (d is RefereeBoxTypeSelectionForm)
+                {
+                    Ui.Tree(d).OfType<RadioButton>().ElementAt(2).Checked = true;
+                    Ui.Tree(d).OfType<Button>().First().PerformClick();
+                }
+                if (d is RefereeBoxWireForm) PortDialog(d, port);
+            });
+            Assert.Empty(texts);
+            Assert.Equal(FieldState.RealField, AllEntities.Virtual_Blue.GetFieldState());
+        }
+        finally { stop = true; box.Join(); close(m); }
     }
 }
 
