@@ -210,6 +210,9 @@ public class PanelJobTests : IDisposable
         Assert.Equal(2, GameInfo.iCSRS_Replay_Status);
         Assert.Equal(5.95f, GameInfo.fCSRS_Replay_EndTime, 3);
         Assert.Equal(120, C<System.Collections.Generic.List<ReplayRecord>>("CSRS_Replay_Data").Count);
+        // The readout shows the recorded frame.
+        Ui.Call(cf, "UpdateSensorValueToGUI");
+        Assert.Equal("7", C<TextBox>("tB_Rotation").Text);
     }
 
     [Fact]
