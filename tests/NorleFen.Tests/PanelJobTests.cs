@@ -1,13 +1,17 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using CBase;
 using CS.Base.Doc;
+using CS.Device;
 using CS.NorleFen;
 using CS.NorleFen.Lib;
 using Xunit;
@@ -73,7 +77,22 @@ public class PanelJobTests : IDisposable
         Control[] all = Ui.Tree(d).ToArray();
         ComboBox name = all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
         name.Text = file;
-        all.OfType<Button>().First(b => b.Text.Contains("Open")).PerformClick();
+        all.OfType<Button>().First(b => b.Text.Contains("Open") || b.Text.Contains("Save")).PerformClick();
+    }
+
+    /// <summary>
+    /// Presses a key on the panel with the modifiers held (Mono's X11 keyboard state, which
+    /// Control.ModifierKeys reads).
+    /// </summary>
+    List<string> Key(Keys mods, Keys key, Action<Form> other = null)
+    {
+        object kb = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        byte[] st = (byte[])kb.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kb);
+        st[0x10] = (byte)((mods & Keys.Shift) != 0 ? 0x80 : 0);
+        st[0x11] = (byte)((mods & Keys.Control) != 0 ? 0x80 : 0);
+        st[0x12] = (byte)((mods & Keys.Alt) != 0 ? 0x80 : 0);
+        try { return Ui.Run(() => Ui.Call(cf, "ControlForm_KeyDown", cf, new KeyEventArgs(mods | key)), other); }
+        finally { st[0x10] = st[0x11] = st[0x12] = 0; }
     }
 
     // A pseudo-terminal pair stands in for a serial device; the test holds the master side.
@@ -83,6 +102,13 @@ public class PanelJobTests : IDisposable
     [DllImport("libc")] static extern IntPtr ptsname(int fd);
     [DllImport("libc")] static extern int read(int fd, byte[] buf, IntPtr n);
     [DllImport("libc")] static extern int close(int fd);
+    [DllImport("libc")] static extern int write(int fd, byte[] buf, IntPtr n);
+
+    static void WritePty(int fd, string s)
+    {
+        byte[] b = Encoding.ASCII.GetBytes(s);
+        write(fd, b, (IntPtr)b.Length);
+    }
 
     static int OpenPty(out string slave)
     {
@@ -184,6 +210,9 @@ public class PanelJobTests : IDisposable
         Assert.Equal(2, GameInfo.iCSRS_Replay_Status);
         Assert.Equal(5.95f, GameInfo.fCSRS_Replay_EndTime, 3);
         Assert.Equal(120, C<System.Collections.Generic.List<ReplayRecord>>("CSRS_Replay_Data").Count);
+        // The readout shows the recorded frame.
+        Ui.Call(cf, "UpdateSensorValueToGUI");
+        Assert.Equal("7", C<TextBox>("tB_Rotation").Text);
     }
 
     [Fact]
@@ -336,6 +365,200 @@ public class PanelJobTests : IDisposable
         Directory.CreateDirectory(Path.Combine(Ui.Install(), "Bin", "snap"));
         C<ScoreBoardForm>("scoreForm").UpdateInfo("", new System.Collections.Generic.List<CS.NorleFen.Lib.CFG2018.NorleFenTeamResult>(), bmp, -1);
         Assert.True(File.Exists(Path.Combine(Ui.Install(), "Bin", "snap", "team.bmp")));
+    }
+
+    [Fact]
+    public void Keys_HidVersionAndRegistrationInfo()
+    {
+        Assert.Equal(ComPortInfo.HID_Info, Key(Keys.Control, Keys.H).Single());
+        Assert.Contains("2031", Key(Keys.Control, Keys.S).Single());
+        Assert.Contains(GP_SYS.GPVersion, Key(Keys.Control, Keys.V).Single());
+        Assert.Contains(GP_SYS.GetRegInfo(GP_SYS.GetDeafault_MapID(GP_SYS.GetDeafault_AppID())), Key(Keys.Control, Keys.M).Single());
+    }
+
+    [Fact]
+    public void Keys_AltC_ClearsResults_CtrlR_AsksForTheRefereeBoxAgain()
+    {
+        var cfg = Ui.Get<CS.NorleFen.Lib.CFG2018.DraneBexConfig>(cf, "_DraneBexCfg");
+        cfg.Results.Add(new CS.NorleFen.Lib.CFG2018.NorleFenTeamResult { TeamName = "T", Time = 1000 });
+        Key(Keys.Alt, Keys.C);
+        Assert.Empty(cfg.Results);
+        Ui.Set(cf, "refereeBoxType", RefereeBoxTypeSelectionForm.RefereeBoxType.TCP);
+        Key(Keys.Control, Keys.R);
+        Assert.Equal(RefereeBoxTypeSelectionForm.RefereeBoxType.None, C<RefereeBoxTypeSelectionForm.RefereeBoxType>("refereeBoxType"));
+        Assert.True(C<bool>("bRefConfig"));
+    }
+
+    [Fact]
+    public void Keys_ArrowsDriveTheSelectedRealRobot_KeyUpStopsIt()
+    {
+        string port;
+        int m = OpenPty(out port);
+        try
+        {
+            Assert.True(AllEntities.Real_Blue.Connect(new ComPara { PortName = port }, "012345"));
+            AllEntities.SelectedRobot = AllEntities.Real_Blue;
+            Key(Keys.None, Keys.Up);
+            Assert.Contains("<!012345V8585!>", ReadPty(m, "V8585"));
+            Ui.Call(cf, "ControlForm_KeyUp", cf, new KeyEventArgs(Keys.Up));
+            Assert.Contains("<!012345V5555!>", ReadPty(m, "V5555"));
+        }
+        finally { AllEntities.Real_Blue.Close(); AllEntities.SelectedRobot = AllEntities.Virtual_Blue; close(m); }
+    }
+
+    [Fact]
+    public void Keys_LookAlongXAndY()
+    {
+        AllEntities.MainCamera.SetCamView(new CS.Math3D.Vector3(1, 3, 2), new CS.Math3D.Vector3(0, 0, 0));
+        Key(Keys.Shift, Keys.Y);
+        Assert.Equal(2.02f, AllEntities.MainCamera.GetMCLookAt().Z, 3);
+        Key(Keys.Alt, Keys.X);
+        Assert.Equal(0.98f, AllEntities.MainCamera.GetMCLookAt().X, 3);
+    }
+
+    [Fact]
+    public void Keys_EditorOpensObjectTrackAndTaskEditors_AndSavesCameraAndConfig()
+    {
+        Assert.Empty(Key(Keys.Alt, Keys.O));
+        Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ObjectEditor);
+        string dir = Path.Combine(Ui.Install(), "Bin", "ed_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        LanHelp.bEditor = true;
+        try
+        {
+            Key(Keys.Alt, Keys.O);
+            Key(Keys.Alt, Keys.F);
+            Key(Keys.Alt, Keys.T);
+            Form[] eds = Application.OpenForms.Cast<Form>().Where(f => f is ObjectEditor || f is TrackEditForm || f is TaskEditFrm).ToArray();
+            Assert.Equal(3, eds.Length);
+            Assert.True(eds.OfType<ObjectEditor>().Single().TopMost);
+            foreach (Form f in eds) f.Close();
+            C<ComboBox>("comboBox_FieldView").SelectedIndex = 0;
+            Key(Keys.Control, Keys.O, d => OpenFile(d, Path.Combine(dir, "cam.cse")));
+            Key(Keys.Control, Keys.W, d => OpenFile(d, Path.Combine(dir, "win.cse")));
+            Key(Keys.Control, Keys.C, d => OpenFile(d, Path.Combine(dir, "map.cfg")));
+            Assert.True(File.Exists(Path.Combine(dir, "cam.cse")));
+            Assert.True(File.Exists(Path.Combine(dir, "win.cse")));
+            Assert.Equal("D20", CS.NorleFen.Lib.CFG2018.DraneBexConfig.LoadDraneBexConfig(Path.Combine(dir, "map.cfg")).MapID);
+        }
+        finally { LanHelp.bEditor = false; }
+    }
+
+    [Fact]
+    public void Tasks_NextTaskSelectsItAndShowsTheTaskDialog()
+    {
+        // Assessment: the map's tasks, as the map dialog loads them.
+        CSF.bAssessment = true;
+        try
+        {
+            ICh_Task_Manager.LoadTask(Path.Combine(Ui.Install(), "Maps", "D20", "DEF.TSK"));
+            Ui.Call(cf, "LoadTaskes_IntoCoboBox");
+            ComboBox tasks = C<ComboBox>("ComboBox_Taskes");
+            Assert.Equal(ICh_Task_Manager.MyTaskList.Count, tasks.Items.Count);
+            // The referee raises MoveToNextTask_AtTeldenoForm, which Load points at this handler.
+            ICh_Task_Manager.curTask = tasks.Items.Count - 1;
+            Ui.Call(cf, "MoveToNextTask_ForGameCtr");
+            Assert.Equal(tasks.Items.Count - 1, tasks.SelectedIndex);
+            RunTaskForm rt = Application.OpenForms.OfType<RunTaskForm>().Single();
+            rt.Close();
+        }
+        finally { CSF.bAssessment = false; ICh_Task_Manager.curTask = 0; }
+    }
+
+    [Fact]
+    public void MatchEnd_MixedGameShowsTheSummary()
+    {
+        GameInfo.bCoSpaceGame = true;
+        GameInfo.game_state = GameState.GameEnd;
+        string text = Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty)).Single();
+        Assert.Contains("Real Time:", text);
+        Assert.Equal(GameState.Ready, GameInfo.game_state);
+    }
+
+
+    [Fact]
+    public void MainMenu_StatusBarCamerasSettingsHelpAndAbout()
+    {
+        ToolStripMenuItem status = Ui.Get<ToolStripMenuItem>(main, "StatusBar_ToolStripMenuItem");
+        bool shown = status.Image != null;
+        Ui.Click(main, "StatusBar_ToolStripMenuItem_Click");
+        Assert.Equal(!shown, status.Image != null);
+        Ui.Click(main, "csBotFrontCameraToolStripMenuItem_Click");
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "CSBotFrontCamera_ToolStripMenuItem").Image);
+        Assert.Null(Ui.Get<ToolStripMenuItem>(main, "mainCameraToolStripMenuItem").Image);
+        // Robot settings: the laser shown in the simulator; the robot camera and the global
+        // camera in windows of their own.
+        bool laser = AllEntities.Virtual_Blue.GetBotPara().bShowLaser;
+        Ui.Run(() => Ui.Click(main, "gPToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().ElementAt(1).Checked = !laser; d.Close(); });
+        Assert.Equal(!laser, AllEntities.Virtual_Blue.GetBotPara().bShowLaser);
+        Ui.Run(() => Ui.Click(main, "cSBotCameraInSeparateWindowToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().First().Checked = true; d.Close(); });
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "cSBotCameraInSeparateWindowToolStripMenuItem").Image);
+        Ui.Run(() => Ui.Click(main, "globalCameraInSmallWindowToolStripMenuItem_Click"), d => { Ui.Tree(d).OfType<CheckBox>().First().Checked = true; d.Close(); });
+        Assert.NotNull(Ui.Get<ToolStripMenuItem>(main, "globalCameraInSmallWindowToolStripMenuItem").Image);
+        Ui.Run(() => Ui.Click(main, "GraphicSetting_ToolStripMenuItem_Click"), d => d.Close());
+        // No help file ships: the user is told so.
+        Assert.Contains("Help file", Ui.Run(() => Ui.Click(main, "help2_ToolStripMenuItem_Click")).Single());
+        Ui.Click(main, "aboutGP_ToolStripMenuItem_Click");
+        AboutBoxCSRS about = Application.OpenForms.OfType<AboutBoxCSRS>().Single();
+        Assert.Contains(CSF.CoreVersion, Ui.Tree(about).OfType<TextBox>().First().Text);
+        about.Close();
+    }
+
+    [Fact]
+    public void Submission_ICooLMatchEndWritesTheSubmissionFile()
+    {
+        string dir = Path.Combine(Ui.Install(), "Bin", "ics_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        string ai = Path.Combine(dir, "team.py");
+        File.WriteAllText(ai, "# AI");
+        System.Threading.Tasks.Task load = AllEntities.Virtual_Blue.LoadAI(ai);
+        Until(() => load.IsCompleted);
+        CSF.bICooL = true;
+        try
+        {
+            GameInfo.bPauseWhenPlay = false;
+            GameInfo.game_state = GameState.Play;
+            Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+            GameInfo.game_state = GameState.GameEnd;
+            List<string> texts = Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty), d => OpenFile(d, Path.Combine(dir, "team.ics")));
+            Assert.True(texts.Count == 1, string.Join(" | ", texts));
+            Assert.Contains("Create submission File?", texts[0]);
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(dir, "team.ics")))
+                Assert.Equal(new[] { "CoSpaceADC.txt", "team.bmp", "team.py" }, zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(z => Path.GetFileName(z.Name)).OrderBy(n => n));
+        }
+        finally { CSF.bICooL = false; }
+    }
+
+    [Fact]
+    public void PlayMixed_WiredRefereeGates_StartOnceBothGatesAnswer()
+    {
+        string port;
+        int m = OpenPty(out port);
+        bool stop = false;
+        // The box: answers each gate query with both gates.
+        Thread box = new Thread(() =>
+        {
+            while (!stop)
+                if (ReadPty(m, "Q!>").Contains("RBWIREQ")) WritePty(m, "<!RBWIREgS!><!RBWIREgE!>");
+        });
+        box.Start();
+        try
+        {
+            AllEntities.Virtual_Blue.bAILoaded = true;
+            Ui.Click(cf, "pB_GameMode_CoSpace_Click");
+            List<string> texts = Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click"), d =>
+            {
+                if (d is RefereeBoxTypeSelectionForm)
+                {
+                    Ui.Tree(d).OfType<RadioButton>().ElementAt(2).Checked = true;
+                    Ui.Tree(d).OfType<Button>().First().PerformClick();
+                }
+                if (d is RefereeBoxWireForm) PortDialog(d, port);
+            });
+            Assert.Empty(texts);
+            Assert.Equal(FieldState.RealField, AllEntities.Virtual_Blue.GetFieldState());
+        }
+        finally { stop = true; box.Join(); close(m); }
     }
 }
 
