@@ -232,7 +232,7 @@ namespace RED_StateMachine
             UpdateData_Node();
             AI_Manager.SaveTree(tree_Strategy.Nodes[0]);
             CacheItem.Method = method;
-            CacheItem.Node = CloneTreeNode(node);
+            CacheItem.Node = AI_Manager.CloneTreeNode(node);
             CacheItem.TreeLevel = GetTreeLevel(node);
             CacheItem.GameID = _WorldID;
             CacheItem.bCopySubItems = true;
@@ -247,29 +247,6 @@ namespace RED_StateMachine
                 SetNode(tree_Strategy.SelectedNode, tree_Strategy.SelectedNode.Parent == null);
                 bProjectSaved = false;
             }
-        }
-
-        private static TreeNode CloneTreeNode(TreeNode node)
-        {
-            TreeNode copy = new TreeNode(node.Text);
-            copy.Name = node.Name;
-            copy.Tag = AI_Manager.CloneNode((SM_Node)node.Tag);
-            ((SM_Node)copy.Tag).SubNodes.Clear();
-            foreach (TreeNode child in node.Nodes)
-            {
-                copy.Nodes.Add(CloneTreeNode(child));
-            }
-            return copy;
-        }
-
-        private static int TreeDepth(TreeNode node)
-        {
-            int depth = 0;
-            foreach (TreeNode child in node.Nodes)
-            {
-                depth = Math.Max(depth, TreeDepth(child));
-            }
-            return depth + 1;
         }
 
         private void TreeStripMenuItem_Cut_Click(object sender, EventArgs e)
@@ -294,12 +271,12 @@ namespace RED_StateMachine
                 return;
             }
             TreeNode parent = target.Parent == null ? target : target.Parent;
-            if (GetTreeLevel(parent) + TreeDepth(CacheItem.Node) > SM_AI.tree_max_depth)
+            if (GetTreeLevel(parent) + AI_Manager.TreeDepth(CacheItem.Node) > SM_AI.tree_max_depth)
             {
                 LanHelp.Show("Only 3 levels are supported!", "最多支持3层!");
                 return;
             }
-            TreeNode node = CloneTreeNode(CacheItem.Node);
+            TreeNode node = AI_Manager.CloneTreeNode(CacheItem.Node);
             parent.Nodes.Insert(target.Parent == null ? parent.Nodes.Count : target.Index + 1, node);
             parent.ExpandAll();
             tree_Strategy.SelectedNode = node;

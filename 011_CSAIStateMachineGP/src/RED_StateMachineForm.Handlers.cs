@@ -690,29 +690,6 @@ namespace CS.AI.StateMachine.GP
             pB_Scratch.Invalidate();
         }
 
-        private static TreeNode CloneTreeNode(TreeNode node)
-        {
-            TreeNode copy = new TreeNode(node.Text);
-            copy.Name = node.Name;
-            copy.Tag = AI_Manager.CloneNode((SM_Node)node.Tag);
-            ((SM_Node)copy.Tag).SubNodes.Clear();
-            foreach (TreeNode child in node.Nodes)
-            {
-                copy.Nodes.Add(CloneTreeNode(child));
-            }
-            return copy;
-        }
-
-        private static int TreeDepth(TreeNode node)
-        {
-            int depth = 0;
-            foreach (TreeNode child in node.Nodes)
-            {
-                depth = Math.Max(depth, TreeDepth(child));
-            }
-            return depth + 1;
-        }
-
         private void CacheStatement(CopyMethod method)
         {
             TreeNode sel = tree_Strategy.SelectedNode;
@@ -722,7 +699,7 @@ namespace CS.AI.StateMachine.GP
             }
             StoreTree();
             CacheItem.Method = method;
-            CacheItem.Node = CloneTreeNode(sel);
+            CacheItem.Node = AI_Manager.CloneTreeNode(sel);
             CacheItem.TreeLevel = GetTreeLevel(sel);
             CacheItem.GameID = AI_Manager.AI.Nodes == AI_Manager.AI.Nodes0 ? 0 : cB_Task.SelectedIndex;
             CacheItem.bCopySubItems = true;
@@ -761,13 +738,13 @@ namespace CS.AI.StateMachine.GP
                 return;
             }
             TreeNode parent = target.Parent == null ? target : target.Parent;
-            if (GetTreeLevel(parent) + TreeDepth(CacheItem.Node) > SM_AI.tree_max_depth)
+            if (GetTreeLevel(parent) + AI_Manager.TreeDepth(CacheItem.Node) > SM_AI.tree_max_depth)
             {
                 LanHelp.Show("Only 3 levels are supported!", "最多支持3层!");
                 return;
             }
             UpdateData_Node();
-            TreeNode node = CloneTreeNode(CacheItem.Node);
+            TreeNode node = AI_Manager.CloneTreeNode(CacheItem.Node);
             parent.Nodes.Insert(target.Parent == null ? parent.Nodes.Count : target.Index + 1, node);
             SetImages(node, GetTreeLevel(node));
             parent.ExpandAll();

@@ -153,6 +153,35 @@ namespace DRANEBEX.AI
         /// <summary>
         /// A deep copy of a statement with its sub-statements.
         /// </summary>
+        /// <summary>
+        /// A copy of a tree branch whose statements are copies too (for copy and paste).
+        /// </summary>
+        public static TreeNode CloneTreeNode(TreeNode node)
+        {
+            TreeNode copy = new TreeNode(node.Text);
+            copy.Name = node.Name;
+            copy.Tag = CloneNode((SM_Node)node.Tag);
+            ((SM_Node)copy.Tag).SubNodes.Clear();
+            foreach (TreeNode child in node.Nodes)
+            {
+                copy.Nodes.Add(CloneTreeNode(child));
+            }
+            return copy;
+        }
+
+        /// <summary>
+        /// Levels of a branch, counting the node itself.
+        /// </summary>
+        public static int TreeDepth(TreeNode node)
+        {
+            int depth = 0;
+            foreach (TreeNode child in node.Nodes)
+            {
+                depth = Math.Max(depth, TreeDepth(child));
+            }
+            return depth + 1;
+        }
+
         public static SM_Node CloneNode(SM_Node node)
         {
             System.Xml.Serialization.XmlSerializer xs = new System.Xml.Serialization.XmlSerializer(typeof(SM_Node));
