@@ -478,7 +478,7 @@ namespace CS.Rescue
                 float dz = All_AIGems[i].OriginPos.Z - pos.Z;
 
                 float td = dx * dx + dz * dz;
-                if (mindis < td)
+                if (td < mindis)
                 {
                     mindis = td;
                 }
