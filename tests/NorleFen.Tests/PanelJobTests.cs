@@ -183,7 +183,8 @@ public class PanelJobTests : IDisposable
         GameInfo.BlueBot.TeamName = "T";
         AllEntities.Virtual_Blue.SetPose(new CS.Math3D.Vector3(5, 0, 5), new CS.Math3D.Vector3(0, 0, 0));
         Ui.Run(() => Ui.Call(cf, "pB_Blue_Reset_Click", C<PictureBox>("pB_Blue_Reset"), EventArgs.Empty));
-        Assert.Equal(GameState.Stop, GameInfo.game_state);
+        // The next Play starts a new run.
+        Assert.Equal(GameState.Idle, GameInfo.game_state);
         Assert.Equal(-0.8f, AllEntities.Virtual_Blue.Position.X, 3);
         Assert.Equal("", GameInfo.BlueBot.TeamName);
     }
@@ -228,7 +229,11 @@ public class PanelJobTests : IDisposable
         Assert.Equal(GameState.Pause, GameInfo.game_state);
         string text = Ui.Run(() => Ui.Click(cf, "pB_GameStop_Click")).Single();
         Assert.Contains("Last Waypoint Passed:  " + GameControl.GetSectionStr(GameInfo.BlueBot), text);
-        Assert.Equal(GameState.Stop, GameInfo.game_state);
+        // The next Play starts a new run.
+        AllEntities.Virtual_Blue.bAILoaded = true;
+        Ui.Click(cf, "pB_GamePlay_Click");
+        Assert.Equal(GameState.Play, GameInfo.game_state);
+        Assert.False(GameInfo.bPauseWhenPlay);
     }
 
     [Fact]
@@ -525,6 +530,21 @@ public class PanelJobTests : IDisposable
             Assert.Contains("Create submission File?", texts[0]);
             using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(Path.Combine(dir, "team.ics")))
                 Assert.Equal(new[] { "CoSpaceADC.txt", "team.bmp", "team.py" }, zip.Cast<ICSharpCode.SharpZipLib.Zip.ZipEntry>().Select(z => Path.GetFileName(z.Name)).OrderBy(n => n));
+            // A new run after loading the AI again; Stop, answered Yes, writes its submission once.
+            Ui.Run(() =>
+            {
+                Ui.Click(cf, "pB_Blue_Load_Click");
+                Until(() => GameInfo.game_state == GameState.Idle);
+            }, d => OpenFile(d, ai));
+            // No robot console answers in the test (as in the play test).
+            AllEntities.Virtual_Blue.bAILoaded = true;
+            Ui.Click(cf, "pB_GamePlay_Click");
+            Assert.False(GameInfo.bPauseWhenPlay);
+            Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+            Assert.Contains("Create submission File?", Ui.Run(() => Ui.Click(cf, "pB_GameStop_Click")).Single());
+            Assert.Empty(Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty), d => OpenFile(d, Path.Combine(dir, "stop.ics"))));
+            Assert.True(File.Exists(Path.Combine(dir, "stop.ics")));
+            Assert.Empty(Ui.Run(() => Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty), d => d.Close()));
         }
         finally { CSF.bICooL = false; }
     }

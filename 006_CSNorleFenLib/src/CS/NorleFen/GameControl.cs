@@ -96,14 +96,16 @@ namespace CS.NorleFen
         }
 
         /// <summary>
-        /// Ends the run; with bSaveResult a completed race enters the team results.
+        /// Ends the run as a race end does (the panel's tick then shows the result and the ICooL
+        /// submission once), unless that end was handled already (Ready); with bSaveResult a
+        /// completed race enters the team results.
         /// </summary>
         public static void GameStop(bool bSaveResult)
         {
             if (bSaveResult && GameInfo.BlueBot.bRaceCompleted)
                 AddTeamResult(GetTeamResults(GameInfo.BlueBot, AllEntities.Virtual_Blue));
-            if (GameInfo.game_state != GameState.GameEnd)
-                GameInfo.game_state = GameState.Stop;
+            if (GameInfo.game_state != GameState.Ready)
+                GameInfo.game_state = GameState.GameEnd;
             AllEntities.Virtual_Blue.Stop();
             AllEntities.Virtual_Blue.SetRecInfo(false);
             if (AllEntities.Real_Blue != null)
@@ -111,10 +113,13 @@ namespace CS.NorleFen
         }
 
         /// <summary>
-        /// Puts the robot back on the start point of the selected view with cleared times.
+        /// Puts the robot back on the start point of the selected view with cleared times; outside
+        /// play the next Play starts a new run.
         /// </summary>
         public static void ResetRobotAll()
         {
+            if (GameInfo.game_state != GameState.Play)
+                GameInfo.game_state = GameState.Idle;
             if (_Cfg != null)
             {
                 CVector6 sp = _Cfg.Field.GetStartPoint();
