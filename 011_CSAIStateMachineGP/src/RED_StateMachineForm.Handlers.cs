@@ -84,6 +84,7 @@ namespace CS.AI.StateMachine.GP
             {
                 actuatorCC.Add(new ActuatorControlComponet { component = acts[i], index = i });
             }
+            AI_Manager.LoadAISource(2, (int)LanHelp.iProgLan, false);
             SetInterface(AI_Manager.AI);
             NewAI();
             RebuildTree();

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CBase;
 using CS.AI.StateMachine.GP;
 using CS.Base.Doc;
 using DRANEBEX.AI;
@@ -135,6 +136,27 @@ namespace AIStateMachineGP.Tests
             Assert.True(closed);
             Assert.False(form.Visible);
             form.Dispose();
+        }
+
+        [Fact]
+        public async Task WithPythonChosenTestPlayBuildsAPythonAI()
+        {
+            LanHelp.iProgLan = ProgramLan.Python;
+            try
+            {
+                RED_StateMachineForm form = Open();
+                Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+                string played = null;
+                form.AI_Play = (file, bLoad, bPause) => { played = file; return Task.FromResult(0); };
+                await (Task)Call(form, "TestPlay");
+                Assert.EndsWith(".py", played);
+                form.Dispose();
+            }
+            finally
+            {
+                LanHelp.iProgLan = ProgramLan.NotDef;
+                AI_Manager.Set_AI_SourceCodeType(AI_SourceCodeType.ASCT_C);
+            }
         }
 
         [Fact]
