@@ -443,11 +443,7 @@ namespace RED_StateMachine
         private void ShowSource(AI_SourceCodeType type, string title)
         {
             StoreTree();
-            AI_SourceCodeType cur = AI_Manager.SourceCodeType;
-            AI_Manager.Set_AI_SourceCodeType(type);
-            string src = AI_Manager.GetAISource();
-            AI_Manager.Set_AI_SourceCodeType(cur);
-            CodeEidtForm dlg = new CodeEidtForm(src);
+            CodeEidtForm dlg = new CodeEidtForm(AI_Manager.GetAISource(type));
             dlg.Text = title;
             dlg.ShowDialog(this);
         }

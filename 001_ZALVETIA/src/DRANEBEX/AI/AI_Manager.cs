@@ -333,6 +333,18 @@ namespace DRANEBEX.AI
             return GetAISource(AI);
         }
 
+        /// <summary>
+        /// The AI source of the current AI in the given source type; the current type stays.
+        /// </summary>
+        public static string GetAISource(AI_SourceCodeType type)
+        {
+            AI_SourceCodeType cur = _SourceType;
+            _SourceType = type;
+            string src = GetAISource(AI);
+            _SourceType = cur;
+            return src;
+        }
+
         public static string GetAISource(SM_AI ai)
         {
             StringBuilder sb = new StringBuilder();
