@@ -355,6 +355,91 @@ namespace CS.AI.StateMachine.GP
         }
         #endregion
 
+        #region Toolbar: variables, AI functions, source, build, upload, help
+        private void bt_Add_Var_Click(object sender, EventArgs e)
+        {
+            new GlobalVariableForm().ShowDialog(this);
+            bProjectSaved = false;
+        }
+
+        private void bt_Edit_AIFun_Click(object sender, EventArgs e)
+        {
+            FunctionEidtForm dlg = new FunctionEidtForm(AI_Manager.AI.funcGameStart, AI_Manager.AI.funcLoopStart);
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+            {
+                AI_Manager.AI.funcGameStart = dlg.GetCode_GameStart();
+                AI_Manager.AI.funcLoopStart = dlg.GetCode_AILoopStart();
+                bProjectSaved = false;
+            }
+        }
+
+        private void bt_CSharp_Click(object sender, EventArgs e)
+        {
+            StoreTree();
+            new CodeEidtForm(AI_Manager.GetAISource(AI_SourceCodeType.ASCT_C)) { Text = RscSYS.Get("C Source Code", "C源代码") }.ShowDialog(this);
+        }
+
+        private void pB_UI_Python_Click(object sender, EventArgs e)
+        {
+            StoreTree();
+            new CodeEidtForm(AI_Manager.GetAISource(AI_SourceCodeType.ASCT_PYTHON)) { Text = RscSYS.Get("Python Source Code", "Python源代码") }.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// Saves the project and builds its AI; the AI file, or null when there is no project or
+        /// the save or the build failed.
+        /// </summary>
+        private string BuildProject()
+        {
+            SM_AI ai = AI_Manager.AI;
+            string file, err = "";
+            if (ai.ProjectFolder == null)
+            {
+                LanHelp.Show("Please create or load a project first.", "请先新建或装载工程。");
+                return null;
+            }
+            if (!Inner_Save_Strategy(ai.ProjectFolder + ai.ProjectName + ".smp"))
+            {
+                return null;
+            }
+            if (!AI_Manager.BuildAI(ai.ProjectFolder, ai.ProjectName, out file, ref err))
+            {
+                LanHelp.Show("Build failed:\r\n" + err, "编译失败:\r\n" + err);
+                return null;
+            }
+            return file;
+        }
+
+        private void bt_BuildRealAI_Click(object sender, EventArgs e)
+        {
+            string file = BuildProject();
+            if (file != null)
+            {
+                LanHelp.Show("Built " + file + ".", "已编译 " + file + "。");
+            }
+        }
+
+        /// <summary>
+        /// Builds the AI and places it in the robot folder under the robot ID, where the robot's
+        /// loader takes it.
+        /// </summary>
+        private void bt_Uploader_Click(object sender, EventArgs e)
+        {
+            string file = BuildProject();
+            if (file != null)
+            {
+                string target = CSF.Get(CSFolder.CSRS_Bot) + AI_Manager.AI.RobotID + Path.GetExtension(file);
+                File.Copy(file, target, true);
+                LanHelp.Show("Uploaded to " + target + ".", "已上传到 " + target + "。");
+            }
+        }
+
+        private void pB_Help_Click(object sender, EventArgs e)
+        {
+            GP_SYS.ADC_Help();
+        }
+        #endregion
+
         #region Statement tree
         private TreeNode Root
         {

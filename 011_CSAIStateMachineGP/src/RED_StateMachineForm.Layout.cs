@@ -424,6 +424,7 @@ namespace CS.AI.StateMachine.GP
             this.bt_Add_Var.Size = new System.Drawing.Size(48, 48);
             this.bt_Add_Var.TabIndex = 3;
             this.bt_Add_Var.UseVisualStyleBackColor = false;
+            this.bt_Add_Var.Click += new System.EventHandler(this.bt_Add_Var_Click);
             this.bt_Add_Var.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.bt_Add_Var.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -437,6 +438,7 @@ namespace CS.AI.StateMachine.GP
             this.bt_CSharp.Size = new System.Drawing.Size(48, 48);
             this.bt_CSharp.TabIndex = 4;
             this.bt_CSharp.UseVisualStyleBackColor = false;
+            this.bt_CSharp.Click += new System.EventHandler(this.bt_CSharp_Click);
             this.bt_CSharp.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.bt_CSharp.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -450,6 +452,7 @@ namespace CS.AI.StateMachine.GP
             this.bt_Edit_AIFun.Size = new System.Drawing.Size(48, 48);
             this.bt_Edit_AIFun.TabIndex = 5;
             this.bt_Edit_AIFun.UseVisualStyleBackColor = false;
+            this.bt_Edit_AIFun.Click += new System.EventHandler(this.bt_Edit_AIFun_Click);
             this.bt_Edit_AIFun.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.bt_Edit_AIFun.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -463,6 +466,7 @@ namespace CS.AI.StateMachine.GP
             this.bt_BuildRealAI.Size = new System.Drawing.Size(48, 48);
             this.bt_BuildRealAI.TabIndex = 6;
             this.bt_BuildRealAI.UseVisualStyleBackColor = false;
+            this.bt_BuildRealAI.Click += new System.EventHandler(this.bt_BuildRealAI_Click);
             this.bt_BuildRealAI.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.bt_BuildRealAI.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -476,6 +480,7 @@ namespace CS.AI.StateMachine.GP
             this.bt_Uploader.Size = new System.Drawing.Size(48, 48);
             this.bt_Uploader.TabIndex = 7;
             this.bt_Uploader.UseVisualStyleBackColor = false;
+            this.bt_Uploader.Click += new System.EventHandler(this.bt_Uploader_Click);
             this.bt_Uploader.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.bt_Uploader.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -489,6 +494,7 @@ namespace CS.AI.StateMachine.GP
             this.pB_UI_Python.Size = new System.Drawing.Size(48, 48);
             this.pB_UI_Python.TabIndex = 8;
             this.pB_UI_Python.UseVisualStyleBackColor = false;
+            this.pB_UI_Python.Click += new System.EventHandler(this.pB_UI_Python_Click);
             this.pB_UI_Python.MouseHover += new System.EventHandler(this.bt_AllButtons_MouseHover);
             this.pB_UI_Python.MouseLeave += new System.EventHandler(this.bt_AllButtons_MouseLeave);
             // 
@@ -555,6 +561,7 @@ namespace CS.AI.StateMachine.GP
             this.pB_Help.Size = new System.Drawing.Size(32, 32);
             this.pB_Help.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pB_Help.TabStop = false;
+            this.pB_Help.Click += new System.EventHandler(this.pB_Help_Click);
             // 
             // cB_Task
             // 

@@ -8,7 +8,10 @@ using CBase;
 using CS.AI.StateMachine.GP;
 using CS.Base.Doc;
 using DRANEBEX.AI;
+using CodeEidtForm = RED_StateMachine.CodeEidtForm;
 using CreateProjFrm = RED_StateMachine.CreateProjFrm;
+using FunctionEidtForm = RED_StateMachine.FunctionEidtForm;
+using GlobalVariableForm = RED_StateMachine.GlobalVariableForm;
 using NodeNameForm = RED_StateMachine.NodeNameForm;
 using Xunit;
 using static AIStateMachineGP.Tests.Editor;
@@ -157,6 +160,47 @@ namespace AIStateMachineGP.Tests
                 LanHelp.iProgLan = ProgramLan.NotDef;
                 AI_Manager.Set_AI_SourceCodeType(AI_SourceCodeType.ASCT_C);
             }
+        }
+
+        [Fact]
+        public void ToolbarEditsVariablesAndAIFunctionsAndShowsTheSources()
+        {
+            RED_StateMachineForm form = Open();
+            OnDialog<GlobalVariableForm>(f => { Get<TextBox>(f, "tb_Name").Text = "Speed"; Click(f, "bt_Add_Click"); f.DialogResult = DialogResult.OK; });
+            Get<Button>(form, "bt_Add_Var").PerformClick();
+            OnDialog<FunctionEidtForm>(f => { Get<RichTextBox>(f, "rb_SourceCode").Text = "Speed = 2;"; Click(f, "bt_Ok_Click"); });
+            Get<Button>(form, "bt_Edit_AIFun").PerformClick();
+            string c = null, py = null;
+            OnDialog<CodeEidtForm>(f => { c = Get<TextBox>(f, "tb_Code").Text; f.Close(); });
+            Get<Button>(form, "bt_CSharp").PerformClick();
+            OnDialog<CodeEidtForm>(f => { py = Get<TextBox>(f, "tb_Code").Text; f.Close(); });
+            Get<Button>(form, "pB_UI_Python").PerformClick();
+            Assert.Contains("int Speed = 0;", c);
+            Assert.Contains("void GameStart(void)\r\n{\r\n    Speed = 2;", c);
+            Assert.Contains("def GameStart():", py);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void BuildAndUploadMakeTheProjectsAIAndHelpIsOpened()
+        {
+            RED_StateMachineForm form = Open();
+            string dir = Path.Combine(Environment.CurrentDirectory, "proj") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            AI_Manager.AI.ProjectFolder = dir;
+            AI_Manager.AI.ProjectName = "P1";
+            Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            OnDialog<Form>(f => f.DialogResult = DialogResult.OK);
+            Get<Button>(form, "bt_BuildRealAI").PerformClick();
+            Assert.True(File.Exists(dir + "P1.smp") && File.Exists(dir + "P1.dll"));
+            OnDialog<Form>(f => f.DialogResult = DialogResult.OK);
+            Get<Button>(form, "bt_Uploader").PerformClick();
+            Assert.True(File.Exists(CSF.Get(CSFolder.CSRS_Bot) + "123456.dll"));
+            string msg = null;
+            OnDialog<Form>(f => { msg = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });
+            Call(Get<PictureBox>(form, "pB_Help"), "OnClick", EventArgs.Empty);
+            Assert.Contains("Help file", msg);
+            form.Dispose();
         }
 
         [Fact]
