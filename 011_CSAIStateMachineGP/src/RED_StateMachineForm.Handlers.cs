@@ -77,6 +77,7 @@ namespace CS.AI.StateMachine.GP
                 sc.Max_Teldeno = slots[i].Length > 1 ? slots[i][1] : null;
                 sc.Disp_Teldeno = sc.Name.StartsWith("CS_") ? pbCS_Color : null;
                 sensorCC.Add(sc);
+                Array.ForEach(slots[i], c => c.TextChanged += Value_Changed);
             }
             actuatorCC.Clear();
             Control[] acts = { nUD_StateOut, NUD_WheelLeft, NUD_WheelRight, cb_LED };
@@ -84,6 +85,12 @@ namespace CS.AI.StateMachine.GP
             {
                 actuatorCC.Add(new ActuatorControlComponet { component = acts[i], index = i });
             }
+            foreach (Control c in new Control[] { nUD_StateOut, NUD_WheelLeft, NUD_WheelRight, cb_Duration, tb_Adv_State, tb_Adv_Action })
+            {
+                c.TextChanged += Value_Changed;
+            }
+            cb_LED.SelectedIndexChanged += Value_Changed;
+            cb_AddOr.SelectedIndexChanged += Value_Changed;
             AI_Manager.LoadAISource(2, (int)LanHelp.iProgLan, false);
             SetInterface(AI_Manager.AI);
             NewAI();
@@ -633,6 +640,17 @@ namespace CS.AI.StateMachine.GP
             }
             int d;
             node.Action.Duration = int.TryParse(cb_Duration.Text, out d) ? d : 0;
+        }
+
+        /// <summary>
+        /// A value edited in the panel is a change of the project; filling the panel is not.
+        /// </summary>
+        private void Value_Changed(object sender, EventArgs e)
+        {
+            if (!bSuspendDraw)
+            {
+                bProjectSaved = false;
+            }
         }
 
         private void pB_IR_Click(object sender, EventArgs e)

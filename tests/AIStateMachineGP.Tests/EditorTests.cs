@@ -72,6 +72,26 @@ namespace AIStateMachineGP.Tests
         }
 
         [Fact]
+        public void AValueEditedAfterASaveIsAskedAboutByNewProject()
+        {
+            RED_StateMachineForm form = Open();
+            TreeNode a = Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            NumericUpDown wheel = Get<NumericUpDown>(form, "NUD_WheelLeft");
+            wheel.Value = 3;
+            Add(form, "B", "pB_ST_Add_Click");
+            Assert.True((bool)Call(form, "Inner_Save_Strategy", Path.Combine(Environment.CurrentDirectory, "P1.smp")));
+            Tree(form).SelectedNode = a;
+            Assert.True(Get<bool>(form, "bProjectSaved"));
+            wheel.Value = 2;
+            bool asked = false;
+            OnDialog<Form>(f => { asked = true; f.DialogResult = DialogResult.No; });
+            OnDialog<CreateProjFrm>(f => f.DialogResult = DialogResult.Cancel);
+            Click(form, "bt_NewProject_Click");
+            Assert.True(asked);
+            form.Dispose();
+        }
+
+        [Fact]
         public void StatementsAreEditedInTheTreeAndThePanel()
         {
             RED_StateMachineForm form = Open();
