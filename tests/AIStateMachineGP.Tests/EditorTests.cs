@@ -4,10 +4,14 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using CBase;
 using CS.AI.StateMachine.GP;
 using CS.Base.Doc;
 using DRANEBEX.AI;
+using CodeEidtForm = RED_StateMachine.CodeEidtForm;
 using CreateProjFrm = RED_StateMachine.CreateProjFrm;
+using FunctionEidtForm = RED_StateMachine.FunctionEidtForm;
+using GlobalVariableForm = RED_StateMachine.GlobalVariableForm;
 using NodeNameForm = RED_StateMachine.NodeNameForm;
 using Xunit;
 using static AIStateMachineGP.Tests.Editor;
@@ -64,6 +68,26 @@ namespace AIStateMachineGP.Tests
             Call(form, "Inner_Load_Strategy", Path.Combine(dir, "P1.smp"));
             Assert.Equal(new[] { "Go", "Stop" }, Root(form).Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("TeamA", AI_Manager.AI.TeamName);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void AValueEditedAfterASaveIsAskedAboutByNewProject()
+        {
+            RED_StateMachineForm form = Open();
+            TreeNode a = Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            NumericUpDown wheel = Get<NumericUpDown>(form, "NUD_WheelLeft");
+            wheel.Value = 3;
+            Add(form, "B", "pB_ST_Add_Click");
+            Assert.True((bool)Call(form, "Inner_Save_Strategy", Path.Combine(Environment.CurrentDirectory, "P1.smp")));
+            Tree(form).SelectedNode = a;
+            Assert.True(Get<bool>(form, "bProjectSaved"));
+            wheel.Value = 2;
+            bool asked = false;
+            OnDialog<Form>(f => { asked = true; f.DialogResult = DialogResult.No; });
+            OnDialog<CreateProjFrm>(f => f.DialogResult = DialogResult.Cancel);
+            Click(form, "bt_NewProject_Click");
+            Assert.True(asked);
             form.Dispose();
         }
 
@@ -134,6 +158,68 @@ namespace AIStateMachineGP.Tests
             Assert.True(File.Exists(played));
             Assert.True(closed);
             Assert.False(form.Visible);
+            form.Dispose();
+        }
+
+        [Fact]
+        public async Task WithPythonChosenTestPlayBuildsAPythonAI()
+        {
+            LanHelp.iProgLan = ProgramLan.Python;
+            try
+            {
+                RED_StateMachineForm form = Open();
+                Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+                string played = null;
+                form.AI_Play = (file, bLoad, bPause) => { played = file; return Task.FromResult(0); };
+                await (Task)Call(form, "TestPlay");
+                Assert.EndsWith(".py", played);
+                form.Dispose();
+            }
+            finally
+            {
+                LanHelp.iProgLan = ProgramLan.NotDef;
+                AI_Manager.Set_AI_SourceCodeType(AI_SourceCodeType.ASCT_C);
+            }
+        }
+
+        [Fact]
+        public void ToolbarEditsVariablesAndAIFunctionsAndShowsTheSources()
+        {
+            RED_StateMachineForm form = Open();
+            OnDialog<GlobalVariableForm>(f => { Get<TextBox>(f, "tb_Name").Text = "Speed"; Click(f, "bt_Add_Click"); f.DialogResult = DialogResult.OK; });
+            Get<Button>(form, "bt_Add_Var").PerformClick();
+            OnDialog<FunctionEidtForm>(f => { Get<RichTextBox>(f, "rb_SourceCode").Text = "Speed = 2;"; Click(f, "bt_Ok_Click"); });
+            Get<Button>(form, "bt_Edit_AIFun").PerformClick();
+            string c = null, py = null;
+            OnDialog<CodeEidtForm>(f => { c = Get<TextBox>(f, "tb_Code").Text; f.Close(); });
+            Get<Button>(form, "bt_CSharp").PerformClick();
+            OnDialog<CodeEidtForm>(f => { py = Get<TextBox>(f, "tb_Code").Text; f.Close(); });
+            Get<Button>(form, "pB_UI_Python").PerformClick();
+            Assert.Contains("int Speed = 0;", c);
+            Assert.Contains("void GameStart(void)\r\n{\r\n    Speed = 2;", c);
+            Assert.Contains("def GameStart():", py);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void BuildAndUploadMakeTheProjectsAIAndHelpIsOpened()
+        {
+            RED_StateMachineForm form = Open();
+            string dir = Path.Combine(Environment.CurrentDirectory, "proj") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(dir);
+            AI_Manager.AI.ProjectFolder = dir;
+            AI_Manager.AI.ProjectName = "P1";
+            Add(form, "A", "addLeafAtSubLevelToolStripMenuItem_Click");
+            OnDialog<Form>(f => f.DialogResult = DialogResult.OK);
+            Get<Button>(form, "bt_BuildRealAI").PerformClick();
+            Assert.True(File.Exists(dir + "P1.smp") && File.Exists(dir + "P1.dll"));
+            OnDialog<Form>(f => f.DialogResult = DialogResult.OK);
+            Get<Button>(form, "bt_Uploader").PerformClick();
+            Assert.True(File.Exists(CSF.Get(CSFolder.CSRS_Bot) + "123456.dll"));
+            string msg = null;
+            OnDialog<Form>(f => { msg = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });
+            Call(Get<PictureBox>(form, "pB_Help"), "OnClick", EventArgs.Empty);
+            Assert.Contains("Help file", msg);
             form.Dispose();
         }
 
