@@ -574,6 +574,14 @@ namespace RED_StateMachine
 
         private void bt_Help_Click(object sender, EventArgs e)
         {
+            ShowAIHelp();
+        }
+
+        /// <summary>
+        /// Opens the AI help (the 011 editor's help button too).
+        /// </summary>
+        public static void ShowAIHelp()
+        {
             string help = CSF.Get(CSFolder.Doc) + RscSYS.Get("AI_Help_EN.pdf", "AI_Help_CN.pdf");
             if (!File.Exists(help))
             {

@@ -443,7 +443,7 @@ namespace CS.AI.StateMachine.GP
 
         private void pB_Help_Click(object sender, EventArgs e)
         {
-            GP_SYS.ADC_Help();
+            RED_StateMachine.RED_StateMachineForm.ShowAIHelp();
         }
         #endregion
 

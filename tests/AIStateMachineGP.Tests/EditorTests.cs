@@ -219,7 +219,7 @@ namespace AIStateMachineGP.Tests
             string msg = null;
             OnDialog<Form>(f => { msg = Get<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; });
             Call(Get<PictureBox>(form, "pB_Help"), "OnClick", EventArgs.Empty);
-            Assert.Contains("Help file", msg);
+            Assert.Contains("help file is missing", msg);
             form.Dispose();
         }
 
