@@ -429,13 +429,26 @@ namespace RED_StateMachine
 
         private void bt_Edit_AIFun_Click(object sender, EventArgs e)
         {
-            FunctionEidtForm dlg = new FunctionEidtForm(AI_Manager.AI.funcGameStart, AI_Manager.AI.funcLoopStart);
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            if (EditAIFunctions(this))
             {
-                AI_Manager.AI.funcGameStart = dlg.GetCode_GameStart();
-                AI_Manager.AI.funcLoopStart = dlg.GetCode_AILoopStart();
                 bProjectSaved = false;
             }
+        }
+
+        /// <summary>
+        /// Edits the AI's start and loop functions (the 011 editor's button too); true when OK was
+        /// pressed.
+        /// </summary>
+        public static bool EditAIFunctions(IWin32Window owner)
+        {
+            FunctionEidtForm dlg = new FunctionEidtForm(AI_Manager.AI.funcGameStart, AI_Manager.AI.funcLoopStart);
+            if (dlg.ShowDialog(owner) != DialogResult.OK)
+            {
+                return false;
+            }
+            AI_Manager.AI.funcGameStart = dlg.GetCode_GameStart();
+            AI_Manager.AI.funcLoopStart = dlg.GetCode_AILoopStart();
+            return true;
         }
         #endregion
 

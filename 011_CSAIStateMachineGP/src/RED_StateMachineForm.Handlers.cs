@@ -371,11 +371,8 @@ namespace CS.AI.StateMachine.GP
 
         private void bt_Edit_AIFun_Click(object sender, EventArgs e)
         {
-            FunctionEidtForm dlg = new FunctionEidtForm(AI_Manager.AI.funcGameStart, AI_Manager.AI.funcLoopStart);
-            if (dlg.ShowDialog(this) == DialogResult.OK)
+            if (RED_StateMachine.RED_StateMachineForm.EditAIFunctions(this))
             {
-                AI_Manager.AI.funcGameStart = dlg.GetCode_GameStart();
-                AI_Manager.AI.funcLoopStart = dlg.GetCode_AILoopStart();
                 bProjectSaved = false;
             }
         }
