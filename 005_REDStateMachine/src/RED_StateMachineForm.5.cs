@@ -26,11 +26,18 @@ namespace RED_StateMachine
         }
 
         /// <summary>
-        /// The U12/U19 layout (and every platform without one of its own): the designer layout.
+        /// The U12/U19 layout (and every platform without one of its own): the designer layout,
+        /// with the position range of the state manager (0..1000, the max boxes at 1000; 2 on
+        /// Space_TSR).
         /// </summary>
         private void InitializeComponent_U12_U19()
         {
             this.InitializeComponent();
+            if (RscSYS.curPltfm.AppID != RscSYS.RSCAppID.Space_TSR)
+            {
+                NUD_MAX_PX.Maximum = NUD_MIN_PX.Maximum = NUD_MAX_PY.Maximum = NUD_MIN_PY.Maximum = 1000;
+                NUD_MAX_PX.Value = NUD_MAX_PY.Value = 1000;
+            }
         }
         #endregion
 

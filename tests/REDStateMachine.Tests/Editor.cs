@@ -20,14 +20,14 @@ namespace REDStateMachine.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
         /// <summary>
-        /// project, when given, names the project file the editor opens with.
+        /// project, when given, names the project file the editor opens with; appID is the platform.
         /// </summary>
-        public static RED_StateMachineForm Open(string project = null)
+        public static RED_StateMachineForm Open(string project = null, RscSYS.RSCAppID appID = RscSYS.RSCAppID.Rescue)
         {
             string root = Path.Combine(Path.GetTempPath(), "sm" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(root, "Bin"));
             Environment.CurrentDirectory = Path.Combine(root, "Bin");
-            RscSYS.curPltfm = new RscSYS.RSCPlatform { AppID = RscSYS.RSCAppID.Rescue, RDIFile = "car.rdi", bHasWorld1 = true, bHasCordinate = true };
+            RscSYS.curPltfm = new RscSYS.RSCPlatform { AppID = appID, RDIFile = "car.rdi", bHasWorld1 = true, bHasCordinate = true };
             File.WriteAllText(CSF.Get(CSFolder.CS_FILE) + "car.rdi", "<RE_Interface />");
             string app = RscSYS.curPltfm.AppID.ToString();
             Directory.CreateDirectory(Path.Combine(CSF.Get(CSFolder.MY_IMG), "AI", app));

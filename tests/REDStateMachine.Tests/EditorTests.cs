@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CS.Base.Doc;
 using DRANEBEX.AI;
@@ -193,15 +194,21 @@ namespace REDStateMachine.Tests
             form.Dispose();
         }
 
+        [DllImport("libdl.so.2")] static extern IntPtr dlopen(string file, int mode);
+        [DllImport("libdl.so.2")] static extern IntPtr dlsym(IntPtr handle, string name);
+        delegate void AILoop();
+
         [Fact]
         public void BuildAndTestHandsTheAIBackAndUploadPlacesIt()
         {
-            RED_StateMachineForm form = Open();
+            RED_StateMachineForm form = Open(null, RscSYS.RSCAppID.RWA);
             NewProject(form);
+            Click(form, "bt_World2_Click");
             Select(form, Root(form));
             Add(form, "A", Sub);
             Add(form, "A1", Sub);
             Get<RadioButton>(form, "rB_ST_Super").Checked = true;
+            Get<NumericUpDown>(form, "nUD_WheelLeft").Value = 3;
             Answer(DialogResult.OK);
             Click(form, "bt_Uploader_Click");
             Assert.True(File.Exists(CSF.Get(CSFolder.CSRS_Bot) + "123456.dll"));
@@ -214,6 +221,14 @@ namespace REDStateMachine.Tests
             Assert.False(form.Visible);
             Assert.Single(Messages);
             form.Dispose();
+            // Positions left as shown hold anywhere on the field: in world 2 (a position in cm) the
+            // AI acts.
+            IntPtr ai = dlopen(form.AIDLL, 2);
+            Marshal.WriteInt32(dlsym(ai, "PositionX"), 150);
+            Marshal.WriteInt32(dlsym(ai, "PositionY"), 90);
+            Marshal.WriteInt32(dlsym(ai, "CurGame"), 1);
+            Marshal.GetDelegateForFunctionPointer<AILoop>(dlsym(ai, "AILoop"))();
+            Assert.Equal(3, Marshal.ReadInt32(dlsym(ai, "WheelLeft")));
         }
 
         [Fact]
