@@ -75,19 +75,14 @@ namespace REDStateMachine.Tests
         static void CloseStrayMessages()
         {
             if (watchdog != null) return;
-            Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
             watchdog = new Timer { Interval = 100 };
             watchdog.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     if (!f.GetType().Name.Contains("MessageBox") || !f.Visible) continue;
-                    if (!seen.ContainsKey(f))
-                    {
-                        seen[f] = DateTime.Now;
-                        Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
-                    }
-                    else if (DateTime.Now - seen[f] > TimeSpan.FromSeconds(1))
+                    Record(f);
+                    if (DateTime.Now - seen[f] > TimeSpan.FromSeconds(1))
                     {
                         f.DialogResult = DialogResult.Cancel;
                         return;
@@ -95,6 +90,20 @@ namespace REDStateMachine.Tests
                 }
             };
             watchdog.Start();
+        }
+
+        static readonly Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+
+        /// <summary>
+        /// Records a message box's text once (when the watchdog or a test's answer sees it first).
+        /// </summary>
+        static void Record(Form f)
+        {
+            if (!seen.ContainsKey(f))
+            {
+                seen[f] = DateTime.Now;
+                Messages.Add((string)f.GetType().GetField("msgbox_text", Any).GetValue(f));
+            }
         }
 
         public static void NewProject(RED_StateMachineForm form)
@@ -149,6 +158,7 @@ namespace REDStateMachine.Tests
                     if (f is T && f.Visible && f.Modal && (typeof(T) != typeof(Form) || f.GetType().Name.Contains("MessageBox")))
                     {
                         t.Stop();
+                        if (f.GetType().Name.Contains("MessageBox")) Record(f);
                         act((T)f);
                         return;
                     }
