@@ -11,8 +11,8 @@ namespace RED_StateMachine
     {
         public string mn_name = "";
 
-        private Label lb_Name;
-        private TextBox tb_Name;
+        protected Label lb_Name;
+        protected TextBox tb_Name;
         private Button bt_OK;
         private Button bt_Cancel;
 
@@ -27,7 +27,7 @@ namespace RED_StateMachine
             tb_Name.Text = name;
         }
 
-        private void bt_OK_Click(object sender, EventArgs e)
+        protected void bt_OK_Click(object sender, EventArgs e)
         {
             if (tb_Name.Text.Trim().Length == 0)
             {
