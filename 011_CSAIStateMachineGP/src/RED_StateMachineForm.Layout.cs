@@ -116,6 +116,8 @@ namespace CS.AI.StateMachine.GP
             this.pB_Non_UltraSonic.Visible = false;
             this.panel_Scratch.Visible = false;
             this.bt_UI_SM.Visible = this.bt_UI_Scartch.Visible = cat == GP_SYS.GP_Cat.FS;
+            // U19 shows one of the two source buttons, by the program language, in the C button's place.
+            if (bU19) this.pB_UI_Python.Location = this.bt_CSharp.Location;
         }
 
         // Start places of the statement panel's controls; the Scratch panel lies over them.
@@ -489,7 +491,7 @@ namespace CS.AI.StateMachine.GP
             this.pB_UI_Python.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.pB_UI_Python.FlatAppearance.BorderSize = 0;
             this.pB_UI_Python.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.pB_UI_Python.Location = new System.Drawing.Point(228, 12);
+            this.pB_UI_Python.Location = new System.Drawing.Point(444, 12);
             this.pB_UI_Python.Name = "pB_UI_Python";
             this.pB_UI_Python.Size = new System.Drawing.Size(48, 48);
             this.pB_UI_Python.TabIndex = 8;

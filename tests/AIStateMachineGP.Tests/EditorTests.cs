@@ -186,6 +186,9 @@ namespace AIStateMachineGP.Tests
         public void ToolbarEditsVariablesAndAIFunctionsAndShowsTheSources()
         {
             RED_StateMachineForm form = Open();
+            // A click reaches each toolbar button: none lies under another.
+            foreach (Control b in form.Controls.Cast<Control>().Where(b => b.Visible && b.Top == 12))
+                Assert.Same(b, form.GetChildAtPoint(new Point(b.Left + b.Width / 2, b.Top + b.Height / 2), GetChildAtPointSkip.Invisible));
             OnDialog<GlobalVariableForm>(f => { Get<TextBox>(f, "tb_Name").Text = "Speed"; Click(f, "bt_Add_Click"); f.DialogResult = DialogResult.OK; });
             Get<Button>(form, "bt_Add_Var").PerformClick();
             OnDialog<FunctionEidtForm>(f => { Get<RichTextBox>(f, "rb_SourceCode").Text = "Speed = 2;"; Click(f, "bt_Ok_Click"); });
