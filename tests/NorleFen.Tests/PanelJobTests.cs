@@ -234,6 +234,19 @@ public class PanelJobTests : IDisposable
         Ui.Click(cf, "pB_GamePlay_Click");
         Assert.Equal(GameState.Play, GameInfo.game_state);
         Assert.False(GameInfo.bPauseWhenPlay);
+        // The race ends by itself at the D20 station; a reset then readies a new run from time 0.
+        AllEntities.SYS_MileStones[0].bPassed = true;
+        Ui.Set(cf, "bLoaded", true);
+        Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+        Ui.Call(cf, "MyUpdate_Tick", null, EventArgs.Empty);
+        Assert.Equal(GameState.Ready, GameInfo.game_state);
+        Assert.True(C<PictureBox>("pB_Blue_Load").Enabled && C<PictureBox>("pB_Blue_Reset").Enabled);
+        Ui.Run(() => Ui.Call(cf, "pB_Blue_Reset_Click", C<PictureBox>("pB_Blue_Reset"), EventArgs.Empty));
+        AllEntities.Virtual_Blue.bAILoaded = true;
+        Ui.Click(cf, "pB_GamePlay_Click");
+        Assert.Equal(GameState.Play, GameInfo.game_state);
+        Assert.False(GameInfo.bPauseWhenPlay);
+        Assert.Equal(0, AllEntities.Virtual_Blue.Get_CompetitionTime(), 1);
     }
 
     [Fact]

@@ -68,7 +68,6 @@ namespace CS.NorleFen
         {
             BRASAREL_WheelWithArm_RobotEntity bot = AllEntities.Virtual_Blue;
             bot.Update_CompetitionTime();
-            GameInfo.BlueBot.Quit = true;
             GameInfo.game_state = GameState.GameEnd;
             GameControl.GameStop(true);
         }
