@@ -112,7 +112,7 @@ namespace CS.NorleFen.Lib {
                 
                 // A failed load shows a message and leaves the previous list in place; a
                 // successful load restarts every task, re-randomizing its steps.
-                MyTaskList = (List<ICh_Task>)BRASAREL.Archive.Load_XMLObj(fn, MyTaskList.GetType());
+                MyTaskList = (List<ICh_Task>)BRASAREL.Archive.Load_XMLObj(fn, typeof(List<ICh_Task>));
                 if (MyTaskList != null) {
                     foreach (ICh_Task cIct in MyTaskList) {
                         cIct.Starttask();

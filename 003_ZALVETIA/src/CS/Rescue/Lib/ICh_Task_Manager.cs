@@ -13,7 +13,7 @@ namespace CS.Rescue.Lib
         public static bool bAllowPause = false;
         /// <summary>
         /// Full marks per task, indexed by task position; GetTaskScore reads this with the task
-        /// index, so a list longer than six tasks would index past the end.
+        /// index and scores tasks beyond the sixth as zero.
         /// </summary>
         private static int[] TaskFullMark = new int[ 6 ] {20, 30, 50, 50, 50, 100 };
         public static void LoadTask(string fn)
@@ -26,7 +26,7 @@ namespace CS.Rescue.Lib
                 }
                 // Replaces the whole list; a null result leaves MyTaskList null, which every
                 // reader below treats as no tasks.
-                MyTaskList = (List<ICh_Task>)BRASAREL.Archive.Load_XMLObj(fn, MyTaskList.GetType());
+                MyTaskList = (List<ICh_Task>)BRASAREL.Archive.Load_XMLObj(fn, typeof(List<ICh_Task>));
                 if (MyTaskList != null)
                 {
                     foreach (ICh_Task T in MyTaskList)
@@ -139,7 +139,7 @@ namespace CS.Rescue.Lib
             {
                 return 0;
             }
-            if (taskID < 0 || taskID >= MyTaskList.Count)
+            if (taskID < 0 || taskID >= MyTaskList.Count || taskID >= TaskFullMark.Length)
             {
                 return 0;
             }
