@@ -62,6 +62,13 @@ namespace RescueLib.Tests
                 p.Process(img);
                 Assert.Equal(p.colors[0].Value, img[120 * 320 + 160]);
                 Assert.Equal(0x888888, img[0]);
+
+                // A noisy frame: more runs than the patch table holds, then runs below them.
+                for (int y = 0; y < 240; y++)
+                    for (int x = 0; x < 320; x++)
+                        img[y * 320 + x] = (y < 30 ? (x + y) % 2 == 0 : x % 2 == 0) ? 0xF01010 : 0x808080;
+                p.Process(img);
+                Assert.Equal(p.colors[0].Value, img[239 * 320]);
             }
             finally
             {

@@ -311,7 +311,10 @@ namespace CS.Rescue.Lib
 
             // At most 3600 patches per frame; a run found past that starts no patch.
             if (total_color_patchs >= 3600)
+            {
+                curline_csp[cs_index].index = -1;
                 return;
+            }
 
 
             // Sum of the x coordinates the run covers; st_x is inclusive and end_x exclusive. A
@@ -428,7 +431,7 @@ namespace CS.Rescue.Lib
             while (preline_csp[k].end_x <= st_x) k++;
             while (preline_csp[k].st_x < end_x)
             {
-                if (preline_csp[k].color != color)
+                if (preline_csp[k].color != color || preline_csp[k].index == -1)
                 {
                     k++;
                     continue;
@@ -467,6 +470,16 @@ namespace CS.Rescue.Lib
                         {
                             k++;
                             continue;
+                        }
+                        for (int m = 0; preline_csp[m].st_x < 326; m++)
+                        {
+                            if (preline_csp[m].index == this_cp_index)
+                                preline_csp[m].index = cp_index;
+                        }
+                        for (int m = 0; m < cs_index; m++)
+                        {
+                            if (curline_csp[m].index == this_cp_index)
+                                curline_csp[m].index = cp_index;
                         }
                         cp[this_cp_index].color = -1;
                         cp[cp_index].CenterX += cp[this_cp_index].CenterX;
