@@ -127,10 +127,13 @@ namespace CS.Rescue.Lib
             if (_BlueBot == null)
                 return;
 
+            if (ShowSeconds + HideSeconds == 0)
+                return;
+
             int seconds = (int)GameInfo.elapse_time;
             // Position within one show+hide cycle, e.g. Show=30, Hide=20, elapsed 75 -> sec 25
-            // (shown); elapsed 82 -> sec 32 (hidden). The sum is at least 1 whenever this line
-            // runs, because the early return above leaves Show at or below 480.
+            // (shown); elapsed 82 -> sec 32 (hidden). The sum is never zero when this line
+            // runs, because the check above returns first.
             long sec = seconds % (ShowSeconds + HideSeconds);
 
             if (sec > ShowSeconds)
