@@ -72,6 +72,7 @@ namespace CS.NorleFen.Lib {
             RegionType = rgnType;
             RgnCtX = cx;
             RgnCtY = cy;
+            RgnCtZ = cy;
             HalfWidth = hw;
             HalfHeight = hh;
             Radius = r;

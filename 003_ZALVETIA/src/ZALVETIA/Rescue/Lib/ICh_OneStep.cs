@@ -87,6 +87,7 @@ namespace CS.Rescue.Lib
             this.RegionType = rgnType;
             this.RgnCtX = cx;
             this.RgnCtY = cy;
+            this.RgnCtZ = cy;
             this.HalfWidth = hw;
             this.HalfHeight = hh;
             this.Radius = r;
