@@ -131,6 +131,9 @@ namespace CS.Base.RobotDesign
 		{
 			RE_Component p = new RE_Component();
 
+			p.Component = _Component;
+			p.Name1   = _Name1;
+			p.bExisting = _bExisting;
 			p.InOut   = _InOut;
 			p.Max     = _Max;
 			p.Min     = _Min;
@@ -328,7 +331,7 @@ namespace CS.Base.RobotDesign
 			{
 				_Wheel = new WheelDesign();
 			}
-			_Sensor = new SensorDesign();
+			if( GetCategory() == ComponentCategory.Sensor ) _Sensor = new SensorDesign();
 			// The direction comes from the enum's numeric value. Values up to 5 get None, 6 to 23
 			// get Out, and 24 or more get In. For example, a value of 24 gives In.
 			if( (int)Component <= 5 ) _InOut = InOut.None ;

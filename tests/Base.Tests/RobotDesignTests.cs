@@ -45,7 +45,7 @@ namespace Base.Tests
             c.Init(ce);
             Assert.Equal(cat, c.GetCategory());
             Assert.Equal(io, c.InOut);
-            Assert.NotNull(c.Sensor);
+            Assert.Equal(cat == ComponentCategory.Sensor, c.Sensor != null);
             Assert.Equal(cat == ComponentCategory.Wheel, c.Wheel != null);
         }
     }
