@@ -81,12 +81,11 @@ namespace RED_StateMachine
                 return list;
             }
             string text = "";
-            // The loop stops one short of the end, so that the next character can always be read
-            // as c2. As a result, the final character is only ever looked at as c2.
-            for (int i = 0; i < s.Length - 1; i++)
+            // The loop visits every character. At the final character, c2 reads as '\0'.
+            for (int i = 0; i < s.Length; i++)
             {
                 char c = s[i];
-                char c2 = s[i + 1];
+                char c2 = i + 1 < s.Length ? s[i + 1] : '\0';
                 if (c == ' ')
                 {
                     SyntaxEelement wordType = CodeAnalyser.GetWordType(text);
@@ -173,7 +172,7 @@ namespace RED_StateMachine
                         list.Add(wordType6);
                         break;
                     }
-                    list.Add(SyntaxEelement.RIGHT_BRACE);
+                    list.Add(SyntaxEelement.LEFT_BRACE);
                     text = "";
                 }
                 else if (c == '}')
@@ -265,8 +264,12 @@ namespace RED_StateMachine
                     }
                     list.Add(SyntaxEelement.RELATION);
                     text = "";
+                    if (c2 == '=')
+                    {
+                        i++;
+                    }
                 }
-                else if (c == '=' || (c == '!' && c2 == '='))
+                else if ((c == '=' && c2 == '=') || (c == '!' && c2 == '='))
                 {
                     SyntaxEelement wordType13 = CodeAnalyser.GetWordType(text);
                     if (wordType13 != SyntaxEelement.ERROR)
@@ -328,7 +331,14 @@ namespace RED_StateMachine
                     text = "";
                     i++;
                 }
-                text += s[i].ToString();
+                else
+                {
+                    text += s[i].ToString();
+                }
+            }
+            if (text != "" && (list.Count == 0 || list[list.Count - 1] != SyntaxEelement.ERROR))
+            {
+                list.Add(CodeAnalyser.GetWordType(text));
             }
             return list;
         }
@@ -399,7 +409,7 @@ namespace RED_StateMachine
                     }
                     node = nodeStack[nodeStack.Count - 1];
                     nodeStack.RemoveAt(nodeStack.Count - 1);
-                    if (node.val != SyntaxEelement.RIGHT_BRAKET)
+                    if (node.val != SyntaxEelement.LEFT_BRACKET)
                     {
                         return SyntaxEelement.ERROR;
                     }
@@ -408,7 +418,7 @@ namespace RED_StateMachine
                     {
                         return SyntaxEelement.ERROR;
                     }
-                    if (innerType != SyntaxEelement.CHAR || innerType != SyntaxEelement.INT)
+                    if (innerType != SyntaxEelement.CHAR && innerType != SyntaxEelement.INT)
                     {
                         return SyntaxEelement.ERROR;
                     }
@@ -416,19 +426,19 @@ namespace RED_StateMachine
                     int lastIndex = parentCodes.Count - 1;
                     SyntaxEelement arrayType = parentCodes[lastIndex];
                     parentCodes.RemoveAt(lastIndex);
-                    if (arrayType != SyntaxEelement.BYTE_ARRAY)
+                    if (arrayType == SyntaxEelement.BYTE_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.BYTE);
                     }
-                    else if (arrayType != SyntaxEelement.CHAR_ARRAY)
+                    else if (arrayType == SyntaxEelement.CHAR_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.CHAR);
                     }
-                    else if (arrayType != SyntaxEelement.BOOL_ARRAY)
+                    else if (arrayType == SyntaxEelement.BOOL_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.BOOL);
                     }
-                    else if (arrayType != SyntaxEelement.INT_ARRAY)
+                    else if (arrayType == SyntaxEelement.INT_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.INT);
                     }
@@ -516,7 +526,7 @@ namespace RED_StateMachine
                     }
                     node = nodeStack[nodeStack.Count - 1];
                     nodeStack.RemoveAt(nodeStack.Count - 1);
-                    if (node.val != SyntaxEelement.RIGHT_BRAKET)
+                    if (node.val != SyntaxEelement.LEFT_BRACKET)
                     {
                         return SyntaxEelement.ERROR;
                     }
@@ -525,7 +535,7 @@ namespace RED_StateMachine
                     {
                         return SyntaxEelement.ERROR;
                     }
-                    if (result != SyntaxEelement.CHAR || result != SyntaxEelement.INT)
+                    if (result != SyntaxEelement.CHAR && result != SyntaxEelement.INT)
                     {
                         return SyntaxEelement.ERROR;
                     }
@@ -533,19 +543,19 @@ namespace RED_StateMachine
                     int lastIndex = parentCodes.Count - 1;
                     SyntaxEelement arrayType = parentCodes[lastIndex];
                     parentCodes.RemoveAt(lastIndex);
-                    if (arrayType != SyntaxEelement.BYTE_ARRAY)
+                    if (arrayType == SyntaxEelement.BYTE_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.BYTE);
                     }
-                    else if (arrayType != SyntaxEelement.CHAR_ARRAY)
+                    else if (arrayType == SyntaxEelement.CHAR_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.CHAR);
                     }
-                    else if (arrayType != SyntaxEelement.BOOL_ARRAY)
+                    else if (arrayType == SyntaxEelement.BOOL_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.BOOL);
                     }
-                    else if (arrayType != SyntaxEelement.INT_ARRAY)
+                    else if (arrayType == SyntaxEelement.INT_ARRAY)
                     {
                         parentCodes.Add(SyntaxEelement.INT);
                     }
@@ -563,7 +573,7 @@ namespace RED_StateMachine
                     }
                     node = nodeStack[nodeStack.Count - 1];
                     nodeStack.RemoveAt(nodeStack.Count - 1);
-                    if (node.val != SyntaxEelement.RIGHT_BRACE)
+                    if (node.val != SyntaxEelement.LEFT_BRACE)
                     {
                         return SyntaxEelement.ERROR;
                     }
