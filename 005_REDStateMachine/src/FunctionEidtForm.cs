@@ -249,8 +249,14 @@ namespace RED_StateMachine
 			else
 			{
 				// Letter and digit key codes equal their uppercase characters, and the comparison
-				// ignores case.
-				word = GetWord((char)e.KeyCode, out pos, out sel);
+				// ignores case. Keypad digits are mapped to digits; other codes in the lowercase
+				// range (keypad operators, function keys) are not word characters.
+				char keyCh = (char)e.KeyCode;
+				if(e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)
+					keyCh = (char)('0' + (e.KeyCode - Keys.NumPad0));
+				else if(keyCh >= 'a' && keyCh <= 'z')
+					keyCh = '\0';
+				word = GetWord(keyCh, out pos, out sel);
 			}
 			bool wasDisplayed = bDispLB;
 			if(bDispLB == false)

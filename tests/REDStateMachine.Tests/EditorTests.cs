@@ -142,6 +142,11 @@ namespace REDStateMachine.Tests
             OnDialog<FunctionEidtForm>(f => { Get<RichTextBox>(f, "rb_SourceCode").Text = "CurGame = 1;"; Click(f, "bt_Ok_Click"); });
             Click(form, "bt_Edit_AIFun_Click");
             Assert.Equal("CurGame = 1;", AI_Manager.AI.funcGameStart);
+            FunctionEidtForm fe = new FunctionEidtForm("", "");
+            fe.Show();
+            Call(fe, "rb_SourceCode_KeyDown", null, new KeyEventArgs(Keys.NumPad1));
+            Assert.Null(Get<ListBox>(fe, "lB_Keywords").SelectedItem);
+            fe.Dispose();
             OnDialog<GlobalVariableForm>(f =>
             {
                 Get<TextBox>(f, "tb_Name").Text = "Speed";
