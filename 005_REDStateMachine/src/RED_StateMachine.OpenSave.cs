@@ -297,7 +297,7 @@ namespace RED_StateMachine
             foreach (ActuatorControlComponet actCC in this.actuatorCC)
             {
                 int i = actCC.index;
-                // The control kind is detected by type name. A TextBox value is written before the
+                // The control kind is detected by type name. A TextBox value is written after the
                 // 255 check. Returning false stops the loop, so the actuators after it keep their
                 // old values.
                 if (actCC.component.GetType().ToString().Contains("ComboBox"))
@@ -310,12 +310,12 @@ namespace RED_StateMachine
                     try
                     {
                         int t = Convert.ToInt32(value);
-                        action.actuators[i].val = t;
                         if (t > 255)
                         {
                             CBase.LanHelp.Show(value + "exceeds 255", value + "超过255");
                             return false;
                         }
+                        action.actuators[i].val = t;
                     }
                     catch
                     {
