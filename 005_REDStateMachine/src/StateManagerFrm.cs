@@ -244,8 +244,10 @@ namespace RED_StateMachine
                 AI_Manager.AI.States.Add(ai_st);
 
                 // Loaded explicitly because on the very first selection the selection handler only
-                // enables the editors and loads no values.
-                UpdateGUI_ByState(ai_st);
+                // enables the editors and loads no values. Skipped when the selection was put back
+                // on the previous state, so its editors keep showing that state.
+                if (object.ReferenceEquals(lB_States.SelectedItem, ai_st))
+                    UpdateGUI_ByState(ai_st);
             }
         }
 

@@ -128,9 +128,18 @@ namespace REDStateMachine.Tests
         {
             RED_StateMachineForm form = Open();
             OnDialog<AddStateFrm>(f => { Get<TextBox>(f, "tb_Name").Text = "Found"; Click(f, "bt_OK_Click"); });
-            OnDialog<StateManagerFrm>(f => { Click(f, "bt_Add_Click"); f.Close(); });
+            OnDialog<StateManagerFrm>(f =>
+            {
+                Click(f, "bt_Add_Click");
+                Get<TextBox>(f, "tb_Adv_State").Text = "US_Front >";
+                OnDialog<AddStateFrm>(d => { Get<TextBox>(d, "tb_Name").Text = "Second"; Click(d, "bt_OK_Click"); });
+                Answer(DialogResult.OK);
+                Click(f, "bt_Add_Click");
+                Assert.Equal("Found", Get<ListBox>(f, "lB_States").SelectedItem.ToString());
+                f.Close();
+            });
             Click(form, "bt_DefineState_Click");
-            Assert.Equal("Found", AI_Manager.AI.States.Single().Name);
+            Assert.Equal("US_Front >", AI_Manager.AI.States.Single(s => s.Name == "Found").Adv_State);
             Assert.Contains("Found", Get<ComboBox>(form, "cb_ExitState").Items.Cast<object>());
             form.Dispose();
         }
