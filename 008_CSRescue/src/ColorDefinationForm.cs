@@ -33,7 +33,7 @@ namespace CS.Rescue
                 }
             }
             // Setting Checked raises CheckedChanged and so UpdateColorRange. curColor is still
-            // null here, so only the labels change.
+            // null here, so no colour values are written back.
             radio_RGB.Checked = rob.ImageProc.bRGBColorSpace;
             radio_HSL.Checked = !rob.ImageProc.bRGBColorSpace;
             radio_ColorCoded.Checked = rob.ImageProc.bColorCodedImage;
@@ -63,7 +63,11 @@ namespace CS.Rescue
             // Labels follow the radio buttons even with nothing selected. Values are written back
             // only to a selected colour.
             if (curColor == null)
+            {
+                rob.ImageProc.bRGBColorSpace = radio_RGB.Checked;
+                rob.ImageProc.InitLookupTable();
                 return;
+            }
 
             curColor.Name = textBox_Name.Text;
             curColor.Min1 = (int)nUD_Min1.Value;
@@ -147,6 +151,7 @@ namespace CS.Rescue
 
         private void ColorDefinationForm_Load(object sender, EventArgs e)
         {
+            colors.Clear();
             foreach (ColorRange c in rob.ImageProc.colors)
             {
                 colors.Add(c.Clone());
@@ -305,13 +310,18 @@ namespace CS.Rescue
 
         private void bt_Cancel_Click(object sender, EventArgs e)
         {
-            if (LanHelp.Show("Quit without save changes?", "不保存退出？", CS.Base.Doc.RscSYS.Get("Confirm","确认"), MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (LanHelp.Show("Quit without save changes?", "不保存退出？", CS.Base.Doc.RscSYS.Get("Confirm","确认"), MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
+                rob.ImageProc.colors.Clear();
+                list_Colors.Items.Clear();
                 foreach (ColorRange c in colors)
                 {
-                    colors.Add(c.Clone());
-                    list_Colors.Items.Add(c);
+                    ColorRange r = c.Clone();
+                    rob.ImageProc.colors.Add(r);
+                    list_Colors.Items.Add(r);
                 }
+                rob.ImageProc.InitLookupTable();
+                this.Close();
             }
         }
 

@@ -348,6 +348,9 @@ public class MenuJobTests : IDisposable
         Call(cd, "Image_Update_Tick", null, EventArgs.Empty);
         Call(cd, "pictureBox1_MouseMove", null, new MouseEventArgs(MouseButtons.None, 0, 5, 5, 0));
         Assert.Contains("R:200, G:10, B:20", Get<Label>(cd, "label_RGB").Text);
+        Get<RadioButton>(cd, "radio_HSL").Checked = true;
+        Assert.False(blue.ImageProc.bRGBColorSpace);
+        Get<RadioButton>(cd, "radio_RGB").Checked = true;
         Call(cd, "bt_Add_Color_Click", null, EventArgs.Empty);
         Get<NumericUpDown>(cd, "nUD_Max1").Value = 250;
         Run(() => Call(cd, "bt_C_Code_Click", null, EventArgs.Empty), SaveAs(file));
