@@ -259,9 +259,12 @@ namespace CS.Rescue
                 }
             }
 
-            // This overrides the BarPos values set in the loop with the fixed layout, for every
-            // index up to 12.
-            ResetSensorsBarPoses_TwoCS();
+            // When all 13 entries exist, this overrides the BarPos values set in the loop with the
+            // fixed layout, for every index up to 12.
+            if (sensorCC.Count >= 13)
+            {
+                ResetSensorsBarPoses_TwoCS();
+            }
         }
 
         private void UpdateCompetitionPanelControls()

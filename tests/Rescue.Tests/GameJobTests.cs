@@ -138,6 +138,20 @@ public class GameJobTests : IDisposable
         Tick();
         Assert.Equal(200, (int)bars[3].GetType().GetField("Value").GetValue(bars[3]));
         Assert.Equal(50, (int)bars[5].GetType().GetField("Value").GetValue(bars[5]));
+
+        // A robot design without one of the thirteen sensors still gets its panel.
+        CS.Base.RobotDesign.RE_Interface rdi = AllEntities.Virtual_Blue.Get_RE_Interface();
+        CS.Base.RobotDesign.RE_Component vrss = rdi.Components.Find(c => c.Component == CS.Base.RobotDesign.COMPONENT_ENUM.V_RSS);
+        rdi.Components.Remove(vrss);
+        try
+        {
+            Call(cf, "LoadConditionPanel");
+            Assert.Equal(12, Get<System.Collections.IList>(cf, "sensorCC").Count);
+        }
+        finally
+        {
+            rdi.Components.Add(vrss);
+        }
     }
 
     [Fact]
