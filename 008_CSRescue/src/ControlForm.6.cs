@@ -236,6 +236,8 @@ namespace CS.Rescue
 
             // Any robot of the same type as Virtual_Blue, including Virtual_Red, gets the
             // arm-robot stop; every other robot is cast to WheelBot_Real.
+            if ( AllEntities.SelectedRobot == null )
+                return ;
             if ( AllEntities.SelectedRobot.GetType () == 
                 AllEntities.Virtual_Blue.GetType ())
             {
