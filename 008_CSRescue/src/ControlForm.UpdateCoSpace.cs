@@ -183,7 +183,7 @@ namespace CS.Rescue
 				else
 				{
 					if (CSF.bAssessment)
-						AllEntities.Virtual_Blue.ExeAI(ICh_Task_Manager.curTask);
+						AllEntities.Virtual_Red.ExeAI(ICh_Task_Manager.curTask);
 					else
 						AllEntities.Virtual_Red.ExeAI(0);
 
@@ -304,7 +304,7 @@ namespace CS.Rescue
                     else
                     {
                         if (CSF.bAssessment)
-                            AllEntities.Virtual_Blue.ExeAI(ICh_Task_Manager.curTask);
+                            AllEntities.Virtual_Red.ExeAI(ICh_Task_Manager.curTask);
                         else
                             AllEntities.Virtual_Red.ExeAI(1);
 
@@ -360,7 +360,7 @@ namespace CS.Rescue
             else
             {
                 if (CSF.bAssessment)
-                    AllEntities.Virtual_Blue.ExeAI(ICh_Task_Manager.curTask);
+                    AllEntities.Virtual_Red.ExeAI(ICh_Task_Manager.curTask);
                 else
                     AllEntities.Virtual_Red.ExeAI(1);
 
