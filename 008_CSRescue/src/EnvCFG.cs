@@ -147,7 +147,7 @@ namespace CS.Rescue
         {
             // The pose is copied into a new MyVector6, so moving the clone does not move the
             // original. MyID is kept, so both objects carry the same id.
-            EnvObjPara o = new EnvObjPara() { ObjFile = this._ObjFile, Pose = new MyVector6(this._Pose.X, this._Pose.Y,this._Pose.Z,this._Pose.rX,this._Pose.rY,this._Pose.rZ), MyID = this._MyID };
+            EnvObjPara o = new EnvObjPara() { ObjFile = this._ObjFile, Pose = new MyVector6(this._Pose.X, this._Pose.Y,this._Pose.Z,this._Pose.rX,this._Pose.rY,this._Pose.rZ), MyID = this._MyID, bTransparent = this._bTransparent };
             return o;
         }
         public override string ToString()
