@@ -827,6 +827,7 @@ public class AIPanal : MonoBehaviour {
             yield return StartCoroutine(panelMSG.Show("Please copy a statement!", 1));
         }
 
+        UpdateSTData_FromGUI();
         dranebexAI.Paste();
 
         UpdateButtons();
@@ -960,6 +961,8 @@ public class AIPanal : MonoBehaviour {
 
         if (bAIModified == true)
         {
+            UpdateSTData_FromGUI();
+
             yield return StartCoroutine(panelMSG.Show("Save current modification?", 2));
 
             if (panelMSG.GetResult() == true)
@@ -1028,6 +1031,8 @@ public class AIPanal : MonoBehaviour {
 
         if (bAIModified == true)
         {
+            UpdateSTData_FromGUI();
+
             yield return StartCoroutine(panelMSG.Show("Save current modification?", 2));
 
             if (panelMSG.GetResult() == true)
