@@ -466,6 +466,11 @@ public class DRANEBEX_AI : MonoBehaviour
             return;
         int index = CurNode.index;
 
+        if (CopyNode == CurNode)
+        {
+            CopyNode = new AI_Node();
+            CopyNode.CopyData(CurNode);
+        }
         CurNode.Init();
         UnUsed_Nodes.Add(CurNode);
 
@@ -563,6 +568,11 @@ public class DRANEBEX_AI : MonoBehaviour
     {
         foreach (AI_Node nd in GUI_Nodes)
         {
+            if (CopyNode == nd)
+            {
+                CopyNode = new AI_Node();
+                CopyNode.CopyData(nd);
+            }
             nd.Init();
         }
         UnUsed_Nodes.AddRange(GUI_Nodes);
@@ -594,6 +604,11 @@ public class DRANEBEX_AI : MonoBehaviour
 
         foreach (AI_Node nd in GUI_Nodes)
         {
+            if (CopyNode == nd)
+            {
+                CopyNode = new AI_Node();
+                CopyNode.CopyData(nd);
+            }
             nd.Init();
         }
         UnUsed_Nodes.AddRange(GUI_Nodes);

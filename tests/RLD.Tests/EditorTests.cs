@@ -93,4 +93,29 @@ public class EditorTests
         Assert.Equal("-50", World.Go("Text_SpeedL").GetComponent<Text>().text);
         Assert.Contains("Racer", World.Go("Text_File_Prog4").GetComponent<Text>().text);
     }
+
+    [Fact]
+    public void CutRulePastesWithItsValuesAndNewSavesTheLastEdit()
+    {
+        Click("Bt_AI_ST_Add");
+        Enter("Go");
+        Click("Bt_SpeedL");
+        Click("Bt_N5");
+        Click("Bt_N0");
+        Click("Bt_Enter");
+        Click("Bt_AI_ST_Copy");
+        Click("Bt_AI_ST_Del");
+        Click("Bt_AI_ST_Paste");
+        Assert.Equal("50", World.Go("Text_SpeedL").GetComponent<Text>().text);
+
+        Click("Bt_SpeedL");
+        Click("Bt_N4");
+        Click("Bt_N0");
+        Click("Bt_Enter");
+        Click("Bt_AI_New");
+        Click("Bt_OK2");
+        Click("Bt_File_Prog6");
+        Click("Bt_File_OK");
+        Assert.Contains(",40,", PlayerPrefs.GetString("BRASAREL_AI_6", ""));
+    }
 }
