@@ -108,7 +108,7 @@ public class Cam_CS : MonoBehaviour {
 			SetSmoothnessValue(0.5f - fCSVal * 0.5f);
 
 			
-			if(SunLight == null)
+			if(SunLight == null && gSun != null)
 			{
 				SunLight = gSun.GetComponent<Light>();
 			}

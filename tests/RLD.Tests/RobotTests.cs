@@ -82,6 +82,21 @@ public class RobotTests
     }
 
     [Fact]
+    public void ColourSensorReadsWithoutASunAndRestoresTheAmbientLight()
+    {
+        GameObject go = new GameObject("CS_NoSun");
+        Camera cam = go.AddComponent<Camera>();
+        cam.targetTexture = new RenderTexture(145, 135, 24);
+        Cam_CS cs = go.AddComponent<Cam_CS>();
+        cs.curCamera = cam;
+        Player.Frame(1f / 60f);
+        Color ambient = RenderSettings.ambientLight;
+        cs.Get_CS_Reading(0);
+        Assert.Equal(ambient, RenderSettings.ambientLight);
+        UnityEngine.Object.Destroy(go);
+    }
+
+    [Fact]
     public void LaserScannerShowsItsLinesAndReportsRanges()
     {
         World.Peer.Send(6000, (int)MSG_ID_Def.MSG_ID_BotParaType, true, 0.4f, 0.9f, 0.3f, 0.02f, false, 0.7f, 0.7f, 0.3f, 0.3f);
