@@ -409,8 +409,8 @@ public class DigitPanel : MonoBehaviour
         AIB_Button = button;
         AIB_bInteger = bInteger;
 
-        // A zero default allows 0.0-style decimals; with a nonzero default, values between 0 and 1
-        // must start their fraction with 2, 5 or 7, so 0.25 is the smallest.
+        // A zero default allows 0.0-style decimals; with a nonzero default, a value below 1 must
+        // have 2, 5 or 7 as its second decimal, so 0.025 is the smallest.
         if (AIB_DefVal == 0)
         {
             AIB_bZeroBase = true;
@@ -562,13 +562,15 @@ public class DigitPanel : MonoBehaviour
                     int pos = curValue.IndexOf('.');
                     int n_cutLen = curValue.Length - pos;
 
+                    if (t_val - 0.0001 > AIB_MaxVal) return false;
+
                     if (n_cutLen == 1)
                     {
                         return true;
                     }
                     else if (n_cutLen == 2)
                     {
-                        //if the integer part is 0 and the default is not 0, the first decimal must be 2, 5 or 7
+                        //if the integer part is 0 and the default is not 0, the second decimal must be 2, 5 or 7
                         if ((int)(t_val + 0.0001f) == 0 && AIB_bZeroBase == false)
                         {
                             if (ch == '2' || ch == '5' || ch == '7')
@@ -580,8 +582,8 @@ public class DigitPanel : MonoBehaviour
                                 return false;
                             }
                         }
-                        // The first decimal is limited to 0, 2, 5 or 7 so that only quarter steps
-                        // (.00, .25, .50, .75) can be built.
+                        // The second decimal is limited to 0, 2, 5 or 7 so that, with the third digit
+                        // OnClick_NumBt adds, only 25 ms steps (.x00, .x25, .x50, .x75) can be built.
                         if (ch == '0' || ch == '2' || ch == '5' || ch == '7')
                         {
                             return true;
@@ -593,9 +595,9 @@ public class DigitPanel : MonoBehaviour
                     }
                     else if (n_cutLen == 3)
                     {
-                        // The second decimal is fixed by the first: 0 or 5 require 0, and 2 or 7
+                        // The third decimal is fixed by the second: 0 or 5 require 0, and 2 or 7
                         // require 5.
-                        char chc = curValue[curValue.Length - 2];
+                        char chc = curValue[curValue.Length - 1];
 
                         if (chc == '0' || chc == '5')
                         {
