@@ -378,12 +378,16 @@ public class TeldenoPanel : MonoBehaviour
             if (iReplaceID == 0)
             {
                 // If the same team already holds first place, only its time is replaced, with no
-                // shift; otherwise the first two places move down one.
+                // shift; otherwise first place moves down one, and second place too unless it is
+                // this team's.
                 if (!curResult.TeamName.Equals(results[0].TeamName))
                 {
-                    results[2].TeamName = results[1].TeamName;
-                    results[2].Section = results[1].Section;
-                    results[2].Time = results[1].Time;
+                    if (!curResult.TeamName.Equals(results[1].TeamName))
+                    {
+                        results[2].TeamName = results[1].TeamName;
+                        results[2].Section = results[1].Section;
+                        results[2].Time = results[1].Time;
+                    }
                     results[1].TeamName = results[0].TeamName;
                     results[1].Section = results[0].Section;
                     results[1].Time = results[0].Time;
@@ -421,7 +425,7 @@ public class TeldenoPanel : MonoBehaviour
             GameTime_Sys += 25;//GameSys时钟保持每帧25毫秒计时
 
             // While StopCount is positive the bot is held at the stored pose. Pause sets a huge
-            // count so the bot stays held until the game is played again.
+            // count so the bot stays held until the game is played again or reset.
             if (StopCount > 0)
             {
                 StopCount--;
@@ -498,6 +502,7 @@ public class TeldenoPanel : MonoBehaviour
 
     void OnGameResetClick()
     {
+        StopCount = 0;
         csBot.Reset(Game_StartPos.pos, Game_StartPos.rot);
         OnGameReady();
     }

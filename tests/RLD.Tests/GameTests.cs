@@ -61,6 +61,18 @@ public class GameTests
     }
 
     [Fact]
+    public void ResetAfterPauseReturnsTheBotToTheStart()
+    {
+        Click("Bt_TELDENO_Play");
+        Transform bot = World.Go("BlueBot").transform;
+        bot.position = new Vector3(1f, 2f, 1f);
+        Player.RunFor(0.1f);
+        Click("Bt_TELDENO_Pause");
+        Click("Bt_TELDENO_Reset");
+        Assert.Equal(new Vector3(6.72f, 2.22f, -25.52f), bot.position);
+    }
+
+    [Fact]
     public void TooltipShowsOverEnabledButtonsOnly()
     {
         GameObject tip = GameObject.Find("Canvas").transform.Find("ToolTip").gameObject;
