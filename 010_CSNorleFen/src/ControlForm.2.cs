@@ -70,12 +70,12 @@ namespace CS.NorleFen
 			while (GameInfo.iCSRS_Replay_Status == 2)
 			{
 
-				if (GameInfo.game_state == GameState.Play)
+				if (GameInfo.game_state == GameState.Play && CSRS_Replay_Data.Count > 0)
 				{
 					t += (float)(DateTime.Now - last).TotalSeconds;
 					// Moves at most one frame per pass of about 4 ms. A replay that falls behind
 					// catches up gradually instead of jumping.
-					if (t > CSRS_Replay_Data[frmID].Time)
+					if (frmID < CSRS_Replay_Data.Count - 1 && t > CSRS_Replay_Data[frmID].Time)
 						frmID++;
 					// The index is clamped so the replay holds on the last frame.
 					if (frmID >= CSRS_Replay_Data.Count)

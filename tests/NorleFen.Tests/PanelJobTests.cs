@@ -217,6 +217,19 @@ public class PanelJobTests : IDisposable
     }
 
     [Fact]
+    public void Replay_OfOneRecord_HoldsOnThatFrame()
+    {
+        ReplayRecord only = new ReplayRecord { Time = 0.5f };
+        C<List<ReplayRecord>>("CSRS_Replay_Data").Clear();
+        C<List<ReplayRecord>>("CSRS_Replay_Data").Add(only);
+        GameInfo.game_state = GameState.Play;
+        GameInfo.iCSRS_Replay_Status = 2;
+        using (new System.Threading.Timer(_ => GameInfo.iCSRS_Replay_Status = 0, null, 200, Timeout.Infinite))
+            Ui.Call(cf, "CSRS_Replay_UpdateFrame");
+        Assert.Same(only, C<ReplayRecord>("curCSRS_Replay_Frame"));
+    }
+
+    [Fact]
     public void PlayPauseStop_VirtualGame_StopShowsTheResult()
     {
         Assert.Single(Ui.Run(() => Ui.Click(cf, "pB_GamePlay_Click")));
