@@ -197,6 +197,7 @@ namespace CS.NorleFen
 					AllEntities.Virtual_Blue.SetPhysic(false);
 
 					Thread thrdCSRS_Replay_UpdateFrame = new System.Threading.Thread(CSRS_Replay_UpdateFrame);
+					thrdCSRS_Replay_UpdateFrame.IsBackground = true;
 					thrdCSRS_Replay_UpdateFrame.Start();
 				}
 				catch

@@ -176,6 +176,7 @@ namespace CS.NorleFen
                 this.bLoaded = true;
 
                 Thread t = new Thread(new ThreadStart(CSDevThread));
+                t.IsBackground = true;
                 t.Start();
 
                 CS.NorleFen.Lib.AllEntities.Virtual_Blue.SetStopAtStation(_DraneBexCfg.bStopAtStation);
@@ -829,7 +830,7 @@ namespace CS.NorleFen
 
             if (coms > 0)
             {
-                if (AllEntities.Real_Blue.GetCOMID() == coms)
+                if (AllEntities.Real_Blue != null && AllEntities.Real_Blue.GetCOMID() == coms)
                     PB_Rob_Click(PB_Rob_VirtualBlue, null);
 
                 if (AllEntities.Referee.GetCOMID() == coms)
