@@ -343,7 +343,7 @@ namespace CS.NorleFen
                     new Point(w, 6*h),  new Point(w, 7*h),
                     new Point(2*w, 0),  new Point(2*w, h),  new Point(2*w, 2*h),new Point(2*w, 3*h),
 
-                    new Point(3*w, 4*h),new Point(3*w, 5*h),new Point(2*w, 6*h),new Point(2*w, 7*h),
+                    new Point(2*w, 4*h),new Point(2*w, 5*h),new Point(2*w, 6*h),new Point(2*w, 7*h),
                     new Point(3*w, 0),new Point(3*w, h),new Point(3*w, 2*h),new Point(3*w, 3*h),
                     new Point(3*w, 4*h),new Point(3*w, 5*h),new Point(3*w, 6*h),new Point(3*w, 7*h),
                 };
@@ -707,8 +707,8 @@ namespace CS.NorleFen
 
         /// <summary>
         /// Fills the list with the configs of one MapID and preselects the one flagged default, or
-        /// else the first. Returns a localized message if that config is past its deadline, and
-        /// null otherwise.
+        /// else the first. Returns a localized message if no config has that MapID or the chosen
+        /// config is past its deadline, and null otherwise.
         /// </summary>
         private string LoadMapListBox_EXP(string MapID, string CFL_Name, LanguageID lanID)
         {
@@ -733,7 +733,7 @@ namespace CS.NorleFen
                     }
                 }
                 if(listBox_Map.Items.Count <= 0)
-                    LanHelp.Get("Error in loading " + CFL_Name + " - IF.", "无法加载文件" + CFL_Name + " - IF。");
+                    return LanHelp.Get("Error in loading " + CFL_Name + " - IF.", "无法加载文件" + CFL_Name + " - IF。");
 
                 curMapCfg = (DraneBexConfig)listBox_Map.Items[index];
 
@@ -1282,7 +1282,7 @@ namespace CS.NorleFen
                     // two views need four or more fields.
                     if(cfg.Field.BotAndViews == null || cfg.Field.BotAndViews.Count > (nm.Length-2)) continue;
                     
-                    for(int i = 2; i < nm.Length; ++i)
+                    for(int i = 2; i < nm.Length && i-2 < cfg.Field.BotAndViews.Count; ++i)
                     {
                         cfg.Field.BotAndViews[i-2].Name = nm[i];
                     }
@@ -1866,6 +1866,7 @@ namespace CS.NorleFen
         {
             // The chosen platform is the one GP_SYS reports on (GetAllMapInfo for the submission file).
             GP_SYS.curPltfm = curPlatform;
+            if(curMapCfg == null) return;
             // The selected bot/view and both start and end directions are reset to 0 before
             // saving. The saved default then always starts from the first view.
             curMapCfg.Field.SelBVIdx = 0;

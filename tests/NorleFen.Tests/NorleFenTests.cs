@@ -156,6 +156,26 @@ public class NorleFenTests
     }
 
     [Fact]
+    public void MapDialog_NoMapChosenOrNoConfigForTheMap_StaysOpenWithTheError()
+    {
+        MapSelectForm f = OpenMapDialog();
+        try
+        {
+            Assert.Contains("Error in loading", (string)Ui.Call(f, "LoadMapListBox_EXP", "KC2", "D20\\DEF.CFL", LanguageID.English));
+            GP_SYS.GP_Platform pf = GP_SYS.GetSysInfo().platforms[(int)GP_SYS.GP_AppID.GP_FS];
+            Ui.Set(f, "SelectedApp", GP_SYS.GP_AppID.GP_FS);
+            Ui.Set(f, "curPlatform", pf);
+            Ui.Set(f, "curMapLib", pf.Maps[0]);
+            Ui.Call(f, "LoadMapListBox", pf.Maps[0]);
+            Ui.Get<ListBox>(f, "listBox_Map").SelectedItem = null;
+            Ui.Click(f, "bt_Map_OK_Click");
+            Assert.NotEqual(DialogResult.OK, f.DialogResult);
+            Assert.True(Ui.Get<Button>(f, "bt_Map_OK").Visible);
+        }
+        finally { Close(f); }
+    }
+
+    [Fact]
     public void MapDialog_CPythonChoice_SetsTheProgramLanguage()
     {
         MapSelectForm f = OpenMapDialog();
