@@ -237,8 +237,9 @@ namespace CS.AI.StateMachine.GP
                     DeleteLanFiles(new DirectoryInfo(srcFolder + "ScoreBar"), "CN_");
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
         #region Variables

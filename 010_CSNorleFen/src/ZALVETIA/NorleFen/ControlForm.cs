@@ -208,8 +208,9 @@ namespace CS.NorleFen
                     BRASAREL.Archive.ZipFolder(sFolder + @"ADC.cz", sFolder + @"DevRes\", BRASAREL.Archive.GetMap());
                 }
 
-                // Any exception from the delete, zip or unzip steps is swallowed by the empty
-                // catch, and startup continues with whatever is on disk.
+                // The delete and unzip helpers handle their own errors (UnZipFile logs to Archive.log and
+                // returns false); an exception from the zip step is shown by the catch below. Startup
+                // continues with whatever is on disk.
                 BRASAREL.Archive.UnZipFile(sFolder + @"ADC.cz", BRASAREL.Archive.GetMap());
 
                 //------
@@ -226,8 +227,9 @@ namespace CS.NorleFen
 
                 }
             }
-            catch
+            catch (Exception ee)
             {
+                MessageBox.Show(ee.Message);
             }
         }
 
