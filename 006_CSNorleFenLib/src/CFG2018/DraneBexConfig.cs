@@ -39,8 +39,8 @@ namespace CS.NorleFen.Lib.CFG2018
         public object Clone()
         {
             DraneBexObj o = (DraneBexObj)MemberwiseClone();
-            o.Pos = (CVector6)Pos.MemberwiseCloneOf();
-            o.Mesh_Scale_Rot = (CVector6)Mesh_Scale_Rot.MemberwiseCloneOf();
+            o.Pos = Pos.MemberwiseCloneOf();
+            o.Mesh_Scale_Rot = Mesh_Scale_Rot.MemberwiseCloneOf();
             return o;
         }
     }

@@ -1460,7 +1460,7 @@ namespace CS.Rescue.Map
         {
             ((ToolStripSplitButton)sender).DefaultItem = e.ClickedItem;
             ((ToolStripSplitButton)sender).Text = e.ClickedItem.Text;
-            toolSSB_Object3.Image = (Image)new Bitmap(Path.GetFullPath(GetEntityDir() + ((EnvObjDesp)e.ClickedItem.Tag).DespFile));
+            toolSSB_Object3.Image = new Bitmap(Path.GetFullPath(GetEntityDir() + ((EnvObjDesp)e.ClickedItem.Tag).DespFile));
         }
 
         /// <summary>
