@@ -253,8 +253,8 @@ namespace CS.Rescue
                     else if (t == GemType.Black) v[2]++;
                 }
                 DIY_WheelWithArm_RobotEntity.Sensors s = bot.MySensors;
-                v[3] = s.CSL_R; v[4] = s.CSL_G; v[5] = s.CSL_B;
-                v[6] = s.CSR_R; v[7] = s.CSR_G; v[8] = s.CSR_B;
+                v[(int)SensorCC_Index.LED1_R] = s.CSL_R; v[(int)SensorCC_Index.LED1_G] = s.CSL_G; v[(int)SensorCC_Index.LED1_B] = s.CSL_B;
+                v[(int)SensorCC_Index.LED2_R] = s.CSR_R; v[(int)SensorCC_Index.LED2_G] = s.CSR_G; v[(int)SensorCC_Index.LED2_B] = s.CSR_B;
                 v[9] = (int)System.Drawing.Color.FromArgb(s.CSL_R & 255, s.CSL_G & 255, s.CSL_B & 255).GetHue();
                 v[10] = (int)System.Drawing.Color.FromArgb(s.CSR_R & 255, s.CSR_G & 255, s.CSR_B & 255).GetHue();
                 FieldDesigner f = AllEntities.CurField;

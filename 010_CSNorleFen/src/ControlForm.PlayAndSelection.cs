@@ -103,7 +103,7 @@ namespace CS.NorleFen
                     // Sends up to 31 restart commands 100 ms apart, so the UI thread can block for
                     // about 3.1 s before the blue gate reports state 0 or the start is abandoned.
                     int ResetCount = 0;
-                    while (AllEntities.Referee.BlueState != 0)
+                    while (AllEntities.Referee.BlueState != GateState.Ready)
                     {
                         AllEntities.Referee.SendRestartCMD();
                         System.Threading.Thread.Sleep(100);

@@ -29,7 +29,7 @@ namespace CS.NorleFen
             {
                 if (mi == null || mi.ID == null) continue;
                 // Messages for the other language are left out, as the map dialog counts them.
-                if (mi.ID.Contains("EN") && LanHelp.iLanHelp != 0) continue;
+                if (mi.ID.Contains("EN") && LanHelp.iLanHelp != LanguageID.English) continue;
                 if (mi.ID.Contains("CN") && LanHelp.iLanHelp != LanguageID.Chinese) continue;
                 listBox_MSG.Items.Add(mi);
             }

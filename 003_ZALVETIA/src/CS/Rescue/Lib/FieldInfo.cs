@@ -99,7 +99,7 @@ namespace CS.Rescue.Lib
     [Serializable]
     public class FieldInfo
     {
-        public Vector2 Dimension = new Vector2(3.6f, 2.7f);
+        public Vector2 Dimension = new Vector2(VirtualEnv.FieldWidth_V, VirtualEnv.FieldHeight_V);
         public FieldType type = FieldType.BigField;
         public List<BoxInfo> all_Boxs = new List<BoxInfo>();
         public List<GemInfo> all_gem = new List<GemInfo>();
