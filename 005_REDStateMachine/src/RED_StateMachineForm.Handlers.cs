@@ -429,8 +429,7 @@ namespace RED_StateMachine
 
         private void bt_Add_GlobalVariables_Click(object sender, EventArgs e)
         {
-            GlobalVariableForm dlg = new GlobalVariableForm();
-            dlg.ShowDialog(this);
+            new GlobalVariableForm().ShowDialog(this);
             bProjectSaved = false;
         }
 

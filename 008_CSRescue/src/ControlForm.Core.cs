@@ -169,8 +169,7 @@ namespace CS.Rescue
         {
             bLoaded = false;
             MyUpdate.Enabled = false;
-            PlatformSlectionForm psf = new PlatformSlectionForm(dranebexSimForm);
-            psf.ShowDialog();
+            new PlatformSlectionForm(dranebexSimForm).ShowDialog();
             Text = RscSYS.Get(RscSYS.curPltfm.Name, RscSYS.curPltfm.NameCN);
             LoadMapAndRobots();
             MyUpdate.Enabled = true;
