@@ -288,9 +288,11 @@ public class GameJobTests : IDisposable
         Call(cf, "PB_FieldMap_MouseClick", map, new MouseEventArgs(MouseButtons.Left, 1, map.Width / 4, map.Height / 2, 0));
         FieldDesigner f = AllEntities.CurField;
         Vector3 p = AllEntities.Virtual_Red.Position - f.Position;
-        // the free spot nearest the click (gems lie at random)
-        Assert.True(Math.Abs(p.X - f.field_info.Dimension.X / 4) < 0.8, p.X.ToString());
-        Assert.True(Math.Abs(p.Z) < 0.8, p.Z.ToString());
+        // the free spot nearest the click (gems lie at random, so the search gives the spot)
+        Vector3 want = f.FindNearestPoint_ForPlacing(new Vector3(f.field_info.Dimension.X / 4, 0, 0),
+            (List<Vector3>)Call(cf, "GetOppoRobotPos", RobotID.Red, Call(cf, "GetGemPoses")));
+        Assert.Equal(want.X, p.X, 3);
+        Assert.Equal(want.Z, p.Z, 3);
         Assert.NotEqual(start, AllEntities.Virtual_Red.Position);
     }
 
