@@ -645,7 +645,7 @@ namespace CS.NorleFen.Lib
                     }
                     if (bPhysic == false && MaxCommandCount > 6)
                     {
-                        OnDetect_Load_Unload.Invoke(Team, (int)LED_ID.Load, Pos_AtStop);
+                        OnDetect_Load_Unload?.Invoke(Team, (int)LED_ID.Load, Pos_AtStop);
                     }
                     MaxCommandCount = 0;
                     iLEDFlass = iLEDOn = 0;
@@ -660,7 +660,7 @@ namespace CS.NorleFen.Lib
             // With stop-at-station off, a load event fires on every referee check at the current
             // position.
             if (_bStopAtStation == false)
-                OnDetect_Load_Unload.Invoke(Team, (int)LED_ID.Load, AIFed_Pos);
+                OnDetect_Load_Unload?.Invoke(Team, (int)LED_ID.Load, AIFed_Pos);
             
         }
 
@@ -959,7 +959,7 @@ namespace CS.NorleFen.Lib
 
         /// <summary>
         /// Returns early when out of field, stopped, or without a loader. Otherwise it refreshes
-        /// the game ID and builds the sensor array.
+        /// the game ID and hands the sensor array to the AI.
         /// </summary>
         public virtual void ExeAI_SetSensorData(int time, int delay, int GameID)
         {
@@ -975,6 +975,8 @@ namespace CS.NorleFen.Lib
 
                 int[] data = new int[mSensorPara_Num + 1];
                 bool bNewData = GetSensorData(ref data, time);
+                if (bNewData)
+                    SetSensorData(data);
             }
             catch (System.Exception exp)
             {

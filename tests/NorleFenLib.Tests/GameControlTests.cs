@@ -21,6 +21,18 @@ namespace NorleFenLib.Tests
         }
 
         [Fact]
+        public void RobotWithoutALoadListener_StopAtStationOff_ChecksWithoutError()
+        {
+            using (TestEnv env = new TestEnv())
+            {
+                BRASAREL_WheelWithArm_RobotEntity bot = null;
+                CSRS_Help.Add_Robot(new MBotDesp(), 0, new Vector3(1, 0, 2), new Vector3(0, 0, 0), "bot", "bot", ref bot);
+                bot.SetStopAtStation(false);
+                Assert.Null(Record.Exception(() => bot.RefereeCheck(20, 20, 0, 0, 1, 2, 0, 0, 0, 0, 0)));
+            }
+        }
+
+        [Fact]
         public void GameStartsPausesResumesRelocatesAndRecordsTheTeam()
         {
             using (TestEnv env = new TestEnv())

@@ -30,6 +30,24 @@ namespace NorleFenLib.Tests
             return b.ToArray();
         }
 
+        /// <summary>The sensor values in the block the AI link writes for the robot's AI console.</summary>
+        static int[] AiSensors()
+        {
+            using (var mmf = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateOrOpen("BRASAREL_BlueBot_MMF", 2 * MMF_AI_Server.AILoader.BlockSize))
+            using (var rd = mmf.CreateViewAccessor(0, MMF_AI_Server.AILoader.BlockSize))
+            {
+                byte[] b = new byte[rd.ReadInt32(4)];
+                rd.ReadArray(8, b, 0, b.Length);
+                int i = 8;
+                MMF_AI_Server.MMF_Helper.ReadString(b, ref i);
+                i += 24;
+                int[] sensors = new int[MMF_AI_Server.MMF_Helper.ReadInt(b, ref i)];
+                for (int k = 0; k < sensors.Length; k++)
+                    sensors[k] = MMF_AI_Server.MMF_Helper.ReadInt(b, ref i);
+                return sensors;
+            }
+        }
+
         [Fact]
         public void CommandsGoOutSensorsComeInAndTheRunIsArchivedForReplay()
         {
@@ -75,6 +93,8 @@ namespace NorleFenLib.Tests
                 bot.Play(FieldState.VirtualField, 0);
                 peer.Send(12, 6000, 6004, SensorMsg(2, 1.5f));
                 EnginePeer.WaitFor(() => bot.Get_AI_ArchiveString() != null && bot.Get_AI_ArchiveString().Contains("PX:"));
+                // ... and its sensors reach the AI (State first, then the enabled sensors from USF).
+                Assert.Equal(new[] { 250, 11, 12, 13, 15, 16, 17 }, AiSensors().Skip(1).Take(7));
                 bot.UnLoadAI();
 
                 string log = Directory.GetFiles(env.PathOf("User", "Log"), "Robot6000_*.txt").Single();
