@@ -175,6 +175,14 @@ public class DesignerTests
             Ui.Run(() => Ui.Click(f, "bt_Load_Click"), file: file);
             Assert.Equal(FieldObjectType.Object_Red, Ui.Objects(f).Single().ObjType);
         }
+        // A placement whose library entry is gone is dropped on opening.
+        AddLibraryObject(f);
+        Ui.Click(f, "toolSSB_Object3_ButtonClick");
+        Ui.ClickCentre(f);
+        Ui.Get<VirtualEnv>(f, "_VE").EnvObjLib.Clear();
+        Ui.Run(() => Ui.Click(f, "bt_Save_Click"), box: DialogResult.OK, file: Ui.Root + "g.CSF");
+        Ui.Run(() => Ui.Click(f, "bt_Load_Click"), file: Ui.Root + "g.CSF");
+        Assert.Equal(FieldObjectType.Object_Red, Ui.Objects(f).Single().ObjType);
     }
 
     [Fact]

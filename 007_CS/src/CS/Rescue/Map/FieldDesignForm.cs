@@ -1172,6 +1172,8 @@ namespace CS.Rescue.Map
                     removedObjs.Add(fobj2);
                 }
             }
+            _VE.World1.FieldObjects.RemoveAll(removedObjs.Contains);
+            _VE.World2.FieldObjects.RemoveAll(removedObjs.Contains);
         }
 
         private void bt_Load_Click(object sender, EventArgs e)
@@ -1205,7 +1207,7 @@ namespace CS.Rescue.Map
                     // folder. The design is then read back from Design\Field.FD there, replacing
                     // both worlds at once.
                     _VE = (VirtualEnv)global::BRASAREL.Archive.Load_XMLObj(SourceFilePath + "Design\\Field.FD", typeof(VirtualEnv));
-                    // Collects Env_Entity placements whose ObjID no longer resolves in the loaded
+                    // Removes Env_Entity placements whose ObjID no longer resolves in the loaded
                     // library.
                     CheckConsistence();
                     // Field is set here because setting SelectedIndex to 0 raises no change event
