@@ -286,9 +286,6 @@ Quit Program and check whether CoSpaceRobot Studio is runing in Task Manager. If
 
         private void DRANEBEXSimForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            KillRobotConsole("CSBotRed-Console");
-            KillRobotConsole("CSBotBlue-Console");
-
             if (LanHelp.Show("Quit the CoSpaceRobot Studio?", "退出酷思倍机器人平台？",
                 RscSYS.Get("Confirm", "确认"), MessageBoxButtons.YesNo) ==
                 System.Windows.Forms.DialogResult.No)
@@ -299,6 +296,8 @@ Quit Program and check whether CoSpaceRobot Studio is runing in Task Manager. If
                 return;
             }
             bDRANEBEXSimClosing_Cancel = false;
+            KillRobotConsole("CSBotRed-Console");
+            KillRobotConsole("CSBotBlue-Console");
             // myTeldenoForm is still null if loading failed before the control form was created.
             if(myTeldenoForm!=null)   myTeldenoForm.Release();
             StopCSRS();

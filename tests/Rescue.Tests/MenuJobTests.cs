@@ -272,12 +272,18 @@ public class MenuJobTests : IDisposable
     public void Exit_AnsweredNoKeepsTheProgramOpen()
     {
         DRANEBEXSimForm main = Main(cf);
+        // A robot console that runs meanwhile (a program of that name) keeps running.
+        string console = Path.Combine(Path.GetTempPath(), "CSBotRed-Console");
+        File.Copy("/bin/sleep", console, true);
+        System.Diagnostics.Process ai = System.Diagnostics.Process.Start(console, "60");
         yes = DialogResult.No;
         FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
         Run(() => Call(main, "DRANEBEXSimForm_FormClosing", main, e), null);
         Assert.Contains(boxes, b => b.Contains("Quit the CoSpaceRobot Studio?"));
         Assert.True(e.Cancel);
         Assert.True(main.bDRANEBEXSimClosing_Cancel);
+        Assert.False(ai.HasExited);
+        ai.Kill();
         main.Dispose();
     }
 
