@@ -291,23 +291,11 @@ namespace CS.NorleFen
         }
 
         /// <summary>
-        /// The console process is killed before the question is asked, so it is gone even when the
-        /// user answers No. bDRANEBEXSimClosing_Cancel exposes that answer to other code.
+        /// The console process is killed only once the user answers Yes; after No it keeps
+        /// running. bDRANEBEXSimClosing_Cancel exposes that answer to other code.
         /// </summary>
         private void DRANEBEXSimForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Process p = new Process();
-
-            ProcessStartInfo s = new ProcessStartInfo();
-            s.WindowStyle = ProcessWindowStyle.Hidden;
-            s.FileName = "taskkill.exe";
-            s.Arguments = " /f /im \"CSBotBlue-Console.exe\"";
-            p.StartInfo = s;
-            p.Start();
-            p.WaitForExit();
-            p.Dispose();
-
-
             if (GP_SYS.Show("Quit the CoSpaceRobot Studio?", "退出酷思倍机器人平台？", GP_SYS.Get("Confirm", "确认"), MessageBoxButtons.YesNo) ==DialogResult.No)
             {
                 bDRANEBEXSimClosing_Cancel = true;
@@ -316,6 +304,17 @@ namespace CS.NorleFen
             else
             {
                 bDRANEBEXSimClosing_Cancel = false;
+                Process p = new Process();
+
+                ProcessStartInfo s = new ProcessStartInfo();
+                s.WindowStyle = ProcessWindowStyle.Hidden;
+                s.FileName = "taskkill.exe";
+                s.Arguments = " /f /im \"CSBotBlue-Console.exe\"";
+                p.StartInfo = s;
+                p.Start();
+                p.WaitForExit();
+                p.Dispose();
+
                 if (myTeldenoForm != null) myTeldenoForm.Release();
                 // StopCSRS exits the process, so MSG_Manager.Close runs only if StopCSRS caught an
                 // exception.

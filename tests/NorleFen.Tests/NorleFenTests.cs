@@ -243,6 +243,25 @@ public class NorleFenTests
     }
 
     [Fact]
+    public void Quit_AnsweredNo_KeepsTheProgramAndItsRobotConsoleRunning()
+    {
+        string bin = Path.Combine(Ui.Install(), "Bin");
+        File.Copy(Path.Combine(Ui.Part, "Bin", "taskkill.exe"), Path.Combine(bin, "taskkill.exe"), true);
+        // A robot console that runs meanwhile (a program of that name).
+        string console = Path.Combine(Path.GetTempPath(), "CSBotBlue-Console");
+        File.Copy("/bin/sleep", console, true);
+        Process ai = Process.Start(console, "60");
+        DRANEBEXSimForm main = new DRANEBEXSimForm("anykey");
+        FormClosingEventArgs e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+        List<string> texts = Ui.Run(() => Ui.Call(main, "DRANEBEXSimForm_FormClosing", main, e), null, DialogResult.No);
+        Assert.Contains("Quit the CoSpaceRobot Studio?", texts);
+        Assert.True(e.Cancel);
+        Assert.False(ai.HasExited);
+        ai.Kill();
+        main.Dispose();
+    }
+
+    [Fact]
     public void ControlPanel_OpensBehindTheChecks_WithLayoutAndField()
     {
         Ui.Install();

@@ -77,10 +77,10 @@ static class Ui
     public static void Click(object o, string handler) { Call(o, handler, null, EventArgs.Empty); }
 
     /// <summary>
-    /// Runs run on this thread. Message boxes are answered OK and their texts collected; any
+    /// Runs run on this thread. Message boxes are answered box (OK) and their texts collected; any
     /// other modal dialog goes to other (posted, so what it opens is answered by later ticks).
     /// </summary>
-    public static List<string> Run(Action run, Action<Form> other = null)
+    public static List<string> Run(Action run, Action<Form> other = null, DialogResult box = DialogResult.OK)
     {
         List<string> texts = new List<string>();
         HashSet<Form> seen = new HashSet<Form>();
@@ -96,7 +96,7 @@ static class Ui
                     // Mono's message box keeps its text in a field of its own.
                     FieldInfo fi = d.GetType().GetField("msgbox_text", All);
                     texts.Add(fi != null ? (string)fi.GetValue(d) : d.Text);
-                    d.DialogResult = DialogResult.OK;
+                    d.DialogResult = box;
                 }
                 else if (other != null)
                     d.BeginInvoke(other, d);
