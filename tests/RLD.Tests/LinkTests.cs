@@ -56,6 +56,26 @@ public class LinkTests
     }
 
     [Fact]
+    public void PeerPacketsAreAckedWhileNothingIsQueued()
+    {
+        const int Half = 512 * 1024;
+        using (var view = System.IO.MemoryMappedFiles.MemoryMappedFile.CreateOrOpen("BRASAREL_DRANEBEX_MSF", Half * 2).CreateViewAccessor())
+        {
+            // The simulator's packets are acked until its queue is empty (no frames run meanwhile).
+            for (int i = 0; i < 5; i++)
+            {
+                view.Write(4, view.ReadInt32(Half));
+                MSG_Manager.MSG_Thread();
+            }
+            int id = view.ReadInt32(0) + 1000;
+            view.Write(8, 0);
+            view.Write(0, id);
+            MSG_Manager.MSG_Thread();
+            Assert.Equal(id, view.ReadInt32(Half + 4));
+        }
+    }
+
+    [Fact]
     public void SecondBundleServesSabObjectsWhenItsFileExists()
     {
         World.Peer.Send(168, 3);

@@ -180,12 +180,8 @@ namespace BRASAREL.MSG
                 if (_MSGs.Count == 0 || (_ACK_MySendPktID >= 10 && (_MySendPktID != _ACK_MySendPktID)))
                 {
 
-                    // With an ack above 10 the header is left untouched. Otherwise only the ID and
-                    // ack fields are rewritten, keeping the previous length and frames.
-                    if (_ACK_MySendPktID > 10)  // jump 10, client must ack 1 server MSG.
-                    {
-                        return;
-                    }
+                    // Only the ID and ack fields are rewritten, keeping the previous length and
+                    // frames, so the peer's packets are still acked.
                     send_idx = 0;
                     AddToBuffer(ref send_idx, _SendBuffer, _MySendPktID);
                     AddToBuffer(ref send_idx, _SendBuffer, _Rcv_ClientSendPktID);
